@@ -1,0 +1,76 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
+using GameTest.Utlities;
+using GameTest.Core;
+using GameTest.ParticleSys.MySystem;
+using GameTest.AudioPlayer;
+using Game1 = GameTest.Core.Game1;
+using ParticleSystem.ParticleSys;
+
+namespace GameTest.GameObject.Geometries.Robots
+{
+    class HumanGeomTankExp : DestructableGeom
+    {
+        Texture2D texture;
+        float Scale;
+        SpriteEffects spriteEffects = SpriteEffects.None;
+        public HumanGeomTankExp(Vector2 position, Vector2 speed, int number, int typeNumber1, int typeNumber2)
+            : base(position, speed, number, typeNumber1, typeNumber2)
+        {
+            texture = Level.levelGeometryTexture;
+            Scale = Game1.Scaler1600;
+            dontHitByDebris = true;
+            sourceMain = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.decoTankExp);
+            sourceDamaged = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.decoTankExpDebris);
+            posDamaged = BasicLevelTexture.GetLastPlacement * Scale;
+            MainRect = sourceMain;
+            MainRect.X = 0;
+            MainRect.Y = 0;
+            BoundRectLeft = Helper.FixRect1600(MainRect);
+            midleRect = false;
+            rightRect = false;
+            hpLeft = 25f;
+            enemyScore = Game1.EnemyScore.s10;
+            spellPower = 0.01f;
+
+            RectsAdd();
+        }
+        public override void Update(float miliseconds)
+        {
+            base.Update(miliseconds);
+        }
+        protected override void ExplodeLeft()
+        {
+            base.ExplodeLeft();
+
+            chain = Game1.effectManager.CreateChain(ParticleSys.EffectManager.Chain.HumanDecTankFlameChain, position, speed * 1000f + Level.additionalSpeedVect * 1000f);
+
+            AudioManager.Play("sfx_explosion_generic_regular_1");
+            timerLeft = 350f;
+            efOffset.Add(new Vector2(85, 31) * Game1.Scaler1600);
+        }
+
+        public override void Draw(SpriteBatch spriteBatch)
+        {
+            if (!damagedLeft)
+            {
+                spriteBatch.Draw(texture, position, sourceMain, Color.White, 0f, Vector2.Zero, Scale, spriteEffects, 0f);
+            }
+            else
+            {
+                spriteBatch.Draw(texture, position + posDamaged, sourceDamaged, Color.White, 0f, Vector2.Zero, Scale, spriteEffects, 0f);
+            }
+
+            listOfDrawFlash[0].Init(texture, position, sourceMain, 0f, Scale, Vector2.Zero, SpriteEffects.None);
+            DrawFlash(1, 0.5f);
+            base.Draw(spriteBatch);
+        }
+
+        public override void DieLeft()
+        {
+            base.DieLeft();
+        }
+
+    }
+}

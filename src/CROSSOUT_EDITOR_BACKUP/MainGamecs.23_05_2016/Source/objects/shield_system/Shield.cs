@@ -1,0 +1,82 @@
+using GameTest.GameObject.Enums;
+using GameTest.GameObject.Objects.Interfaces;
+using GameTest.GameObject.Shop_Objects.Shop_Cell;
+using GameTest.GameObject.ShotEffect;
+using GameTest.GameObject.Shop.Shaders;
+using GameTest.GameObject.Shop_Objects;
+using GameTest.GameObject.Save;
+using GameTest.GameObject.Shop_Objects.animations.profiles;
+using GameTest.GameObject.Shop_Objects.Shop_Parts;
+using GameTest.Utlities.Enums;
+using Microsoft.Xna.Framework;
+using ParticleSystem.ParticleSys;
+using System.Xml.Serialization;
+using System.ComponentModel.Design.Serialization;
+using GameTest.GameObject.Text;
+using TexturePackerLoader;
+using Microsoft.Xna.Framework.Graphics;
+using TexturePacker;
+using GameTest.GameObject.Shop_Objects.Shop_Items;
+using GameTest.Utlities;
+using ParticleSystem;
+using System.Windows.Forms;
+using GameTest.GameObject.Interface;
+using Microsoft.Xna.Framework.Input;
+using GameTest.Input;
+using GameTest.Intrefrace.Dialogs;
+using GameTest.Intrefrace.KindOfMessages;
+using GameTest.Interface;
+using GameTest.Utlities.Animation;
+using GameTest.Animation;
+
+namespace GameTest.GameObject.Objects
+{
+    abstract class Shield
+    {
+        public bool isShieldOn = false;
+        public BaseEf shieldEf;
+        public BaseEf EmpBlastEf;
+        public bool shutdown = false;
+        public float shutdownPause = 0;
+        protected bool isSoundOn = false;
+        protected float pauseSound = 0;
+
+        public abstract void Update(Vector2 position, float dts);
+        public abstract float HitShieldK(float damage);
+        public abstract float HitShieldE(float damage);
+        public abstract float HitShieldP(float damage);
+
+        
+
+        public virtual void ShieldOn()//включение щита
+        {            
+            isShieldOn = true;
+        }
+
+        public virtual void ShieldOff()//выключение щита
+        {            
+            isShieldOn = false;
+        }
+
+        public virtual void ShieldEmpBlast(float pause)//глушитель щита
+        {
+            shutdown = true;
+            shutdownPause = pause;
+            ShieldOff();
+        }
+
+        public void ShieldDestroy()//уничтожение щита
+        {
+            if(shieldEf!=null)shieldEf.Destroy();
+            shieldEf = null;
+        }
+
+        public virtual void ShieldDef(float koefEnergy)
+        {
+
+            
+        }
+        
+
+    }
+}

@@ -1,0 +1,13 @@
+namespace GameTest.BackGroundManager.HardDecorations.Robots
+{
+    public enum BossState
+    {
+        STATE0,
+        STATE1,
+        STATE2,
+        STATE3,
+        STATE4,
+        STATE5,
+        STATE6,
+    }
+}

@@ -1,0 +1,10 @@
+namespace GameTest.GameObject.Objects.RandomObjects
+{
+    public enum GType
+    {
+          StoneMeteor,
+          IronMeteor,
+          CrystalMeteor, 
+          Debris, 
+    }
+}

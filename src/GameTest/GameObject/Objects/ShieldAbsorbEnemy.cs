@@ -1,0 +1,219 @@
+using Microsoft.Xna.Framework;
+
+namespace GameTest.GameObject.Objects
+{
+    class ShieldAbsorbEnemy : Shield
+    {
+        private Color color;
+        private float size;
+        private float maxHP;
+        private float tempHP; 
+        private float RHS;
+        private float dt = 0, sdt = 0;
+        private bool overheat = false;
+        private int overheatPause;
+        private Enemy.Defense defense;
+        private Vector2 position;
+
+        public ShieldAbsorbEnemy(float size, float maxHP, float RHS, int overheatPause, float koefAbsorb, Vector2 position, Color color)
+        {
+            this.size = size;
+            this.maxHP = maxHP;
+            this.RHS = RHS;
+            this.position = position;
+            this.overheatPause = overheatPause;
+            this.color = color;
+
+            if (Game1.Difficulty == Game1.GameDifficulty.Easy)
+            {
+                defense.koefKinetic = 1.3f*koefAbsorb;
+                defense.koefEnergy = 0.3f*koefAbsorb;
+                defense.koefPlasma = 1.3f*koefAbsorb;
+                defense.koefDispose = 1f;
+            }
+            else
+                if(Game1.Difficulty == Game1.GameDifficulty.Normal)
+                {
+                    defense.koefKinetic = 1.15f * koefAbsorb;
+                    defense.koefEnergy = 0.2f * koefAbsorb;
+                    defense.koefPlasma = 1.15f * koefAbsorb;
+                    defense.koefDispose = 1f;
+                }
+                else
+                {
+                    defense.koefKinetic = 1f * koefAbsorb;
+                    defense.koefEnergy = 0.2f * koefAbsorb;
+                    defense.koefPlasma = 1f * koefAbsorb;
+                    defense.koefDispose = 1f;
+                }
+
+            tempHP = maxHP;
+
+            pauseSound = 200;
+        }
+
+        public override void Update(Vector2 position, float dts)
+        {
+            if (shieldEf != null)
+            {
+                shieldEf.SetParticlesPosition(position);
+                shieldEf.SetPower(0.8f * tempHP/maxHP + 0.2f);
+                if (shieldEf.Destroyed)
+                {
+                    shieldEf = null;
+                }
+            }
+
+            if (EmpBlastEf != null)
+            {
+                EmpBlastEf.SetParticlesPosition(position);
+
+                if (EmpBlastEf.Destroyed) EmpBlastEf = null;
+            }
+
+            if (isSoundOn)
+            {
+                sdt += dts;
+                if (sdt > pauseSound)
+                {
+                    isSoundOn = false;
+                    sdt = 0;
+                }
+            }
+
+            if (shutdown)
+            {
+                dt += dts;
+                if (dt > shutdownPause)
+                {
+                    dt = 0;
+                    shutdown = false;
+                    ShieldOn();
+                }
+            }
+            else
+            {
+                if (!overheat)
+                {
+                    tempHP += RHS * dts;
+                    if (tempHP > maxHP) tempHP = maxHP;
+                }
+                else
+                {
+                    dt += dts;
+                    if (dt > overheatPause)
+                    {
+                        dt = 0;
+                        tempHP = maxHP;
+                        overheat = false;
+                        ShieldOn();
+                    }
+                }
+            }
+        }
+
+        public override float HitShieldK(float damage)
+        {
+            if (shieldEf != null) shieldEf.Hit();
+
+            if (!isSoundOn)
+            {
+                isSoundOn = true;
+            }
+
+            damage *= defense.koefKinetic;
+
+            tempHP -= damage;
+            if (tempHP <= 0)
+            {
+                ShieldOff();
+                overheat = true;
+
+                return -tempHP;
+            }
+            else
+            {
+                return 0;
+            }
+        }
+
+        public override float HitShieldE(float damage)
+        {
+            if (shieldEf != null) shieldEf.Hit();
+
+            if (!isSoundOn)
+            {
+                isSoundOn = true;
+            }
+
+            damage *= defense.koefEnergy;
+
+            tempHP -= damage;
+            if (tempHP <= 0)
+            {
+                ShieldOff();
+                overheat = true;
+
+                return -tempHP;
+            }
+            else
+            {
+                return 0;
+            }
+        }
+
+        public override float HitShieldP(float damage)
+        {
+            if (shieldEf != null) shieldEf.Hit();
+
+            if (!isSoundOn)
+            {
+                isSoundOn = true;
+            }
+
+            damage *= defense.koefPlasma;
+
+            tempHP -= damage;
+            if (tempHP <= 0)
+            {
+                ShieldOff();
+                overheat = true;
+
+                return -tempHP;
+            }
+            else
+            {
+                return 0;
+            }
+        }
+
+        public override void ShieldOn()
+        {
+            isShieldOn = true;
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.ShieldAbsorb, position, size, color);
+            shieldEf = Game1.effectManager.GetLastCreated();
+        }
+
+        public override void ShieldOff()
+        {
+            isShieldOn = false;
+            if(shieldEf!=null)shieldEf.Die();
+        }
+
+        public override void ShieldEmpBlast(float pause)
+        {
+            if (shieldEf != null)
+                if (!shieldEf.IsBirth)
+                {
+                    Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.ShieldAbsorbEmpHit, position, size / 5f, color);
+                    EmpBlastEf = Game1.effectManager.GetLastCreated();
+                    base.ShieldEmpBlast(pause);
+                }
+        }
+
+        public override void ShieldDef(float koefEnergy)
+        {
+            defense.koefEnergy = koefEnergy;
+        }
+    }
+}

@@ -1,0 +1,181 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using GameTest.Utlities;
+using GameTest.GameObject.Interface;
+using GameTest.GameObject.Player.Weapons.Lasers;
+using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
+using GameTest.AudioPlayer;
+using GameTest.Core.Weapons.BasicWeapons.Lasers;
+using ParticleSystem.ParticleSys;
+
+
+
+namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
+{
+    class HumanCarSedanFlip : Enemy
+    {
+        Rectangle       sourceZad;
+        Vector2         positionZad;
+
+        Rectangle       sourceFrontLights;
+        Vector2         posFrontLights;
+
+        Rectangle       sourceMain;
+        SpriteEffects   spriteEffects = SpriteEffects.FlipVertically;
+
+        Vector2         origin, offset, offsetType;
+
+        private static Vector2 enginesOffset;
+
+        private BaseEf engines;
+        private Color engineColor;
+
+
+        public HumanCarSedanFlip(Vector2 setposition, Vector2 setspeed, int timeSpawn, byte setversion)
+            : base (null, setposition, setspeed, timeSpawn, false)
+        {
+            mapZombieMaxTimer = 0.25f;
+            drawLevel = 1;
+
+            ChainType = EffectManager.Chain.HumanCarChain;
+
+            texture = Core.Level.levelShips;
+
+            origin = new Vector2(0, 0);
+
+            Scale = Scale * Game1.windowWidth / 1600;
+
+            position.X = (Game1.Left + setposition.X * Game1.SCALE);
+            position.Y = (Game1.Top + setposition.Y * Game1.SCALE);
+
+            speed = setspeed * Game1.SCALE;
+
+            if (setversion == 0)
+            {
+                sourceMain = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.CarBRed);
+                offsetType = new Vector2(-1, 5) * Game1.Scaler1600;
+                engineColor = Color.Red;
+            }
+            else if (setversion == 1)
+            {
+                sourceMain = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.CarBGreen);
+                offsetType = new Vector2(-1, 5) * Game1.Scaler1600;
+                engineColor = Color.White;
+            }
+            else if (setversion == 2)
+            {
+                sourceMain = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.CarBTaxiMain);
+
+                engineColor = Color.Yellow;
+            }
+
+            position.X = position.X - sourceMain.Width * Scale;
+
+            //zadok init
+
+            sourceZad = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.CarBAllZadok);
+            positionZad.Y = position.Y + BasicLevelTexture.GetLastPlacement.Y * Scale;
+            positionZad.X = position.X + (sourceMain.Width - sourceZad.Width - BasicLevelTexture.GetLastPlacement.X) * Scale;
+
+
+            sourceFrontLights = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.CarBAllFrontLights);
+            posFrontLights.Y = position.Y + BasicLevelTexture.GetLastPlacement.Y * Scale;
+            posFrontLights.X = position.X + (sourceMain.Width - sourceFrontLights.Width - BasicLevelTexture.GetLastPlacement.X) * Scale;
+
+
+
+            Width = (int)(sourceMain.Width * Scale);
+            Height = (int)(sourceMain.Height * Scale);
+
+            boundRect = new Rectangle((int)position.X, (int)position.Y, Width, Height);
+
+            Health = 20;
+
+
+            enemyScore = Game1.EnemyScore.s0;
+
+
+            enginesOffset = new Vector2(27f, 40f) * Game1.Scaler1600;
+        }
+
+        public override void MapZombieMod()
+        {
+            AudioManager.Play("sfx_explosion_generic_regular_1");
+
+            base.MapZombieMod();
+        }
+
+        public override void MapZombieEnd()
+        {
+            BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.CarAAllDebris);
+
+            Vector2 debrisOrigin = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
+
+            Core.Level.StaticEnemyManager.debrisObjects.Add(
+               new HumanCarDebris(4,
+               Core.Level.StaticEnemyManager,
+               position + debrisOrigin,
+               new Vector2(Helper.Rand(-50f, 50f), Helper.Rand(-50f, 50f)),
+               new Vector2(0, 0), 0, Helper.Rand(0.3f, -0.3f), 1, this.speed * 0.5f, 1, 1));
+            base.MapZombieEnd();
+        }
+
+        public override void Update(float dts, Vector2 playerPosition, Vector2 playerSpeed)
+        {
+            MapZombieUpdate(dts);
+
+            if (startState)
+            {
+                Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.RobotEngineAlpha, position + enginesOffset, 30, engineColor);
+                engines = Game1.effectManager.GetLastCreated();
+                engines.IsDrawble = false;
+                engines.SetParticleRotation(180);
+
+                startState = false;
+            }
+
+            if (engines != null) engines.SetParticlesPosition(position + enginesOffset);
+
+            cb += dts;
+
+            offset = speed * dts;
+
+            position += offset;
+            positionZad += offset;
+            posFrontLights += offset;
+
+            boundRect.X = (int)position.X;
+            boundRect.Y = (int)position.Y;
+        }
+        public override void Draw(SpriteBatch spriteBatch)
+        {
+            spriteBatch.Draw(texture, positionZad, sourceZad, cd, 0, origin, Scale, spriteEffects, 0f);
+
+            if (engines != null) engines.DrawNoCheck(Game1.spriteBatch);
+
+            spriteBatch.Draw(texture, position + offsetType, sourceMain, cd, 0, origin, Scale, spriteEffects, 0f);
+
+            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, cd, 0, origin, Scale, spriteEffects, 0f);
+
+            listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, origin, spriteEffects);
+            DrawFlash(1, 2f);
+        }
+        public override void Die()
+        {
+            if (engines != null) engines.Die(200);
+
+            IsAlive = false;
+        }
+        public override void DieByCrash()
+        {
+            if (engines != null) engines.Die(200);
+
+            IsAlive = false;
+        }
+        public override void DieLeft()
+        {
+            if (engines != null) engines.Die(200);
+            IsAlive = false;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PerformanceUtility.GameDebugTools
+{
+    public interface IDebugCommandExecutioner
+    {
+        void ExecuteCommand(string command);
+    }
+}

@@ -1,0 +1,7 @@
+namespace PerformanceUtility.GameDebugTools
+{
+    public interface IDebugEchoListner
+    {
+        void Echo(DebugCommandMessage messageType, string text);
+    }
+}
