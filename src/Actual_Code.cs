@@ -6,9 +6,6 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
     using GameTest.Utlities;
     using Microsoft.Xna.Framework;
     using ParticleSystem.ParticleSys;
-    using ParticleSystem.ParticleSys.Particles_Essence.Primitives.Polilines;
-    using PostEffectsNS;
-    using PostEffectsNS.CustomCommands.Profiles;
 
     public class HumanAzsChain : BasicChain
     {
@@ -151,9 +148,6 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
     using GameTest.Utlities;
     using Microsoft.Xna.Framework;
     using ParticleSystem.ParticleSys;
-    using ParticleSystem.ParticleSys.Particles_Essence.Primitives.Polilines;
-    using PostEffectsNS;
-    using PostEffectsNS.CustomCommands.Profiles;
 
     public class HumanTankChain : BasicChain
     {
@@ -356,9 +350,6 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
     using GameTest.Utlities;
     using Microsoft.Xna.Framework;
     using ParticleSystem.ParticleSys;
-    using ParticleSystem.ParticleSys.Particles_Essence.Primitives.Polilines;
-    using PostEffectsNS;
-    using PostEffectsNS.CustomCommands.Profiles;
 
     public class HumanMlrsChain : BasicChain
     {

@@ -1,11 +1,9 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Strukts;
 using GameTest.Core;
 using GameTest.GameObjectManager;
 using GameTest.GameObject;
-using GameTest.Strukts.Animations;
 using GameTest.ParticleSys.MySystem;
 using ParticleSystem.ParticleSys;
 using GameTest.Utlities;

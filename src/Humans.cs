@@ -4,7 +4,6 @@ using System.Linq;
 using GameTest;
 using GameTest.Utlities;
 using GameTest.Core;
-using GameTest.Core.XBOX;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -14,14 +13,8 @@ using GameTest.GameObjectManager;
 using GameTest.GameObject;
 using GameTest.GameObject.Enemy;
 
-using GameTest.GameObject.Bonuses;
-using GameTest.GameObject.Liquids;
 using GameTest.GameObject.Objects;
 
-using GameTest.GameObject.Weapons.Springs;
-using GameTest.GameObject.Weapons.Loots;
-using GameTest.GameObject.Weapons.Bullets;
-using GameTest.GameObject.Spells;
 
 using GameTest.AudioPlayer;
 

@@ -5,9 +5,8 @@ using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.GameObject;
 using GameTest.GameObject.Enemy;
-using GameTest.Core.Levels;
 using GameTest.GameObject.Enemy.ComplexEnemies;
-using GameTest.Core.Level;
+using static GameTest.Core.Level;
 using Microsoft.Xna.Framework.Audio;
 using GameTest.GameObject.Interface;
 

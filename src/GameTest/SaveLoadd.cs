@@ -3,21 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.Storage;
 using GameTest.GameObject;
-using GameTest.Enemyes;
 using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Player;
 using GameTest.LevelManager;
-using GameTest.Spawners;
-using GameTest.ObjectQueue;
-using GameTest.ObjectQueue.NotAnimatedBlocks;
 
 namespace GameTest
 {

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 using GameTest.Utlities;
-using GameTest.GameObject.Collisions;
 using GameTest.GameObject.Interface;
 
 namespace GameTest.GameObject.Geometries.Robots

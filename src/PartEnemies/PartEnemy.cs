@@ -5,9 +5,7 @@ using Microsoft.Xna.Framework.Content;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Weapons;
-using GameTest.UI;
 using GameTest.Core;
-using GameTest.GameObject.Visual;
 
 namespace GameTest.GameObject.Enemy.PartEnemies
 {

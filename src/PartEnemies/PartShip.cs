@@ -4,12 +4,9 @@ using Microsoft.Xna.Framework.Content;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Weapons;
-using GameTest.UI;
 using GameTest.Core;
 using GameTest.Utlities;
-using GameTest.GameObject.Visual;
 
-using SteamWrapper;
 
 namespace GameTest.GameObject.Enemy.PartEnemies
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
-using ParticleSystem.ParticleSys.Emitters;
 
 namespace ParticleSystem.ParticleSys
 {

@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Input;
 using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Weapons.PlayerWeapons;
 using GameTest.GameObject.Weapons.PlayerTowers;
-using GameTest.GameSound;
 using GameTest.GameObject.Player;
 using GameTest.GameObject.Objects;
 using GameTest.GameObject.Bullets;

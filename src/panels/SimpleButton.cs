@@ -1,15 +1,11 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using GameTest.ParticleSys.Particles;
 using GameTest.Utlities;
-using GameTest.GameObject.BonusClasses;
 using GameTest.GameObject.Interface;
 using GameTest.ParticleSys;
 using GameTest.ParticleSys.MySystem;
 using GameTest.AudioPlayer;
-using GameTest.GameObject.Geometries.BasicGeometry;
-using GameTest.GameObject.Geometries.Types;
 
 namespace GameTest.GameObject.Geometries.Robots
 {

@@ -3,11 +3,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Content;
-using GameTest.GameObject.State;
 using GameTest.Utlities;
-using GameTest.GameObject.Factory;
 using GameTest.GameObject.Interface;
-using GameTest.Audio;
 using ZalsaVan;
 namespace GameTest.PostEfectSystem.Objects
 {

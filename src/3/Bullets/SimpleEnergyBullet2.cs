@@ -1,12 +1,9 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.GameObject.Stars;
 using Microsoft.Xna.Framework.Audio;
 using ParticleSystem.ParticleSys;
-using GameTest.GameObject.Visual;
 using GameTest.Utlities;
-using GameTest.GameObject.Particles;
 
 using GameTest.GameObject.Interface;
 

@@ -1,7 +1,5 @@
 using GameTest.Utlities;
-using GameTest.ParticleSys.MySystem.PowerUps;
 using Microsoft.Xna.Framework.Audio;
-using GameTest.Particle_Collections;
 using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework;
 

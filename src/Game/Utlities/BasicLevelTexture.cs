@@ -1,13 +1,10 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using SteamworksManaged;
 
 namespace GameTest.Utlities
 {
     static partial class BasicLevelTexture
     {
-        static Rectangle rectText;
-        static SpriteEffects spriteEffects;
 
 
 

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Content;
 using GameTest.GameObject.Enemy;
 using Microsoft.Xna.Framework.Input;
 
-using GameTest.GameObject.Weapon.Bullets;
 using GameTest.GameObject.Enemy.GalaxyShips;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
 using GameTest.GameObject.Objects;
@@ -14,7 +13,6 @@ using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Enemy.GalaxyShips.Humans;
 
 
-using GameTest.GameObject.Enemy.GalaxyShips.Robots.Boss;
 
 using GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons;
 using GameTest.GameObject.Player;

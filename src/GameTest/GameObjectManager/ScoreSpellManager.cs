@@ -1,5 +1,4 @@
 using GameTest.Core;
-using GameTest.GameObject.Enemies;
 using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Player;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using ParticleSystem.ParticleSys;
 using ParticleSystem;
-using Game;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;

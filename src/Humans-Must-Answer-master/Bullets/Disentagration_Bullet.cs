@@ -1,6 +1,5 @@
 using ParticleSystem.ParticleSys;
 using ParticleSystem;
-using Game;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;

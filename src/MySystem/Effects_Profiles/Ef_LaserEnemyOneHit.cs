@@ -1,20 +1,6 @@
 using Microsoft.Xna.Framework;
 using GameTest;
 using GameTest.Utlities;
-using GameTest.Levels;
-using GameTest.LevelEvent;
-using GameTest.Physics_Engine;
-using GameTest.Particle_Engine;
-using GameTest.ParticleSys.Effects_Profiles.Env;
-using GameTest.SplitScreenHelper;
-using GameTest.is_abilitys;
-using GameTest.coins_upgrades;
-using GameTest.Tutorial;
-using GameTest.Tutorial.Effects_Profiles;
-using GameTest.coins_upgrades.Upgrade_Types;
-using GameTest.ParticleSys.Effects_Profiles.Player;
-using GameTest.is_abilitys.is_weapon;
-using GameTest.Weapon.ShootType;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles

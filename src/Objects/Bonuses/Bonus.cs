@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using GameTest.Core;
-using GameTest.Extra;
 using GameTest.Utlities;
 
 namespace GameTest.GameObject.Objects.Bonuses

@@ -2,10 +2,6 @@ namespace ParticleSystem.ParticleSys
 {
     using GameTest;
     using GameTest.GameObject;
-    using GameTest.GameObject.Player_Objects;
-    using GameTest.GameObject.World_Objects;
-    using GameTest.GameObject_Profiles.NPC_profiles;
-    using GameTest.Particle_Collections;
     using GameTest.ParticleSys.MySystem.Chain_Profiles;
     using GameTest.Utlities;
     using Microsoft.Xna.Framework;

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest;
-using GameTest.Utlities.Interpolators;
 
 namespace ParticleSystem.ParticleSys
 {

@@ -4,9 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest;
 using Microsoft.Xna.Framework.Content;
 using ParticleSystem.ParticleSys;
-using GameTest.GameObject.Collision;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject2.Animations;
 
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.UI.UIPrefab2D;
 using GameTest.PostEfectSystem.Settings;
 
 using GameTest.Utlities;

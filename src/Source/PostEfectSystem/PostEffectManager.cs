@@ -3,26 +3,15 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.PostEfectSystem.Settings;
 using GameTest.PostEfectSystem.PostEffects;
 using GameTest.PostEfectSystem.Objects;
-using GameTest.Geometry;
 using ZalsaVan;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
-using GameTest.Decorations;
-using GameTest.Weather;
-using GameTest.Levels;
-using GameTest.Scenes;
 using GameTest.BackGroundManager.HardDecorations.Robots;
 using GameTest.GameObject.Player;
-using GameTest.RandomBox;
-using GameTest.GameObject.Texts;
 using GameTest.GameObject.Interface;
-using GameTest.Sound_Engine;
 using GameTest.Core;
 using GameTest.Utlities;
 using GameTest.GameObject;
-using GameTest.GameObject.SceneObjects;
-using GameTest.GameObject.MapObjects;
-using GameTest.Shaders;
 
 namespace GameTest.PostEfectSystem
 {

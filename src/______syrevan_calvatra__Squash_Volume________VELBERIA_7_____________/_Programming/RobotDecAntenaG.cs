@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -10,8 +9,7 @@ using GameTest;
 using GameTest.Core;
 using GameTest.Utlities;
 using GameTest.AudioPlayer;
-using GameTest.Tablet;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 using ParticleSystem;
 using GameTest.GameObject.Interface;
@@ -90,7 +88,7 @@ namespace GameTest.GameObject.Geometries.Robots
 
             timerLeft = 650;
 
-            chain = Game1.effectManager.CreateChain(ParticleSys.EffectManager.Chain.RobotAntennaDeath,
+            chain = Game1.effectManager.CreateChain(ParticleSystem.ParticleSys.EffectManager.Chain.RobotAntennaDeath,
                 position,
                 speed * 1000f + Level.additionalSpeedVect * 1000f);
 

@@ -4,7 +4,7 @@ namespace GameTest.GameObject.Geometries.Robots
     using GameTest.Core;
     using GameTest.Utlities;
     using GameTest.AudioPlayer;
-    using GameTest.ParticleSystem.ParticleSys;
+    using ParticleSystem.ParticleSys;
     using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
     using ParticleSystem;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using GameTest.BackGroundManager.Decorations;
+using static GameTest.BackGroundManager.Decorations;
 using ParticleSystem.ParticleSys;
 using GameTest.Core;
 using GameTest.GameObject.Interface;

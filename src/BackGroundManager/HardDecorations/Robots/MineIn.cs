@@ -2,21 +2,13 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Enemy.Feeders;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 using GameTest.GameObject;
 using GameTest.Utlities;
 using GameTest.GameObject.Player;
-using GameTest.Audio;
-using GameTest.GameObject.Enemy.UpdateEnemy;
 using GameTest.GameObject.Enemy;
-using GameTest.GameObject.Enemy.UpdateEnemy.UpdateDroid;
-using GameTest.GameObject.Enemy.Chemilion;
-using GameTest.Menu;
 using GameTest.BackGroundManager;
-using GameTest.Core.GameDataClasses;
-using ParticleSystem.Particle;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots

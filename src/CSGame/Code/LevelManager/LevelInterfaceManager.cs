@@ -4,10 +4,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.LevelManager.InterfaceLevels;
 
-using GameTest.SpriteManager;
 
-using GameTest.Scene;
-using GameTest.Scene.MapScenes;
 
 using GameTest.Utlities;
 

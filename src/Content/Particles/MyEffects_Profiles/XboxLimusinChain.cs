@@ -2,7 +2,7 @@ using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 
 using ParticleSystem.ParticleSys;
-using ParticleSystem.ParticleSys.EffectManager;
+using ParticleSystem.ParticleSys;
 using GameTest.ParticleSys.MySystem;
 
 

@@ -4,17 +4,13 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using System;
 using System.Collections.Generic;
-using ParticleSystem.Geometries;
 using Microsoft.Xna.Framework.Input;
 using GameTest;
 using GameTest.ParticleSys.MySystem.Chain_Profiles;
-using GameTest.Effects;
-using ParticleSystem.ParticleSys.AdditiveParticles;
 using ParticleSystem.ParticleSys;
 using GameTest.ParticleSys;
 using GameTest.Utlities;
 using GameTest.GameObject.Geometries;
-using Steamworks;
 using GameTest.GameObjectManager;
 #endregion
 

@@ -2,33 +2,26 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using GameTest.Core;
-using GameTest.GameScenes;
 using System.Diagnostics;
 using GameTest.GameObjectManager;
 using System.Threading;
-using Microsoft.Xna.Framework.Storage;
 using ParticleSystem.ParticleSys;
 using System.IO;
 using PerformanceUtility.GameDebugTools;
 using GameTest.PostEfectSystem;
-using GameTest.BackGroundManager.Cloud;
 using GameTest.GameObject;
 using GameTest.GameObject.Player;
 using GameTest.AudioPlayer;
-using RotatedRectangleCollisions;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Shop_Objects.animations.profiles;
 using GameTest.BackGroundManager.HardDecorations;
 using GameTest.BackGroundManager.HardDecorations.Robots;
 using GameTest.Utlities;
 using GameTest.LevelManager;
-using GameTest.Models;
-using GameTest.GameObject.Animations;
 
 namespace GameTest
 {
@@ -1730,7 +1723,7 @@ namespace GameTest
             error = true;
         }
 
-        protected override void OnExiting(Object sender, EventArgs args)
+        protected override void OnExiting(Object sender, ExitingEventArgs args)
         {
             if (Program.STEAM && Program.SteamObj != null)
                 Program.SteamObj.ReleaseManagedResources();

@@ -4,34 +4,17 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework.Input;
-using GameTest.RenderObjects.Background;
-using GameTest.GameObject.Interface.Bars;
-using GameTest.Menus;
 using GameTest.GameObject.Interface;
 using System.Runtime.Serialization.Json;
-using GameTest.GameObject.Enemy.Emitter;
-using GameTest.GameObject.Interface.UI.Settings;
-using GameTest.RenderObjects.OtherLevel;
-using GameTest.GameObject.Weapons.Bullet;
-using GameTest.GameObject.Enemy.GalaxyShips.MiniBoss;
 using GameTest.GameObject.Enemy;
-using ParticleSystem.Interpolation;
 using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Weapons;
 using GameTest.AudioPlayer;
-using GameTest.GameObject.Enemy.Stable;
-using ParticleSystem.Templates.TemplateEffects;
 using GameTest.Core;
-using GameTest.GameObject.Enemy.Energies;
-using GameTest.BackGroundManager.BackGroundMusic;
-using GameTest.GameObject.Enemy.Attach;
-using GameTest.Core.Controllers;
 using GameTest.GameObject.Enemy.ComplexEnemies;
-using ParticleSystem.Templates.NoTexture;
 
 using Helper1600 = GameTest.Utlities.Helper;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
-using GameTest.GameObject.Weapons.Variations;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots
 {

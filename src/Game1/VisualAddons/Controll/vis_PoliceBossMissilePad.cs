@@ -2,41 +2,24 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Core.Controllers;
 using static GameTest.Core.Level;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework.Input;
-using GameTest.RenderObjects.Background;
-using GameTest.GameObject.Interface.Bars;
-using GameTest.Menus;
-using GameTest.GameObject.Interface.UI.Settings;
 using GameTest.GameObject.Interface;
 using System.Runtime.Serialization.Json;
-using GameTest.GameObject.Enemy.Emitter;
-using GameTest.RenderObjects.OtherLevel;
-using GameTest.GameObject.Weapons.Bullet;
-using GameTest.GameObject.Enemy.GalaxyShips.MiniBoss;
 using GameTest.GameObject.Enemy;
 
 using Helper1600 = GameTest.Utlities.Helper;
 
-using ParticleSystem.Interpolation;
 using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Weapons;
 using GameTest.AudioPlayer;
-using GameTest.GameObject.Enemy.Stable;
-using ParticleSystem.Templates.TemplateEffects;
 using GameTest.Core;
-using GameTest.GameObject.Enemy.Energies;
-using GameTest.BackGroundManager.BackGroundMusic;
 
 
-using ParticleSystem.Templates.NoTexture;
-using GameTest.GameObject.Enemy.Attach;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons;
-using GameTest.GameObject.Weapons.Variations;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots
 {

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObjectManager;
 using GameTest.Utlities;
-using GameTest.PresentationCore;
 using GameTest.GameObject.Interface;
 
 namespace GameTest.GameObject.Bullets

@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Interface;
 using GameTest.GameObjectManager;
 using GameTest.Utlities;
-using AdvanceCollisionDetection;
 
 namespace GameTest.GameObject.Geometries.Robots
 {

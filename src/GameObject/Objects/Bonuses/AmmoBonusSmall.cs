@@ -6,11 +6,8 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Content;
 
 using GameTest.Utlities;
-using GameTest.Utlities.MapLevelRepresentation;
 using GameTest.GameObjectManager;
-using GameTest.GameObject.Gardeners;
 using GameTest.GameObject.Weapons;
-using GameTest.GameObject.Weapons.Bullets;
 using GameTest.GameObject.Interface;
 using GameTest.Core;
 

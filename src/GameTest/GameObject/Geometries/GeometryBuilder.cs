@@ -6,8 +6,6 @@ using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Geometries;
 using GameTest.GameObjectManager;
 using GameTest.GameObject;
-using GameTest.GUI_Objects;
-using GameTest.Utlities.FiniteStates;
 
 namespace GameTest.GameObject.Geometries
 {

@@ -3,12 +3,11 @@ namespace GameTest.Utlities
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Audio;
     using Microsoft.Xna.Framework.Content;
-    using Microsoft.Xna.Framework.GamerServices;
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Input;
     using Microsoft.Xna.Framework.Media;
 
-    internal static class BasicLevelTexture
+    internal static partial class BasicLevelTexture
     {
         public enum Robots
         {

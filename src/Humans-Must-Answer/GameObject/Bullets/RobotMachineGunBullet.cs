@@ -1,19 +1,18 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using GameTest.Utlities;
 
 using Game = GameTest.Game1;
-using GameTest.Core.Level;
+using static GameTest.Core.Level;
 using AudioManager = GameTest.AudioPlayer.AudioManager;
 using GameTest.GameObject.Player;
 using GameTest.GameObject.Weapons;
-using GameTest.ParticleSystem;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Bullets
 {

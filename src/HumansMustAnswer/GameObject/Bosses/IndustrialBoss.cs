@@ -1,7 +1,5 @@
 using GameTest.Core;
-using GameTest.Core.Level;
-using GameTest.Core.Paths;
-using GameTest.Core.Shaders;
+using static GameTest.Core.Level;
 using GameTest.GameObject.Bosses.IndustrialBossBlocks;
 using GameTest.GameObject.Enemy.GalaxyShips.Humans;
 using GameTest.GameObject.Geometries.Robots;

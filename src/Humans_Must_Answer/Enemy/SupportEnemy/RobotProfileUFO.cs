@@ -1,11 +1,10 @@
-using Game1;
+using GameTest;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Enemy;
 using GameTest.Utlities;
 using GameTest.GameObject.Objects;
-using GameTest.Utlities.ProfileStuff;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;

@@ -1,10 +1,8 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.GamerServices;
 using GameTest.AudioPlayer;
 using Microsoft.Xna.Framework.Media;
-using GameTest.InputManagment;
 
 namespace GameTest.GameObject.Interface
 {

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using GameTest.GameObjectManager;
 using GameTest.Core;
-using GameTest.GameObject.Enemies;
 using GameTest.AudioPlayer;
 using GameTest.GameObject.Interface;
 using ParticleSystem.ParticleSys;

@@ -1,5 +1,4 @@
 using GameTest.GameObject.Objects.Auras;
-using GameTest.GameObject.Objects.Particle;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using GameTest.GameObject.Objects;
 using GameTest.GameObject.Objects.Bonuses;
-using GameTest.GameObject.Objects.Particle;
 using Microsoft.Xna.Framework.Graphics;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using GameTest.Core;
-using GameTest.GameObject.Interaction;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Player;
 using GameTest.LevelManager;

@@ -3,16 +3,13 @@ using Microsoft.Xna.Framework.Graphics;
 using System;
 using System.Collections.Generic;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
-using GameTest.GameObject.Bosses.GeometryDecorations;
 using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots;
 using GameTest.GameObject.Bosses.SawBoss.Blocks;
 using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Enemy.ComplexEnemies;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Enemies.Bosses;
 using GameTest.Utlities;
-using GameTest.GameObject.Particle;
 using GameTest;
 using GameTest.AudioPlayer;
 

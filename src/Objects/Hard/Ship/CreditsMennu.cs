@@ -1,10 +1,8 @@
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.GameObject.particles;
 using GameTest.Utlities;
 using GameTest.GameObject;
-using GameTest.GameObject.Boss;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots
 {

@@ -1,6 +1,4 @@
 using GameTest;
-using GameTest.Particles_System;
-using GameTest.Particles_System_Additions;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

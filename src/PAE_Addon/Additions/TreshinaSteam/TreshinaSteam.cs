@@ -1,6 +1,5 @@
 using System;
 using GameTest;
-using GameTest.Particles_System;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework;
 using GameTest.Utlities;
 using GameTest.GameObject;
-using GameTest.ParticleSystem;
+using ParticleSystem;
 using Microsoft.Xna.Framework.Input;
 using GameTest.GameObject.Enemy;
 using GameTest.GameObject.Player;
@@ -12,8 +12,7 @@ using GameTest.GameObjectManager;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using GameTest.Core;
-using GameTest.PhisicsLayer;
-using GameTest.Core.Level;
+using static GameTest.Core.Level;
 using GameTest.PostEfectSystem.Objects;
 using GameTest.GameObject.Bullets;
 

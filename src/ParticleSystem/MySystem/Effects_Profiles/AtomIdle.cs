@@ -2,7 +2,6 @@ using GameTest;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using ParticleSystem.ParticleSys;
-using ParticleSystem.ParticleSys.EffectsDataTypes;
 using Effect = ParticleSystem.ParticleSys.BaseEf;
 
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles

@@ -3,7 +3,7 @@ using System;
 using Microsoft.Xna.Framework;
 
 using GameTest.GameObjectManager;
-using AudioPlayer;
+using GameTest.AudioPlayer;
 
 namespace GameTest.GameObject.Weapons
 {

@@ -2,7 +2,7 @@ using ParticleSystem.ParticleSys;
 using GameTest.Utlities;
 using System;
 using Microsoft.Xna.Framework;
-using Game1;
+using GameTest;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     class HyperSpace2 : BaseEf

@@ -1,11 +1,9 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.GamerServices;
-using Game1;
+using static GameTest.Game1;
 using Microsoft.Xna.Framework.Input;
 using ParticleSystem.ParticleSys;
 using GameTest.Utlities;
-using GameTest.Utlities.ParticleSystems;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     class StoneDustExplosionSlow : BaseEf

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ManagedSteam;
 using GameTest.GameObject.Player;
 
 namespace GameTest

@@ -1,7 +1,6 @@
 namespace ParticleSystem.ParticleSys
 {
     using GameTest.Core;
-    using GameTest.GameObjects;
     using GameTest.Utlities;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;

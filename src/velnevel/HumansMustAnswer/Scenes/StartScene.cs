@@ -2,21 +2,15 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using GameTest.GameObject.Shop_Objects.animations.profiles;
 using GameTest.Utlities;
 using GameTest.GameObject.Player;
 using GameTest.GameObject.Objects;
-using GameTest.GameObject_Functions;
 using GameTest.AudioPlayer;
 using GameTest.LevelManager;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Level;
-using GameTest.Options;
 using Microsoft.Xna.Framework.Media;
 
 

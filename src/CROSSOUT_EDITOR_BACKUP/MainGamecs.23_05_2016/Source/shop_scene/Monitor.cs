@@ -5,11 +5,7 @@ using System.Threading;
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework;
-using GameTest.Utlities.Enums;
 using Microsoft.Xna.Framework.Media;
-using GameTest.Interface.Lighting;
-using GameTest.Interface;
-using GameTest.Interface.Flashes;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace GameTest.GameObject.Shop_Objects.animations.profiles

@@ -1,6 +1,5 @@
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys.MySystem;
-using GameTest.Resources;
 using ParticleSystem.ParticleSys;
 using GameTest.Utlities;
 

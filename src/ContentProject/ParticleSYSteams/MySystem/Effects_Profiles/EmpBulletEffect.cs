@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using GameTest.Utlities;
 using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Networking;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     class EmpBullet : BaseEf

@@ -6,12 +6,9 @@ using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.ParticleSys.MySystem;
 
 using GameTest.Utlities;
-using GameTest.GameObject.Besier;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System.Collections.Generic;
-using GameTest.Telegraphs;
-using GameTest.ParticleSys.DestructParts;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots
 {

@@ -5,7 +5,6 @@ using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.GameObject.Interface;
 using GameTest.GameObjectManager;
 using GameTest.ParticleSys.MySystem;
-using GameTest.Telegraphs;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Audio;
 
 using ParticleSystem.ParticleSys;
 
-using GameTest.LIghting;
 
 using GameTest.Core;
 using GameTest.GameObject.Bosses;

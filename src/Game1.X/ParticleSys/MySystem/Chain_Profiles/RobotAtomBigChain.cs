@@ -1,7 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using ParticleSystem.ParticleSys.SubParticles;
-using ParticleSystem.ParticleSys.Systems;
 using ParticleSystem.ParticleSys;
 using GameTest.Utlities;
 

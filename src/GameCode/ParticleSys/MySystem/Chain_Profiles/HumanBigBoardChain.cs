@@ -1,7 +1,6 @@
 using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework;
 using GameTest.Utlities;
-using GameTest.More;
 using Effects = ParticleSystem.ParticleSys.EffectManager.Effects;
 
 namespace GameTest.ParticleSys.MySystem.Chain_Profiles

@@ -4,16 +4,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Bullets;
-using GameTest.Particles;
 using GameTest.Utlities;
-using GameTest.GameObject.Bullets.Robots.RobotBullets;
-using GameTest.GameObject.Weapons.Cristal;
-using GameTest.GameObject.Weapons.Cristal.FrontGatling;
-using GameTest.GameObject.Weapons.Cristal.FrontLaser;
-using GameTest.GameObject.Weapons.Cristal.FrontPlasma;
-using GameTest.GameObject.Weapons.Cristal.FrontMissiles;
-using GameTest.Particles.Geometries;
-using GameTest.GameObject.Bullets.BulletsBasic;
 
 namespace GameTest.GameObject.Geometries.Robots
 {

@@ -16,7 +16,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
         private ParticleSystem.ParticleSys.BaseEf smoke;
         private ParticleSystem.ParticleSys.BaseEf bigSmoke1, bigSmoke2;
 
-        private List<ParticleSys.BaseEf> effects = new List<ParticleSystem.ParticleSys.BaseEf>();
+        private List<ParticleSystem.ParticleSys.BaseEf> effects = new List<ParticleSystem.ParticleSys.BaseEf>();
         private List<Vector2> effPos = new List<Vector2>();
         private List<float> effRot = new List<float>();
 
@@ -51,7 +51,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
                     if (Helper.TrueOrFalse())
                     {
 
-                        Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.FiringPartRotationable, this.position, setspeed, 23, Color.White);
+                        Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.FiringPartRotationable, this.position, setspeed, 23, Color.White);
                         Game1.effectManager.GetLastCreated().SetPower(10000 * 3);
                         Game1.effectManager.GetLastCreated().SetParametrs(10000 * 3);
                         Game1.effectManager.GetLastCreated().SetLayerDepth(1);
@@ -69,7 +69,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
                     if (Helper.TrueOrFalse())
                     {
 
-                        Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.FiringPartRotationable, this.position, setspeed, 23, Color.White);
+                        Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.FiringPartRotationable, this.position, setspeed, 23, Color.White);
                         Game1.effectManager.GetLastCreated().SetPower(10000 * 3);
                         Game1.effectManager.GetLastCreated().SetParametrs(10000 * 3);
                         Game1.effectManager.GetLastCreated().SetLayerDepth(1);
@@ -87,7 +87,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
                     if (Helper.TrueOrFalse())
                     {
 
-                        Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.FiringPartRotationable, this.position, setspeed, 23, Color.White);
+                        Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.FiringPartRotationable, this.position, setspeed, 23, Color.White);
                         Game1.effectManager.GetLastCreated().SetPower(10000 * 3);
                         Game1.effectManager.GetLastCreated().SetParametrs(10000 * 3);
                         Game1.effectManager.GetLastCreated().SetLayerDepth(1);
@@ -196,11 +196,11 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
             
             if (!IsDying)
             {
-                Game1.effectManager.CreateProfiledEffect(ParticleSys.EffectManager.Effects.BlueExplosion, position, 30f * explosionScaler, Color.White,
-                    ParticleSys.EffectManager.EffectProfile.Robots);
-                Game1.effectManager.CreateEffectNoResFix(25f * explosionScaler, ParticleSys.EffectManager.Effects.DebrisExplosion, position, Helper.FixX(10) * explosionScaler, Color.White, 8);
+                Game1.effectManager.CreateProfiledEffect(ParticleSystem.ParticleSys.EffectManager.Effects.BlueExplosion, position, 30f * explosionScaler, Color.White,
+                    ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots);
+                Game1.effectManager.CreateEffectNoResFix(25f * explosionScaler, ParticleSystem.ParticleSys.EffectManager.Effects.DebrisExplosion, position, Helper.FixX(10) * explosionScaler, Color.White, 8);
                 Game1.effectManager.GetLastCreated().SetLayerDepth(3);
-                Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.HardSmoke, position, 55f * explosionScaler, Color.White);
+                Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.HardSmoke, position, 55f * explosionScaler, Color.White);
 
                 timeDying = 0.2f;
             }

@@ -7,17 +7,12 @@ using GameTest.GameObject.Enemy;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 using GameTest.GameObject.Player;
-using GameTest.Players;
 using GameTest.Utlities;
 using GameTest.AudioPlayer;
 using GameTest.GameObjectManager;
-using GameTest.Weapons.weaponEnergy;
 using GameTest.GameObject.Objects.Bonuses;
-using GameTest.GameObjectManager.GameplayObjects;
-using GameTest.GameObjectManager.BulletManagers;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
 using GameTest.BackGroundManager.HardDecorations.Robots.SubDecorations;
-using GameTest.GameInput;
 using Microsoft.Xna.Framework.Audio;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots

@@ -6,11 +6,7 @@ using GameTest.Core;
 using GameTest.Utlities;
 using System.Collections.Generic;
 using ParticleSystem.ParticleSys;
-using GameTest.Actors.Collectables;
-using GameTest.Actors.Enemies.SwarmEnemies;
-using GameTest.GameObject.Effects.ParticleEffects;
 using GameTest.GameObject.Player;
-using GameTest.GameStates;
 using GameTest.BackGroundManager;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots

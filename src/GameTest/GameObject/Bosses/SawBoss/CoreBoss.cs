@@ -115,8 +115,8 @@ namespace GameTest.GameObject.Bosses.SawBoss
         float timerT = 0f;
         Vector2 inPosition;
         Vector2 speed;
-        ParticleSys.BaseEf lights;
-        ParticleSys.BaseEf lights2;
+        ParticleSystem.ParticleSys.BaseEf lights;
+        ParticleSystem.ParticleSys.BaseEf lights2;
         int blowCounter = 0;
         float blowTimer;
         Fader glowAllFader;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Objects.RandomObjects;
-using GameTest.DebugInfo;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 using GameTest.Core;
 using GameTest.GameObject.Player;

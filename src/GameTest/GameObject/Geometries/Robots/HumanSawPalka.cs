@@ -2,7 +2,6 @@ using GameTest.GameObject.Geometries.Humans.Destructable;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
-using GameTest.GameObject.GameObjects;
 using GameTest.GameObject.Geometries.Humans;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 

@@ -2,8 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.GameObjects;
-using GameTest.GameObject.Objects.RandomObjects.Energy;
 using GameTest.GameObject.Geometries.Humans.Destructable.Train.van;
 using GameTest.GameObject.Geometries.Humans;
 using GameTest.GameObject.Enemy.GalaxyShips.Humans;

@@ -4,11 +4,7 @@ using GameTest.Core;
 using GameTest.Utlities;
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys.MySystem;
-using GameTest.GameObject.Effects.ParticleSystem.Particles;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
-using GameTest.DebugInfo;
-using GameTest.GameObject.Characters.PowerBombs;
-using GameTest.GameObject.Effects.ParticleSystem.Bombs;
 using Microsoft.Xna.Framework.Audio;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 

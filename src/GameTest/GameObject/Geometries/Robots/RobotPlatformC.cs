@@ -1,16 +1,9 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
-using GameTest.Collisions;
 using GameTest.Utlities;
-using GameTest.Input;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations;
-using GameTest.GameObject.Geometries.Robots.GeometryDamageSource;
-using GameTest.Phisycs;
-using GameTest.Damage;
-using GameTest.Enums;
 using GameTest.BackGroundManager;
-using GameTest.Misc;
 using GameTest.GameObject.Interface;
 
 namespace GameTest.GameObject.Geometries.Robots

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Objects.RandomObjects;
-using GameTest.DebugInfo;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 using GameTest.Core;
 using GameTest.GameObject.Interface;

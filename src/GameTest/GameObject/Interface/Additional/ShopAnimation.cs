@@ -1,15 +1,11 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 using GameTest.GameObject.Interface;
 using GameTest.Utlities;
 using GameTest.AudioPlayer;
-using GameTest.AIBasic;
-using GameTest.GameModes;
 
 namespace GameTest.GameObject.Interface
 {

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 using GameTest.GameObject.Interface;
-using ParticleSystem.Particle;
 using ParticleSystem.ParticleSys;
 using GameTest.Utlities;
 

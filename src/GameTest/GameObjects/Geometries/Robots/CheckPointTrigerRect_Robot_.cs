@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -9,7 +8,6 @@ using GameTest.Core;
 using GameTest.Utlities;
 using GameTest.GameObject.Player;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Enemies;
 using GameTest.AudioPlayer;
 namespace GameTest.GameObject.Geometries.Robots {
     class CheckPointTrigerRect :  Geometry {

@@ -1,7 +1,6 @@
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.GameObject.Moving;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations;
 using GameTest.Core;
 using GameTest.GameObject.Interface;

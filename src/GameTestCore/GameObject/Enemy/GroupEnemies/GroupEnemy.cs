@@ -4,7 +4,6 @@ using GameTest.GameObjectManager;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Core.Particles;
 
 namespace GameTest.GameObject.Enemy.GroupEnemies
 {

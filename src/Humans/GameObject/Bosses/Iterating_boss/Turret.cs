@@ -4,13 +4,11 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Interface;
 using GameTest.GameObjectManager;
-using GameTest.Levels;
 using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Bullets;
 using GameTest.Utlities;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.GameObject.Enemy.GalaxyShips.Humans;
-using GameTest.GameObject.Enemy.ComplexEnemies.Boss.IteratingBoss;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 {

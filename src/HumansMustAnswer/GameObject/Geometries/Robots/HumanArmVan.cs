@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 using GameTest.Utlities;
 using GameTest.GameObject.Geometries.Humans.Destructable.Train.van;
-using GameTest.GameObject.ParticleSystem.ParticleSys;
 using GameTest.GameObject.Geometries.Humans;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;

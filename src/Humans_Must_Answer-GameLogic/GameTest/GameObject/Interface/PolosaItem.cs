@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.GameObject.Languages;
 using GameTest.Utlities;
 
 namespace GameTest.GameObject.Interface

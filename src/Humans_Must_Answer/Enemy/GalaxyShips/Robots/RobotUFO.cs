@@ -9,10 +9,9 @@ using GameTest.GameObject.Objects;
 using GameTest.Core;
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys.MySystem;
-using Game1;
+using GameTest;
 using GameTest.GameObjectManager;
-using ParticleSystem.ParticleSys.EffectManager;
-using ParticleSystem.ParticleSys.ParticleSystemParams;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 {

@@ -6,9 +6,9 @@ using GameTest.GameObject.Objects;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
 using GameTest.AudioPlayer;
-using Game1;
+using GameTest;
 using GameTest.GameObjectManager;
-using ParticleSystem.ParticleSys.EffectManager;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 {

@@ -6,10 +6,7 @@ namespace GameTest.GameObject.Enemy.SupportEnemy {
     using GameTest.ParticleSys.MySystem;
     using GameTest.GameObjectManager;
     using ParticleSystem.ParticleSys;
-    using GameTest.GameObject.Bullets.PlayerBullets;
-    using GameTest.BackGroundManager.Planets;
     using GameTest.GameObject.Geometries.Robots;
-    using GameTest.GameObject.Enemy.HardCoded.Square;
     using GameTest.BackGroundManager.HardDecorations.Robots;
     using GameTest.GameObject.Enemy.ComplexEnemies;
     using GameTest.GameObject.Objects.RandomObjects;

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots;
 using GameTest.GameObject.Geometries.Robots;
 using ParticleSystem.ParticleSys;
-using GameTest.GameObject.FloatingTextEffect;
 using GameTest.GameObject.Interface;
 using GameTest.Utlities;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;

@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
-using GameTest.Physics;
 using System.Xml.Serialization;
 using GameTest.Utlities;
 using GameTest.Core;
-using GameTest.Enums;
-using GameTest.Basic.Weaponry;
 using GameTest.GameObject.Interface;
 
 #endregion

@@ -1,6 +1,6 @@
 namespace GameTest.Utlities
 {
-    internal static class BasicLevelTexture
+    internal static partial class BasicLevelTexture
     {
         public enum InterFace
         {

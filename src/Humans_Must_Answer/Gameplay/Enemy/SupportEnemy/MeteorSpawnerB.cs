@@ -1,6 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Utlities.TextureSource;
+using static GameTest.Utlities.TextureSource;
 using GameTest.Utlities;
 using GameTest.Core;
 using System;

@@ -2,18 +2,16 @@ using System;
 using System.Collections.Generic;
 using GameTest.Core;
 using Microsoft.Xna.Framework;
-using GameTest.Utlities.TextureSource;
+using static GameTest.Utlities.TextureSource;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;
 using GameTest.AudioPlayer;
-using GameTest.GameObject.Enemy.Drops;
 using GameTest.GameObject.Weapons;
-using GameTest.ParticleSystem.ParticleSys.EffectManager;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Enemy.ComplexEnemies;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Small;
 
 
 namespace GameTest.GameObject.Geometries.Robots

@@ -8,7 +8,6 @@ using GameTest.GameObject;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 using GameTest.GameObject.Enemy.ComplexEnemies;
-using GameTest.GameObject.Weapon;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Interface;
 using GameTest.Utlities;

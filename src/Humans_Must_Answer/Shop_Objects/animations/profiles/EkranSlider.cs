@@ -3,7 +3,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Player;
-using GameTest.Level;
+using static GameTest.Core.Level;
 using GameTest.Utlities;
 
 namespace GameTest.GameObject.Shop_Objects.animations.profiles

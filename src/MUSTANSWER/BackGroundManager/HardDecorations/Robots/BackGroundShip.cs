@@ -4,14 +4,11 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using GameTest.Core;
 using GameTest.Utlities;
-using GameTest.Textures;
-using GameTest.Culture;
 using Microsoft.Xna.Framework.Input.Touch;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots

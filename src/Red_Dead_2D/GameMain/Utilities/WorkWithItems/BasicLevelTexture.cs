@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
@@ -11,8 +10,6 @@ namespace GameTest.Utlities
     static partial class BasicLevelTexture
     {
         //основные параметры отрисовки
-        static Rectangle rectText;
-        static SpriteEffects spriteEffects;
 
         public static Rectangle GetMainMenu(MainMenu objectType)
         {

@@ -4,9 +4,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 using GameTest.Utlities;
-using Game1 = GameTest.Core.Game1;
+using Game1 = GameTest.Game1;
 
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Small;
 using GameTest.Core;
 using GameTest.GameObject.Geometries.Humans;
 

@@ -5,9 +5,8 @@ using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
 using GameTest.GameObject.Player;
-using GameTest.Collision;
 using GameTest.AudioPlayer;
-using Game1 = GameTest.Core.Game1;
+using Game1 = GameTest.Game1;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Geometries.Robots
@@ -133,13 +132,13 @@ namespace GameTest.GameObject.Geometries.Robots
             AudioManager.Play("sfx_explosion_generic_regular_1");
 
             timerLeft = 250f;
-            Game1.effectManager.CreateLight(1, ParticleSys.EffectManager.Effects.HardLight, position + slider, new Vector2(25f, 25f), new Color(180, 180, 255, 200), 0.17f, 0.3f);
+            Game1.effectManager.CreateLight(1, ParticleSystem.ParticleSys.EffectManager.Effects.HardLight, position + slider, new Vector2(25f, 25f), new Color(180, 180, 255, 200), 0.17f, 0.3f);
             Game1.effectManager.GetLastCreated().SetLayerDepth(254);
             Game1.effectManager.GetLastCreated().GiveImpulse(Level.additionalSpeedVect * 1000);
-            Game1.effectManager.CreateLight(1, ParticleSys.EffectManager.Effects.HardLight, position + slider, new Vector2(25f, 25f), col1 * 0.75f, 0.17f, 2.1f);
+            Game1.effectManager.CreateLight(1, ParticleSystem.ParticleSys.EffectManager.Effects.HardLight, position + slider, new Vector2(25f, 25f), col1 * 0.75f, 0.17f, 2.1f);
             Game1.effectManager.GetLastCreated().SetLayerDepth(0);
             Game1.effectManager.GetLastCreated().GiveImpulse(Level.additionalSpeedVect * 1000);
-            Game1.effectManager.CreateLight(1, ParticleSys.EffectManager.Effects.HardLight, position + slider, new Vector2(15f, 15f), col1 * 0.8f, 0.17f, 1.4f);
+            Game1.effectManager.CreateLight(1, ParticleSystem.ParticleSys.EffectManager.Effects.HardLight, position + slider, new Vector2(15f, 15f), col1 * 0.8f, 0.17f, 1.4f);
             Game1.effectManager.GetLastCreated().SetLayerDepth(4);
             Game1.effectManager.GetLastCreated().GiveImpulse(Level.additionalSpeedVect * 1000);
         }

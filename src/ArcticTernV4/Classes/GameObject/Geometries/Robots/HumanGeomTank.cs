@@ -5,7 +5,7 @@ using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
 using GameTest.AudioPlayer;
-using Game1 = GameTest.Core.Game1;
+using Game1 = GameTest.Game1;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Geometries.Robots
@@ -46,7 +46,7 @@ namespace GameTest.GameObject.Geometries.Robots
 
             AudioManager.Play("sfx_explosion_generic_regular_1");
 
-            chain = Game1.effectManager.CreateChain(ParticleSys.EffectManager.Chain.HumanDecTankChain, position, speed * 1000f + Level.additionalSpeedVect * 1000f);
+            chain = Game1.effectManager.CreateChain(ParticleSystem.ParticleSys.EffectManager.Chain.HumanDecTankChain, position, speed * 1000f + Level.additionalSpeedVect * 1000f);
             timerLeft = 350f;
             if (!delete) efOffset.Add(new Vector2(37, 29) * Game1.Scaler1600);
         }

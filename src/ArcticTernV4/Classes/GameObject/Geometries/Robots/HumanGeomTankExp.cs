@@ -5,7 +5,7 @@ using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
 using GameTest.AudioPlayer;
-using Game1 = GameTest.Core.Game1;
+using Game1 = GameTest.Game1;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Geometries.Robots
@@ -44,7 +44,7 @@ namespace GameTest.GameObject.Geometries.Robots
         {
             base.ExplodeLeft();
 
-            chain = Game1.effectManager.CreateChain(ParticleSys.EffectManager.Chain.HumanDecTankFlameChain, position, speed * 1000f + Level.additionalSpeedVect * 1000f);
+            chain = Game1.effectManager.CreateChain(ParticleSystem.ParticleSys.EffectManager.Chain.HumanDecTankFlameChain, position, speed * 1000f + Level.additionalSpeedVect * 1000f);
 
             AudioManager.Play("sfx_explosion_generic_regular_1");
             timerLeft = 350f;

@@ -6,7 +6,7 @@ using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
 using GameTest.AudioPlayer;
-using Game1 = GameTest.Core.Game1;
+using Game1 = GameTest.Game1;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Geometries.Robots
@@ -68,7 +68,7 @@ namespace GameTest.GameObject.Geometries.Robots
             timerLeft = 150f;
             dontMakeEffects = true;
 
-            Game1.effectManager.CreateLight(1, ParticleSys.EffectManager.Effects.HardLight, position + slider, new Vector2(20f, 20f) * additionalScaler, new Color(100, 100, 255, 200), 0.17f, 0.3f);
+            Game1.effectManager.CreateLight(1, ParticleSystem.ParticleSys.EffectManager.Effects.HardLight, position + slider, new Vector2(20f, 20f) * additionalScaler, new Color(100, 100, 255, 200), 0.17f, 0.3f);
             Game1.effectManager.GetLastCreated().SetLayerDepth(254);
             Game1.effectManager.GetLastCreated().GiveImpulse(Level.additionalSpeedVect * 1000);
         }

@@ -1,33 +1,14 @@
-using GameTest.GameObject.Enums;
-using GameTest.GameObject.Objects.Interfaces;
-using GameTest.GameObject.Shop_Objects.Shop_Cell;
-using GameTest.GameObject.ShotEffect;
-using GameTest.GameObject.Shop.Shaders;
 using GameTest.GameObject.Shop_Objects;
-using GameTest.GameObject.Save;
 using GameTest.GameObject.Shop_Objects.animations.profiles;
-using GameTest.GameObject.Shop_Objects.Shop_Parts;
-using GameTest.Utlities.Enums;
 using Microsoft.Xna.Framework;
 using ParticleSystem.ParticleSys;
 using System.Xml.Serialization;
 using System.ComponentModel.Design.Serialization;
-using GameTest.GameObject.Text;
-using TexturePackerLoader;
 using Microsoft.Xna.Framework.Graphics;
-using TexturePacker;
-using GameTest.GameObject.Shop_Objects.Shop_Items;
 using GameTest.Utlities;
 using ParticleSystem;
-using System.Windows.Forms;
 using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework.Input;
-using GameTest.Input;
-using GameTest.Intrefrace.Dialogs;
-using GameTest.Intrefrace.KindOfMessages;
-using GameTest.Interface;
-using GameTest.Utlities.Animation;
-using GameTest.Animation;
 
 namespace GameTest.GameObject.Objects
 {

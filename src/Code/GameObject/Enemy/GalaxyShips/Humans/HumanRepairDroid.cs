@@ -1,13 +1,10 @@
 using GameTest.GameObject.Interface;
 using GameTest.GameObjectManager;
 using GameTest.ParticleSys.MySystem;
-using GameTest.Sound;
 using GameTest.Utlities;
-using GameTest.Utlities.Parser;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using ParticleSystem.ParticleSys;

@@ -49,8 +49,8 @@ namespace GameTest.GameObject.Bullets
         {
             IsAlive = false;
 
-            Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.DistortionBlow2, position, Vector2.Zero, 15, Color.White * 0.3f);
-            Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.PlasmaHit, position, -speed / 7, 55, new Color(100, 220, 255));
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.DistortionBlow2, position, Vector2.Zero, 15, Color.White * 0.3f);
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.PlasmaHit, position, -speed / 7, 55, new Color(100, 220, 255));
         }
 
         public override void DieLeft()

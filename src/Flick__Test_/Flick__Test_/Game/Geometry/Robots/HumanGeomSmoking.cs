@@ -1,17 +1,14 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
 using System;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 using ParticleSystem.ParticleSys;
 using GameTest.Utlities;
 using GameTest.ParticleSys.MySystem;
 using Microsoft.Xna.Framework.Media;
-using GameTest.FewMissionsInterface;
 using GameTest.AudioPlayer;
 using GameTest.Core;
 

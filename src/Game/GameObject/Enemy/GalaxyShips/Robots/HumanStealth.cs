@@ -2,21 +2,17 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using GameTest.GameObjectManager;
-using C3.XNA;
 using GameTest.Core;
 using GameTest.GameObject.Objects;
 using GameTest.GameObject.Interface;
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys;
-using GameTest.PostEffects;
 using ParticleSystem.ParticleSys;
 using GameTest.ParticleSys.MySystem;
-using GameTest.Core.GFunctions;
 using Microsoft.Xna.Framework.Input.Touch;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots

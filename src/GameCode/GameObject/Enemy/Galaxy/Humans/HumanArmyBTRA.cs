@@ -9,7 +9,6 @@ using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Interface;
 
 using GameTest.Utlities;
-using GameTest.Effects;
 
 using GameTest.GameObjectManager;
 

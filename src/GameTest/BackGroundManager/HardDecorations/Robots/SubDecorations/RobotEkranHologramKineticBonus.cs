@@ -1,5 +1,4 @@
 using GameTest.GameObject.Enemy.ComplexEnemies;
-using GameTest.Players;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Interface;
 

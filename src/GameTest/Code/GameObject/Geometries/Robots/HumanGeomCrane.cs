@@ -3,7 +3,7 @@ using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using ParticleSystem.ParticleSys.EffectManager;
+using static ParticleSystem.ParticleSys.EffectManager;
 
 namespace GameTest.GameObject.Geometries.Robots
 {

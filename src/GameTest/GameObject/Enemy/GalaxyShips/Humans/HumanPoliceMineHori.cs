@@ -1,9 +1,7 @@
-using GameTest.GameObject.Ships.ISPController;
 using GameTest.Core;
 using GameTest.AudioPlayer;
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Ships;
 using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,11 +1,9 @@
 using System;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Bullets;
-using GameTest.GameObject.Prefabs.EnemyBehavior;
 using GameTest.Utlities;
 using GameTest.Core;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Weapons.Misc;
 using GameTest.GameObjectManager;
 using ParticleSystem.ParticleSys;
 using GameTest.ParticleSys;

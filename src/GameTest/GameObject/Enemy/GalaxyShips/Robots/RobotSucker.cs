@@ -7,7 +7,6 @@ using GameTest.Core;
 using GameTest.AudioPlayer;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Weapons.EnemyWeapons;
-using GameTest.GameObject.Particles;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots

@@ -2,7 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 using GameTest.Utlities;
-using GameTest.Input;
 using GameTest.GameObject.Interface;
 
 namespace GameTest.GameObject.Geometries.Robots.GeometryDecorations

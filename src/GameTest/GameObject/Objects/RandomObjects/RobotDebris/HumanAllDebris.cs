@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 using GameTest.Utlities;
 using GameTest.GameObject.Objects.RandomObjects;
-using GameTest_v1._3.GameObject;
 using GameTest.GameObjectManager;
 namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
-using ParticleSystem.Controls;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObjectManager;
 using GameTest.Utlities;

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using ParticleSystem.ParticleSys;
 using GameTest.Core;
-using GameTest.Helpers_and_Managers;
 using GameTest.GameObject;
 using GameTest.GameObject.Enemy;
 using GameTest.GameObjectManager;
 using GameTest.Utlities;
-using GameTest.GameObject.Objects.Animations;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 

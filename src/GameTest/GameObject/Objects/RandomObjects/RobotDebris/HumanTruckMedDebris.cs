@@ -4,11 +4,9 @@ using System.Linq;
 using GameTest.Core;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Managers.ParticleBased;
 using GameTest.GameObject.Bullets;
 using GameTest.GameObjectManager;
 using GameTest.Utlities;
-using GameTest.Lines;
 using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework.Audio;
 

@@ -6,9 +6,8 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Player;
 using GameTest.GameObjectManager;
-using GameTest.CollectionHelpers;
 using GameTest.LevelManager;
-using GameTest.Controls;
+using static GameTest.Controls;
 
 namespace GameTest.GameObject.Shop_Objects.animations.profiles
 {

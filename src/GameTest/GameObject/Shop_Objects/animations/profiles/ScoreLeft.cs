@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework;
 
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Managers;
 
 using Microsoft.Xna.Framework.Audio;
 

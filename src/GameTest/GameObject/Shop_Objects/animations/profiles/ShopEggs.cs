@@ -5,7 +5,7 @@ using ParticleSystem.ParticleSys;
 using GameTest.AudioPlayer;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Controls;
+using static GameTest.Controls;
 
 namespace GameTest.GameObject.Shop_Objects.animations.profiles
 {

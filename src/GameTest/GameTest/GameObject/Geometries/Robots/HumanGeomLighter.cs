@@ -3,7 +3,6 @@ using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 using GameTest.Utlities;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big.Right;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 using Ef = ParticleSystem.ParticleSys;
 

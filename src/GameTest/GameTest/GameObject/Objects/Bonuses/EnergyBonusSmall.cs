@@ -2,8 +2,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using SpaceShooter.Graphics.Device;
-using GameTest.GameObject.Objects.Planets.Minimal;
 using GameTest.Core;
 using GameTest.GameObject.Interface;
 using ParticleSystem.ParticleSys;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Interface;
-using GameTest.Managers;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.Utlities;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.GameObject.EnemyMisc;
-using GameTest.GameObject.ProjectilesNEW;
 using GameTest.Utlities;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Humans

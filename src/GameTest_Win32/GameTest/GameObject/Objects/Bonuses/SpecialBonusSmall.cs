@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Interface;
 using GameTest.Core;
 using GameTest.Utlities;

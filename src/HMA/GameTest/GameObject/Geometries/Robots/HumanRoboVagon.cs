@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Content;
@@ -11,17 +10,10 @@ using Microsoft.Xna.Framework.Content;
 using System.Xml.Serialization;
 
 using GameTest.GameObject.Geometries;
-using GameTest.SallaryManager;
 using GameTest.GameObject.Enemy;
 using GameTest.GameObjectManager;
-using GameTest.VectorMath;
-using GameTest.Magnet;
-using GameTest.CollisionDetection;
 using GameTest.GameObject;
 using GameTest.GameObject.Bosses;
-using GameTest.GameObject.Geometries.Holls;
-using GameTest.GameObject.Geometries.LevelGeometryies;
-using GameTest.GameObject.Geometries.LevelGeometryies.Space;
 using GameTest.Core;
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;

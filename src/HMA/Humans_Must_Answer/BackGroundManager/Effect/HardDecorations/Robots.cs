@@ -3,12 +3,8 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using System.Collections.Generic;
-using SteamGuideCN;
-using GameTest.KeyBoard_WorkAround;
-using GameTest.Resources;
 using GameTest.GameObject.Player;
 using GameTest.GameObject;
-using GameTest.GameMode;
 using GameTest.AudioPlayer;
 using GameTest.Utlities;
 

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Input;
 using GameTest;
 using GameTest.Core;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Particle;
 using GameTest.Utlities;
 using GameTest.GameObject.Player;
 using GameTest.AudioPlayer;

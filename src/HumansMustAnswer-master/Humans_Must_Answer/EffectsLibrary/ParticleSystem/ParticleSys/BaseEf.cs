@@ -7,7 +7,6 @@ using System.Linq;
 using GameTest;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Enemy;
-using Atlas;
 using Microsoft.Xna.Framework.Media;
 namespace ParticleSystem.ParticleSys
 {

@@ -10,7 +10,6 @@ using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Objects;
 using GameTest.ParticleSys;
 using GameTest.ParticleSys.MySystem;
-using GameTest.GameObject.ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 {

@@ -4,14 +4,12 @@ using GameTest.GameObject.Shop_Objects.animations.profiles.MainMenu;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.GameObject.AnimationManager;
 using GameTest.GameObject.Shop_Objects.animations.profiles;
 using Microsoft.Xna.Framework.Media;
 using GameTest.GameObject.Player;
 using GameTest.Utlities;
 using GameTest.LevelManager;
 using GameTest.BackGroundManager.HardDecorations.Robots;
-using GameTest.GameObject.SkyManagers;
 using GameTest.AudioPlayer;
 
 namespace GameTest.LevelManager.InterfaceLevels

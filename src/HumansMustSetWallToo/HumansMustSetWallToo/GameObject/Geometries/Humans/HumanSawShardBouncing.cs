@@ -96,13 +96,13 @@ namespace GameTest.GameObject.Geometries.Humans
             MainRect.X += (int)(15 * Scale);
             MainRect.Y += (int)(15 * Scale);
             BoundRectLeft = MainRect;
-            Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.SawSparkles, position + sparklesPos1, 60f, Color.White);
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.SawSparkles, position + sparklesPos1, 60f, Color.White);
             sparkles = Game1.effectManager.GetLastCreated();
             sparkles.SetLayerDepth(0);
-            Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.SawSparkles, position + sparklesPos1, 60f, Color.White);
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.SawSparkles, position + sparklesPos1, 60f, Color.White);
             sparkles2 = Game1.effectManager.GetLastCreated();
             sparkles2.SetLayerDepth(0);
-            Game1.effectManager.CreateLight(1f, ParticleSys.EffectManager.Effects.HardLightRespawnable, position + sparklesPos1, 15f, new Color(254, 200, 75) * .75f, 0.075f, 0.1f);
+            Game1.effectManager.CreateLight(1f, ParticleSystem.ParticleSys.EffectManager.Effects.HardLightRespawnable, position + sparklesPos1, 15f, new Color(254, 200, 75) * .75f, 0.075f, 0.1f);
             lightef = Game1.effectManager.GetLastCreated();
             lightef.SetLayerDepth(254);
             sparklesPos1.X = -55f;
@@ -131,8 +131,8 @@ namespace GameTest.GameObject.Geometries.Humans
         public override void PlayerHit()
         {
             base.PlayerHit();
-            Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.DistortionBlow, position, 55, Color.White);
-            Game1.effectManager.CreateLight(1f, ParticleSys.EffectManager.Effects.SoftLight, position, 45f, new Color(100, 140, 255), 0.1f, 0.25f);
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.DistortionBlow, position, 55, Color.White);
+            Game1.effectManager.CreateLight(1f, ParticleSystem.ParticleSys.EffectManager.Effects.SoftLight, position, 45f, new Color(100, 140, 255), 0.1f, 0.25f);
             Game1.effectManager.GetLastCreated().SetLayerDepth(255);
             DieLeft();
         }
@@ -200,8 +200,8 @@ namespace GameTest.GameObject.Geometries.Humans
 
                                         speed.Y *= -1.2f;
                                         AudioManager.Play("sfx_metal_hit_1");
-                                        Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.DistortionBlow, position, 25, Color.White * 0.7f);
-                                        Game1.effectManager.CreateLight(1f, ParticleSys.EffectManager.Effects.SoftLight, position, 55f, new Color(100, 140, 255) * 0.7f, 0.1f, 0.25f);
+                                        Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.DistortionBlow, position, 25, Color.White * 0.7f);
+                                        Game1.effectManager.CreateLight(1f, ParticleSystem.ParticleSys.EffectManager.Effects.SoftLight, position, 55f, new Color(100, 140, 255) * 0.7f, 0.1f, 0.25f);
                                         Game1.effectManager.GetLastCreated().SetLayerDepth(255);
 
 

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using GameTest.GameObject.Languages;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Inventor;
-using GameTest.GameObject.Enemies;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots
 {

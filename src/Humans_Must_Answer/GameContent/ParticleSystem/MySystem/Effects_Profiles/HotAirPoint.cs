@@ -2,12 +2,7 @@ using GameTest.GameObject;
 using GameTest.Utlities;
 using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework;
-using GameTest.GameObject.Collision;
-using GameTest.GameObject.Inventars.Objects2;
-using GameTest.GameObject.Inventars.Objects;
-using GameTest.GameObject.Inventars;
 using GameTest.GameObjectManager;
-using GameTest.GameObject2;
 
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {

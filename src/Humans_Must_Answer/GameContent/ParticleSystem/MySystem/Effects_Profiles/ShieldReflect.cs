@@ -2,10 +2,6 @@ using GameTest.GameObject;
 using GameTest.Utlities;
 using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework;
-using GameTest.GameObject.Collision;
-using GameTest.GameObject.Inventars.Objects2;
-using GameTest.GameObject.Inventars.Objects;
-using GameTest.GameObject.Inventars;
 using GameTest.GameObjectManager;
 
 namespace ParticleSystem.ParticleSys

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using GameTest.Utlities;
-using GameTest.Core.Level;
+using GameTest.Core;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Enemy.ComplexEnemies;

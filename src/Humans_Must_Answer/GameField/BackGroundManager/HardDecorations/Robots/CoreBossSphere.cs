@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using GameTest.Utlities;
-using GameTest.Core.Level;
+using GameTest.Core;
 using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;

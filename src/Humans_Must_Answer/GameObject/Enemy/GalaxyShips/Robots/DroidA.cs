@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
-using GameTest.PlayerInput;
 using Microsoft.Xna.Framework.Content;
 using GameTest.GameObject.Enemy;
 using GameTest.GameObject.Interface;

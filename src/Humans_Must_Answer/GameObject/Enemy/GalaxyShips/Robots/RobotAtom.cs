@@ -5,7 +5,6 @@ using GameTest.Utlities;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.ParticleSys.MySystem.Chain_Profiles;
 using GameTest.GameObjectManager;
-using GameTest.GameObject.Misc.Point_Spawn;
 using GameTest.GameObject.Objects;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;

@@ -7,7 +7,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
 
     using GameTest.Core;
     using GameTest.GameObjectManager;
-    using GameTest.ParticleSystem.ParticleSys;
+    using ParticleSystem.ParticleSys;
     using GameTest.Utlities;
 
     using Microsoft.Xna.Framework;

@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
-using GameTest.GameObject.Particles;
-using GameTest.GameObject.Particle;
 using GameTest.Utlities;
-using GameTest.Enums;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots
 {

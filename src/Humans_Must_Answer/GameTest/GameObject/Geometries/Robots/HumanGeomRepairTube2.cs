@@ -4,15 +4,7 @@ using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
-using GameTest.GameObject.Geometries.GeometryDecorations.Levels;
-using GameTest.GameObject.Enemy.Asteroids;
 using GameTest.GameObject.Objects;
-using GameTest.GameObject.Particles.ExplosionManager;
-using GameTest.ParticleSys.MySystem.Effects;
-using GameTest.GameObject.Bullets.EnemyBullets;
-using GameTest.Interpolation;
-using GameTest.Interface.InterfaceObjects;
-using GameTest.GameObject.Particles.SpecialParticles;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Geometries.Robots

@@ -1,7 +1,4 @@
 using GameTest.GameObject.Enemy;
-using GameTest.GameObject.Enemy.Interface;
-using GameTest.GameObject.Interface.Bonus;
-using GameTest.GameObject.Objects.Particle;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Player;
 using GameTest.Utlities;

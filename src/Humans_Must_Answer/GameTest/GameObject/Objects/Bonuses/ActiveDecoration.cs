@@ -1,8 +1,4 @@
-using GameTest.Enums;
 using GameTest.GameObject.Enemy;
-using GameTest.GameObject.Enemy.Interface;
-using GameTest.GameObject.Interface.Bonus;
-using GameTest.GameObject.Objects.Particle;
 using GameTest.GameObject.Player;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;

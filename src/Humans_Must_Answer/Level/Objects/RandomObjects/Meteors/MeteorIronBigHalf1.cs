@@ -4,16 +4,12 @@ using Microsoft.Xna.Framework.Graphics;
 
 using GameTest.Core;
 using GameTest.Utlities;
-using GameTest.GameObjects.PlayerObject.Trails;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.GameObjectManager;
-using GameTest.Particles;
-using GameTest.Utlities.TextureSource;
+using static GameTest.Utlities.TextureSource;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Enemy.Drops;
 using GameTest.AudioPlayer;
 using GameTest.GameObject.Enemy;
-using GameTest.GameObject.Enemy.Bullets;
 
 namespace GameTest.GameObject.Objects.RandomObjects.Meteors
 {

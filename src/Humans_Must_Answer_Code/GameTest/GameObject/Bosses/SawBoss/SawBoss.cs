@@ -1,8 +1,5 @@
 using GameTest.GameObject.Bosses.SawBoss.Blocks;
 using GameTest.GameObjectManager;
-using GameTest.GameObjectManager.Player;
-using GameTest.Graphic.Lights.ParticleBeam.WarningBeam;
-using GameTest.Lights;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
@@ -10,19 +7,8 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using GameTest.GameObject.FX;
-using GameTest.Graphic;
-using GameTest.GameObject.Enemy.GalaxyShips.Bullets;
-using GameTest.GameObject.Enemy.GalaxyShips.Bullets.Bullets1;
-using GameTest.GameObject.Enemy.GalaxyShips.Bullets.Bullets4;
-using GameTest.GameObject.Enemy.GalaxyShips.Bullets.Buller9;
-using GameTest.GameObject.Enemy.GalaxyShips.Humans.Aviations;
 using GameTest.GameObject.Enemy;
-using GameTest.GameObject.Bosses.SawBoss.Disks;
-using GameTest.Particle.ParticleSet;
-using GameTest.GameObject.Enemy.ExplosionAst;
-using GameTest.ParticleSystem;
-using GameTest.GameObject.Bonus;
+using ParticleSystem;
 
 namespace GameTest.GameObject.Bosses.SawBoss
 {

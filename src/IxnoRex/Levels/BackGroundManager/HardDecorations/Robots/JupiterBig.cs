@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GameTest.Core;
-using GameTest.Core.Particles;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Enemy;
 using GameTest.GameObject.Enemy.ComplexEnemies;

@@ -30,10 +30,10 @@ namespace GameTest.GameObject.Geometries.Robots
         float maxWorkTime = 7500f;
         float timerFlame = 0f;
         
-        ParticleSys.BaseEf flameGun;
-        ParticleSys.BaseEf btmLight;
-        ParticleSys.BaseEf leftLight;
-        ParticleSys.BaseEf rightLight;
+        ParticleSystem.ParticleSys.BaseEf flameGun;
+        ParticleSystem.ParticleSys.BaseEf btmLight;
+        ParticleSystem.ParticleSys.BaseEf leftLight;
+        ParticleSystem.ParticleSys.BaseEf rightLight;
         bool smokePosFix = false;
         float timerFireGun = 0f;
         bool smokeOff = false;

@@ -1,18 +1,14 @@
 using System . Collections . Generic ;
 using System . Linq ;
 using Microsoft . Xna . Framework ;
-using GameTest . KeyBoard ;
 using Microsoft . Xna . Framework . Audio ;
 using Microsoft . Xna . Framework . Content ;
-using Microsoft . Xna . Framework . GamerServices ;
 using Microsoft . Xna . Framework . Graphics ;
 using Microsoft . Xna . Framework . Input ;
 using Microsoft . Xna . Framework . Media ;
 using ParticleSystem . ParticleSys ;
-using GameTest . Particle ;
 using System . Text ;
 using GameTest . Utlities ;
-using GameTest . GUI ;
 
 namespace GameTest . ParticleSys . MySystem . Chain_Profiles
 {

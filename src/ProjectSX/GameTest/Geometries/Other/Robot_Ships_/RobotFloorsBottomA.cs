@@ -1,4 +1,3 @@
-using GameTest.GameObject.Enemy.SimpleEnemies;
 using GameTest.GameObject.Geometries;
 using GameTest.GameObject.Interface;
 using GameTest.Utlities;

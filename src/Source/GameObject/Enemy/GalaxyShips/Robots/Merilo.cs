@@ -5,7 +5,6 @@ using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.GameObject;
 using GameTest.GameObjectManager;
-using GameTest.GameObject.Bonus;
 using GameTest.GameObject.Weapons;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots

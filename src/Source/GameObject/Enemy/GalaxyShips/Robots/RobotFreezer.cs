@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.GameObjectManager;
-using GameTest.GameObject.Bonus;
 using GameTest.GameObject.Weapons;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots

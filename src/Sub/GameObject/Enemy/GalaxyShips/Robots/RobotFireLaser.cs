@@ -9,7 +9,6 @@ using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Weapons.EnemyWeapons;
 using GameTest.GameObjectManager;
 using ParticleSystem.ParticleSys;
-using GameTest.GameObject.Camera;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 {

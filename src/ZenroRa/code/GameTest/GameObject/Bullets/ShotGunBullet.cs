@@ -1,4 +1,3 @@
-using GameTest.Core.Save;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Interface;
 using GameTest.Utlities;

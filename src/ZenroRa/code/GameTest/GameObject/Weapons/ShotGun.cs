@@ -1,5 +1,4 @@
 using GameTest.AudioPlayer;
-using GameTest.Core.Save;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Bullets;
 using GameTest.Utlities;

@@ -261,9 +261,9 @@ namespace GameTest.GameObject.Geometries
             {
                 if (Game1.DrawCollisionGeometry)
                 {
-                    spriteBatch.Draw(Game1.Effects, BoundRectMid, ParticleSys.EffectManager.boundRectTexture, Color.White);
-                    spriteBatch.Draw(Game1.Effects, BoundRectLeft, ParticleSys.EffectManager.boundRectTexture, Color.White);
-                    spriteBatch.Draw(Game1.Effects, BoundRectRight, ParticleSys.EffectManager.boundRectTexture, Color.White);
+                    spriteBatch.Draw(Game1.Effects, BoundRectMid, ParticleSystem.ParticleSys.EffectManager.boundRectTexture, Color.White);
+                    spriteBatch.Draw(Game1.Effects, BoundRectLeft, ParticleSystem.ParticleSys.EffectManager.boundRectTexture, Color.White);
+                    spriteBatch.Draw(Game1.Effects, BoundRectRight, ParticleSystem.ParticleSys.EffectManager.boundRectTexture, Color.White);
                 }
             }
 
@@ -442,11 +442,11 @@ namespace GameTest.GameObject.Geometries
             }
             return false;
         }
-        protected virtual void AdditionalHitEffect(ParticleSys.EffectManager.Effects effect,Rectangle rect,BaseEf eff)
+        protected virtual void AdditionalHitEffect(ParticleSystem.ParticleSys.EffectManager.Effects effect,Rectangle rect,BaseEf eff)
         {
 
         }
-        public bool GeometrySimpleIntersect(Rectangle rect, float damage, Game1.DamageType damageType, ParticleSys.EffectManager.Effects effectType = ParticleSys.EffectManager.Effects.none, ParticleSys.BaseEf eff = null)
+        public bool GeometrySimpleIntersect(Rectangle rect, float damage, Game1.DamageType damageType, ParticleSystem.ParticleSys.EffectManager.Effects effectType = ParticleSystem.ParticleSys.EffectManager.Effects.none, ParticleSystem.ParticleSys.BaseEf eff = null)
         {
             if (leftRect)
                 if (rect.Intersects(BoundRectLeft))
@@ -489,8 +489,8 @@ namespace GameTest.GameObject.Geometries
             }
             return false;
         }
-        protected ParticleSys.EffectManager.Effects lastEffect;
-        public bool GeometryExplosionIntersect(Rectangle rect, float damage, Game1.DamageType damageType, ParticleSys.EffectManager.Effects effect)
+        protected ParticleSystem.ParticleSys.EffectManager.Effects lastEffect;
+        public bool GeometryExplosionIntersect(Rectangle rect, float damage, Game1.DamageType damageType, ParticleSystem.ParticleSys.EffectManager.Effects effect)
         {
             bool touch = false;
             if (damageType == Game1.DamageType.EMP)

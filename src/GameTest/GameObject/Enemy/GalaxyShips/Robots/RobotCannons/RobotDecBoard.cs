@@ -3,13 +3,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using GameTest.Core;
-using Box2DX.Dynamics;
-using Box2DX.Collision;
-using Box2DX.Common;
 using ParticleSystem.ParticleSys;
 using System.Linq;
 using GameTest.ParticleSys.MySystem;
-using ParticleSystem.ParticleSys.Shaders;
 using GameTest.ParticleSys.MySystem.Chain_Profiles;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons

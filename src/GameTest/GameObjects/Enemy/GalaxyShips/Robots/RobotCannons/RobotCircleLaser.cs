@@ -1,4 +1,3 @@
-using GameTest.GameObject.Effects;
 using GameTest.AudioPlayer;
 using GameTest.GameObject.Interface;
 using GameTest.ParticleSys.MySystem;

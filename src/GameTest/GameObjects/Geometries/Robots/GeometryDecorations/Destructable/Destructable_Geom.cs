@@ -17,7 +17,6 @@ using GameTest.Core;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Objects;
 using GameTest.GameObject.Player;
-using GameTest.GameObject.Enemies;
 using GameTest.AudioPlayer;  
 namespace GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big {
 

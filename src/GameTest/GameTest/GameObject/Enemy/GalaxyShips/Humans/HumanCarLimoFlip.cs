@@ -2,10 +2,8 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Player.Weapons.Lasers;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 using GameTest.AudioPlayer;
-using GameTest.Core.Weapons.BasicWeapons.Lasers;
 using ParticleSystem.ParticleSys;
 
 

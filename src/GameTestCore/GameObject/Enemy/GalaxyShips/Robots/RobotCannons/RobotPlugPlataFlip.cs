@@ -5,8 +5,6 @@ using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using ParticleSystem.ParticleSys;
-using GameTest.Core.Particles;
-using GameTest.Core.WorldMap;
 using GameTest.AudioPlayer;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons

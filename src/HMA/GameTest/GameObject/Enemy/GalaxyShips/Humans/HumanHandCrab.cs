@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Content;
@@ -13,20 +12,15 @@ using GameTest.ParticleSys.MySystem;
 using GameTest.GameObject;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.GameObject.Enemy;
-using GameTest.GameObject.Enemy.InterfaceEnemy;
 using GameTest.Utlities;
-using GameTest.SallaryManager;
 
 using GameTest.GameObjectManager;
 
-using GameTest.GameObject.Bullets.Bomba;
 using GameTest.GameObject.Bullets;
 
 using GameTest.AudioPlayer;
 
 using GameTest.GameObject.Interface;
-using GameTest.CollisionDetection;
-using GameTest.GameObjectManager.Spawner;
 
 using GameTest.Core;
 

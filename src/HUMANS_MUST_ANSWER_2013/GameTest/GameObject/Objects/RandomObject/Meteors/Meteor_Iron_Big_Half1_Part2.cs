@@ -1,4 +1,3 @@
-using GameTest.Core.Particles;
 using GameTest.GameObjectManager;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;

@@ -3,17 +3,11 @@ using GameTest.GameObjectManager;
 using GameTest.GameObject.Enemy;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.GameObject.Geometries.Tiles;
 using GameTest.Utlities;
 using GameTest.GameObject.Weapons;
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys;
-using GameTest.GameObject.Weapons.BulletLight;
 using GameTest.GameObject.Player;
-using GameTest.GameObjectManager.BonusesManager;
-using GameTest.GameObject.Geometries.Robots.RobotRemoteControl;
-using GameTest.GameObject.Animations.RobotAnimations;
-using GameTest.GameObject.ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 {

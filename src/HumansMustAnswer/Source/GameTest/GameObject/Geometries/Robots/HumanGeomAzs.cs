@@ -1,15 +1,13 @@
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big.Walking;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.ParticleSystem;
+using ParticleSystem;
 using GameTest.Core;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.ParticleSys.MySystem;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big.LegWalking;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 using ParticleSystem.ParticleSys;
 

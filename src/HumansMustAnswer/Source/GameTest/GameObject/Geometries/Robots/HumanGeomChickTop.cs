@@ -1,7 +1,6 @@
 using GameTest.Utlities;
 using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.ParticleSys.MySystem.Effects.Robots.Big;
 using GameTest.Core;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Enemy.ComplexEnemies;
-using GameTest.Components;
 using Microsoft.Xna.Framework;
 using GameTest.Core;
 using GameTest.Utlities;

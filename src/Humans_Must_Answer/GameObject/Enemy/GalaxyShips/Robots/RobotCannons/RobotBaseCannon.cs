@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
-using GameTest.PlayerInput;
 using Microsoft.Xna.Framework.Content;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Enemy;

@@ -1,8 +1,5 @@
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Logic;
-using GameTest.GameObject.Logic.Particle2D;
-using GameTest.GameObject.Logic.Sprite;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

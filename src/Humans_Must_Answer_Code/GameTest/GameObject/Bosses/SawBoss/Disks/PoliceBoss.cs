@@ -1,25 +1,10 @@
 using GameTest.GameObject.Bosses.SawBoss.Blocks;
 using Microsoft.Xna.Framework;
 using GameTest.GameObject.Enemy.GalaxyShips.Humans;
-using GameTest.GameObject.Enemy.GalaxyShips.Humans.Blocks.LaserCannon;
-using GameTest.GameObject.Enemy.GalaxyShips.Humans.Blocks.MisilGen;
-using GameTest.GameObject.Enemy.GalaxyShips.Humans.Blocks.MisilGen.Misils;
-using GameTest.GameObject.Enemy.GalaxyShips.Humans.Blocks.SwitchesGen;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Collisions;
-using GameTest.GameObject.Enemy.GalaxyShips.Humans.Blocks.TrasterMain;
-using GameTest.Graphic.Lights.ParticleBeam.WarningBeam;
-using GameTest.Graphic;
-using GameTest.GameObject.BackGround;
-using GameTest.GameObject.Enemy.GalaxyShips.Bullets;
-using GameTest.GameObject.Enemy.GalaxyShips.Bullets.Bullets1;
-using GameTest.GameObject.Enemy.GalaxyShips.Bullets.Bullets4;
-using GameTest.GameObject.Enemy.GalaxyShips.Bullets.Buller9;
-using GameTest.GameObject.Enemy.GalaxyShips.Humans.Aviations;
 using GameTest.GameObject.Enemy;
 using GameTest.Utlities;
 using GameTest.GameObjectManager;
-using GameTest.GameObjectManager.Player;
 using GameTest.Core;
 
 namespace GameTest.GameObject.Bosses.SawBoss

@@ -3,12 +3,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Enemy.ComplexEnemies;
-using GameTest.GameObject.MenuObjects;
 using GameTest.Core;
-using GameTest.GameObject.Levels;
 using GameTest.GameObject;
 using GameTest.GameObject.Player;
-using GameTest.GameObject.Particles;
 using GameTest.Utlities;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots.SubDecorations

@@ -1,20 +1,16 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using GameTest.ParticleSystem;
+using ParticleSystem;
 using GameTest.Utlities;
 using GameTest.GameObject.Weapons;
 using GameTest.GameObjectManager;
 using ParticleSystem.ParticleSys;
-using ParticleSystem.ParticleSys.EffectManager;
-using GameTest.Properties;
+using static ParticleSystem.ParticleSys.EffectManager;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
-using GameTest.DebugObjects;
-using GameTest.GameObject.Pickup;
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys.MySystem;
-using GameTest.About_NAvigation;
 using GameTest.GameObject.Enemy.GalaxyShips;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots

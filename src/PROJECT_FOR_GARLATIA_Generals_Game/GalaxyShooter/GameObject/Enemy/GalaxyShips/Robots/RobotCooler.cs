@@ -7,9 +7,7 @@ using GameTest.GameObject.Enemy.PartEnemies;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.Utlities;
 using GameTest.GameObjectManager;
-using GameTest.GameObject.Enemy.PartEnemies.FullEnemies;
 using GameTest.GameObject.Enemy.SupportEnemy;
-using GameTest.GameObject.Explosions;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots

@@ -2,7 +2,6 @@ using System . Collections . Generic ;
 using System . Linq ;
 using Microsoft . Xna . Framework . Graphics ;
 using Microsoft . Xna . Framework ;
-using GameTest . Particle ;
 using GameTest . Utlities ;
 
 namespace ParticleSystem . ParticleSys

@@ -4,7 +4,7 @@ using GameTest.GameObject.Geometries.Humans.Destructable.Train.van;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Weapons.WCanonik.CanonikDop;
 using GameTest.Utlities;
 using System.Linq;
 using ParticleSystem.ParticleSys;

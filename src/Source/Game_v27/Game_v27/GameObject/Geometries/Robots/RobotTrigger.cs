@@ -4,16 +4,11 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.SpecialObjects;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Slots;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.button;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.RobotTriggers;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Big;
 
 namespace GameTest.GameObject.Geometries.Robots
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.GameObject.Enemy.Kamikaze;
 using GameTest.GameObjectManager;
 using ParticleSystem.ParticleSys;
 using GameTest.Utlities;

@@ -7,10 +7,8 @@ using GameTest.Utlities;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Enemy;
 using GameTest.GameObject.Player;
-using GameTest.GameObject.Objects.RandomObjects.Shop;
 using GameTest.GameObject.Interface;
 using GameTest.Core;
-using GameTest.Receiving;
 
 namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
 {

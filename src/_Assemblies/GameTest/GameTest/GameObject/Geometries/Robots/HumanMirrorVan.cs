@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework;
 using GameTest.GameObject.Geometries.Humans.Destructable.Train.van;
 using GameTest.GameObject.Weapons.EnemyWeapons;
 using ParticleSystem.ParticleSys;
-using GameTest.GameObject.Bosses.BossLevel;
 using GameTest.GameObject.Bosses.SawBoss.Blocks;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.Utlities;

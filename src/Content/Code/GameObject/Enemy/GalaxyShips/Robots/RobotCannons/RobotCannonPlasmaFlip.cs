@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GameTest.ParticleSys.MySystem;
@@ -10,7 +9,6 @@ using GameTest.Core;
 using ParticleSystem.ParticleSys;
 using GameTest.GameObjectManager;
 using GameTest.AudioPlayer;
-using GameTest.Effects.PostProcess;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 {

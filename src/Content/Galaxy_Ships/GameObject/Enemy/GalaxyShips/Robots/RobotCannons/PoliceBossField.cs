@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework.Audio;
-using GameTest.SoundManagement;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 {

@@ -13,7 +13,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         private Rectangle sourceMain;
         private Vector2 origin;
 
-        private ParticleSys.BaseEf smoke, engineFire, lights;
+        private ParticleSystem.ParticleSys.BaseEf smoke, engineFire, lights;
 
         private float timer2 = 0f, timer = 0f;
 
@@ -57,7 +57,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         {
             if (startState)
             {
-                Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.EnginesSmallFire, GetRocketBack(), new Vector2(0, 0), 10, Color.White);
+                Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.EnginesSmallFire, GetRocketBack(), new Vector2(0, 0), 10, Color.White);
                 engineFire = Game1.effectManager.GetLastCreated();
 
                 engineFire.SetPower(Helper.ResolutionFixPosY(650));
@@ -65,16 +65,16 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                 engineFire.GiveImpulse(speed);
                 engineFire.SetRotationEffect(-90);
                 engineFire.SetLayerDepth(1);
-                Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.PathSmoke2, GetRocketBack(), speed / 2, 20, new Color(185, 185, 185, 255));
+                Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.PathSmoke2, GetRocketBack(), speed / 2, 20, new Color(185, 185, 185, 255));
                 smoke = Game1.effectManager.GetLastCreated();
 
                 smoke.StopDrawCurrentParticles();
 
                 smoke.SetLayerDepth(0);
-                Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.FaderLight, GetRocketBack(), 0, new Color(255, 205, 30, 235), new Vector2(0.75f, 0.5f), 0);
+                Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.FaderLight, GetRocketBack(), 0, new Color(255, 205, 30, 235), new Vector2(0.75f, 0.5f), 0);
                 lights = Game1.effectManager.GetLastCreated();
                 lights.faderLight.Start(0.01f, true, 0f, 0f, 0.7f, 0.8f);
-                lights.Figure = ParticleSys.EffectManager.sparkle;
+                lights.Figure = ParticleSystem.ParticleSys.EffectManager.sparkle;
                 lights.SetLayerDepth(254);
 
 
@@ -162,22 +162,22 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             AudioManager.Play("sfx_explosion_generic_regular_1");
             AudioManager.Play("sfx_explosion_generic_regular_1");
       
-           Game1.effectManager.CreateEmptyExplosion(ParticleSys.EffectManager.Effects.EmptyExplosionScaled, position -
+           Game1.effectManager.CreateEmptyExplosion(ParticleSystem.ParticleSys.EffectManager.Effects.EmptyExplosionScaled, position -
                                         (new Vector2(250, 250) * Game1.Scaler1600) / 2,
                                          new Vector2(250, 250) * Game1.Scaler1600, Game1.Ownership.Enemy, 35, 0.1f, Vector2.Zero);
 
             Game1.PostEffect.shake.CreateShake(0.15f, 3, 0.2f, 0.65f, 5);
 
-            Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.BlueExplosion2,
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.BlueExplosion2,
                 position, 65, Color.White);
             Game1.effectManager.GetLastCreated().SetLayerDepth(100);
-            Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.NewExplosion, position,
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.NewExplosion, position,
                 45, Color.White, 0.15f, 0);
             Game1.effectManager.GetLastCreated().SetLayerDepth(100);
 
 
             Game1.effectManager.CreateDebrisNoResFix(25,
-                 0.7f, ParticleSys.EffectManager.Effects.DebrisExplosion,
+                 0.7f, ParticleSystem.ParticleSys.EffectManager.Effects.DebrisExplosion,
                  position,
                  Vector2.Zero, 
                  Helper.FixX(14) * 1 * Helper.Rand(0.9f, 1.1f), Color.White,
@@ -185,7 +185,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             Game1.effectManager.GetLastCreated().SetLayerDepth(4);
 
-            Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.DistortionBlow4, position, 0.85f,
+            Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.DistortionBlow4, position, 0.85f,
                 Color.White * 0.75f,
                 new Vector2(40, 40) * 2.5f, 0);
 
@@ -195,7 +195,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             float random = Helper.Rand(0, 360);
             for (int i = 0; i < 5; i++)
             {
-                Game1.effectManager.CreateEffect(ParticleSys.EffectManager.Effects.NewExplosion,
+                Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.NewExplosion,
                     position + Helper.RotateVector(Vector2.Zero, tmpPos, (angle * i + random)), 20, Color.White, 0.015f * i, 0);
                 Game1.effectManager.GetLastCreated().SetLayerDepth(2);
             }  

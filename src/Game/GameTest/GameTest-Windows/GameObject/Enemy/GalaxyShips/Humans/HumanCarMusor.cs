@@ -9,8 +9,6 @@ using GameTest.Core;
 using ParticleSystem.ParticleSys;
 using GameTest.GameObjectManager;
 using GameTest.AudioPlayer;
-using GameTest.GameObject.Characters.Player;
-using GameTest.GameObject.Bonuses.AddonBonuses;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Humans

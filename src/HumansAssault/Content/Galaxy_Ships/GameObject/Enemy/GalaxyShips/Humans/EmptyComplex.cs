@@ -6,11 +6,9 @@ using GameTest.GameObject;
 using ParticleSystem.ParticleSys;
 using GameTest.Utlities;
 using GameTest.GameObject.Enemy;
-using ParticleSystem.ParticleSys.MainMenu;
 using GameTest.GameObjectManager;
 using GameTest.ParticleSys.MySystem;
 using GameTest.Core;
-using GameTest.ScreenStuff;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.GameObject.Interface;
 

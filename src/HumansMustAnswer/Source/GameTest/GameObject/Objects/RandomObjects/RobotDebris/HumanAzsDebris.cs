@@ -4,10 +4,10 @@ using GameTest.GameObjectManager;
 using Microsoft.Xna.Framework;
 using GameTest.Utlities;
 using ParticleSystem;
-using GameTest.ParticleSystem;
+using ParticleSystem;
 using GameTest.GameObject.Interface;
 using GameTest.ParticleSys.MySystem;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework;
-using GameObjectV3.Level_Classes;
 using GameTest.Utlities;
-using GameObjectV3.NpcClasses;
 using Microsoft.Xna.Framework.Graphics;
 using ParticleSystem.ParticleSys;
-using ParticleSystem.ParticleSys.ParticleForms;
 
 namespace GameTest.GameObject.Shop_Objects.animations.profiles
 {

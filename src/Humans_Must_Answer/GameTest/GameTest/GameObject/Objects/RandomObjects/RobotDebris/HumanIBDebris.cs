@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -11,7 +10,6 @@ using GameTest.GameObject.Interface;
 using System.Linq;
 using GameTest.Core;
 using GameTest.Utlities;
-using GameTest.GameObject.Abstracts;
 using GameTest.GameObjectManager;
 using ParticleSystem.ParticleSys;
 

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
-using SpaceShooter.Graphics.Device;
 using GameTest.Core;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Objects.Planets.Minimal;
-using GameTest.GameObject.Objects.Obstacles;
 
 using ParticleSystem.ParticleSys;
 

@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using SpaceShooter.Graphics.Device;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Objects.Planets.Minimal;
-using GameTest.GameObject.Objects.Obstacles;
 using GameTest.Core;
 using ParticleSystem.ParticleSys;
 

@@ -1,7 +1,7 @@
 using GameTest.Core;
 using GameTest.GameObjectManager;
 using GameTest.Utlities;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;

@@ -7,7 +7,7 @@ using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using GameTest.ParticleSystem.ParticleSys;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
 {

@@ -2,9 +2,7 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using GameTest.GameObject.Cameras;
 using GameTest.GameObject.Interface;
-using GameTest.GameObject.Interface.Dialogue;
 
 namespace GameTest.GameObject.Shop_Objects.animations.profiles
 {

@@ -1,6 +1,5 @@
 namespace GameTest.GameObject.Bullets
 {
-    using GameTest.GameObject.Enemies;
     using GameTest.GameObject.Interface;
     using GameTest.GameObjectManager;
     using GameTest.Utlities;

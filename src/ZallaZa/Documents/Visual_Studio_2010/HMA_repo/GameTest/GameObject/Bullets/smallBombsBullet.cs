@@ -1,7 +1,6 @@
 namespace GameTest.GameObject.Bullets
 {
     using GameTest.AudioPlayer;
-    using GameTest.GameObject.Enemies;
     using GameTest.GameObject.Interface;
     using GameTest.Utlities;
     using Microsoft.Xna.Framework;

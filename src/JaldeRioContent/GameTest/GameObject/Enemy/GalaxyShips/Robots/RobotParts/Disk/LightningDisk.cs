@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Input;
 
 using GameTest.Utlities;
 using GameTest.Core;
-using GameTest.ParticleSys.ParticleSystem;
 using GameTest.ParticleSys.MySystem;
 using GameTest.GameObjectManager;
 

@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 using GameTest.Utlities;
 using ParticleSystem.ParticleSys;
 using GameTest.Core;
@@ -16,9 +13,6 @@ using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Decorations;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Big;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Hard;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Hard.blockTruck;
-using GameTest.GameObject.Geometries.Robots.GeometryDecorations.Robots.Middle.underBoss3;
 using GameTest.GameObject.Geometries.Humans.Decoration;
 
 namespace GameTest.GameObject.Geometries.Humans.Destructable.Train.van
