@@ -258,14 +258,14 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texturecube, cubePos, sourcecube, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texturecube, cubePos, sourcecube, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, SpriteEffects.None, 0);
 
-            spriteBatch.Draw(texture, clashPos1, clash1, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, clashPos2, clash2, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, clashPos3, clash3, cd, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, clashPos1, clash1, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, clashPos2, clash2, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, clashPos3, clash3, color, 0, origin, Scale, SpriteEffects.None, 0);
 
-            spriteBatch.Draw(texture, glowPos, glow, cd * glowFader.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, glowPos, glow, color * glowFader.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
         }
 
         public override void Die()

@@ -299,23 +299,23 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(Microsoft.Xna.Framework.Graphics.SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, spriteEffects, 0f);
 
 
-            spriteBatch.Draw(texture, posGlowBlue1, sourceGlowBlue1, cd * (1 - fader1.Alpha), 0, origin, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, posGlowBlue2, sourceGlowBlue2, cd * (1 - fader2.Alpha), 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posGlowBlue1, sourceGlowBlue1, color * (1 - fader1.Alpha), 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posGlowBlue2, sourceGlowBlue2, color * (1 - fader2.Alpha), 0, origin, Scale, spriteEffects, 0f);
 
-            spriteBatch.Draw(texture, posGlowRed1, sourceGlowRed1, cd * fader1.Alpha, 0, origin, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, posGlowRed2, sourceGlowRed2, cd * fader2.Alpha, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posGlowRed1, sourceGlowRed1, color * fader1.Alpha, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posGlowRed2, sourceGlowRed2, color * fader2.Alpha, 0, origin, Scale, spriteEffects, 0f);
 
 
-            spriteBatch.Draw(texture, posSirenaRight, sourceSirenaRed, cd * (fader2.Alpha * fader3.Alpha * fader4.Alpha), 0, originSirena, Scale * 1.1f, spriteEffects, 0f);
-            spriteBatch.Draw(texture, posSirenaLeft, sourceSirenaRed, cd * (fader2.Alpha * fader3.Alpha * fader4.Alpha), 0, originSirenaLeft, Scale * 1.1f, Microsoft.Xna.Framework.Graphics.SpriteEffects.FlipHorizontally, 0f);
+            spriteBatch.Draw(texture, posSirenaRight, sourceSirenaRed, color * (fader2.Alpha * fader3.Alpha * fader4.Alpha), 0, originSirena, Scale * 1.1f, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posSirenaLeft, sourceSirenaRed, color * (fader2.Alpha * fader3.Alpha * fader4.Alpha), 0, originSirenaLeft, Scale * 1.1f, Microsoft.Xna.Framework.Graphics.SpriteEffects.FlipHorizontally, 0f);
 
-            spriteBatch.Draw(texture, posSirenaRight, sourceSirenaBlue, cd * ((1 - fader2.Alpha) * fader3.Alpha * fader4.Alpha), 0, originSirena, Scale * 1.1f, spriteEffects, 0f);
-            spriteBatch.Draw(texture, posSirenaLeft, sourceSirenaBlue, cd * ((1 - fader2.Alpha) * fader3.Alpha * fader4.Alpha), 0, originSirenaLeft, Scale * 1.1f, Microsoft.Xna.Framework.Graphics.SpriteEffects.FlipHorizontally, 0f);
+            spriteBatch.Draw(texture, posSirenaRight, sourceSirenaBlue, color * ((1 - fader2.Alpha) * fader3.Alpha * fader4.Alpha), 0, originSirena, Scale * 1.1f, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posSirenaLeft, sourceSirenaBlue, color * ((1 - fader2.Alpha) * fader3.Alpha * fader4.Alpha), 0, originSirenaLeft, Scale * 1.1f, Microsoft.Xna.Framework.Graphics.SpriteEffects.FlipHorizontally, 0f);
 
-            spriteBatch.Draw(texture, posGlowTop, sourceGlowTop, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posGlowTop, sourceGlowTop, color, 0, origin, Scale, spriteEffects, 0f);
 
 
             Enemy.listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, Microsoft.Xna.Framework.Vector2.Zero, Microsoft.Xna.Framework.Graphics.SpriteEffects.None);

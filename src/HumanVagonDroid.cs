@@ -252,11 +252,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
           
 
-            spriteBatch.Draw(texture, center, sourceMain, cd, rotation, origin, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, shootPos, glow1, cd  * (powerFader.Alpha * glowFader.Alpha * 0.75f), rotation, originGlow1, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, shootPos, glow2, cd *  (powerFader.Alpha * (1-glowFader.Alpha) * 0.75f), rotation, originGlow2, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, Helper.RotateVector(rotation, center, posTop + position + distanceTop*VectFader.Alpha), top, cd, rotation, originTop, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, Helper.RotateVector(rotation, center, posBtm + position + distanceBtm*VectFader.Alpha), btm, cd, rotation, originBtm, Scale, spriteEffects, 0F);
+            spriteBatch.Draw(texture, center, sourceMain, color, rotation, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, shootPos, glow1, color  * (powerFader.Alpha * glowFader.Alpha * 0.75f), rotation, originGlow1, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, shootPos, glow2, color *  (powerFader.Alpha * (1-glowFader.Alpha) * 0.75f), rotation, originGlow2, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, Helper.RotateVector(rotation, center, posTop + position + distanceTop*VectFader.Alpha), top, color, rotation, originTop, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, Helper.RotateVector(rotation, center, posBtm + position + distanceBtm*VectFader.Alpha), btm, color, rotation, originBtm, Scale, spriteEffects, 0F);
 
 
             

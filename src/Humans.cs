@@ -544,7 +544,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                             new Vector2(20, 20) * Game1.Scaler1600,
                             0,
                             vnd,
-                            cd,
+                            color,
                             Vector2.Zero,
                             0, 0,
                             5, 5,

@@ -71,9 +71,9 @@ namespace GameTest.GameObject.Enemy.PartEnemies
 
                 case Game1.DamageType.Kinetic:
                     {
-                        if (bz != null && bz.isShieldOn)
+                        if (shield != null && shield.isShieldOn)
                         {
-                            Damage = bz.HitShieldK(Damage);
+                            Damage = shield.HitShieldK(Damage);
                             ship[i].Health -= Damage;
                         }
                         else
@@ -87,9 +87,9 @@ namespace GameTest.GameObject.Enemy.PartEnemies
 
                 case Game1.DamageType.Energy:
                     {
-                        if (bz != null && bz.isShieldOn)
+                        if (shield != null && shield.isShieldOn)
                         {
-                            Damage = bz.HitShieldE(Damage);
+                            Damage = shield.HitShieldE(Damage);
                             ship[i].Health -= Damage;
                         }
                         else
@@ -103,9 +103,9 @@ namespace GameTest.GameObject.Enemy.PartEnemies
 
                 case Game1.DamageType.EnergyCombine:
                     {
-                        if (bz != null && bz.isShieldOn)
+                        if (shield != null && shield.isShieldOn)
                         {
-                            Damage = bz.HitShieldE(Damage);
+                            Damage = shield.HitShieldE(Damage);
                             ship[i].Health -= Damage;
                         }
                         else
@@ -119,9 +119,9 @@ namespace GameTest.GameObject.Enemy.PartEnemies
 
                 case Game1.DamageType.Plasma:
                     {
-                        if (bz != null && bz.isShieldOn)
+                        if (shield != null && shield.isShieldOn)
                         {
-                            Damage = bz.HitShieldP(Damage);
+                            Damage = shield.HitShieldP(Damage);
                             ship[i].Health -= Damage;
                         }
                         else
@@ -135,8 +135,8 @@ namespace GameTest.GameObject.Enemy.PartEnemies
 
                 case Game1.DamageType.EMP:
                     {
-                        if (bz != null && bz.isShieldOn)
-                            bz.ShieldEmpBlast(2000);
+                        if (shield != null && shield.isShieldOn)
+                            shield.ShieldEmpBlast(2000);
                     }
                     break;
             }

@@ -78,7 +78,7 @@ namespace GameTest.GameObject.Enemy.PartEnemies
             //однократное изменение состояния FSM
             if (startState)
             {
-                ca = new FirstLaser(bulletManager, GetCannonPos(), 1, Game1.Ownership.Enemy);
+                weapon = new FirstLaser(bulletManager, GetCannonPos(), 1, Game1.Ownership.Enemy);
                 fireweapon = new FireGunWeapon(bulletManager, GetFireGunPosition(), 1, Game1.Ownership.Enemy, new Vector2(0, 0));
                 startState = false;
                 state0 = true;
@@ -122,12 +122,12 @@ namespace GameTest.GameObject.Enemy.PartEnemies
                 if (cb > 0.5f)
                 {
                     ship[1].speed.Y = 0;
-                    ca.Update(1000 * dts, GetCannonPos(), playerPosition, true);
+                    weapon.Update(1000 * dts, GetCannonPos(), playerPosition, true);
                 }
                 if (cb > 5f)
                 {
                     ship[1].speed.Y = -speedOffset;
-                    ca.Update(1000 * dts, GetCannonPos(), playerPosition, false);
+                    weapon.Update(1000 * dts, GetCannonPos(), playerPosition, false);
                     state2 = false;
                     state3 = true;
                     cb = 0;
@@ -190,7 +190,7 @@ namespace GameTest.GameObject.Enemy.PartEnemies
         //уничтожение без взрыва и очков
         public override void DieLeft()
         {
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
             fireweapon.WeaponDestroy();
             IsAlive = false;
         }
@@ -212,7 +212,7 @@ namespace GameTest.GameObject.Enemy.PartEnemies
                 Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.ShipExplosion, new Vector2(ship[1].position.X + ship[1].boundRect.Width / 2, ship[1].position.Y + ship[1].boundRect.Height / 2), 75, Color.White);
                 boundRect.Width = ship[0].boundRect.Width;
                 boundRect.Height = ship[0].boundRect.Height;
-                ca.WeaponDestroy();
+                weapon.WeaponDestroy();
             }
         }
     }

@@ -100,8 +100,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 engine1.SetLayerDepth(2);
                 if (isShielded)
                 {
-                    bz = new Objects.ShieldAbsorbEnemy(75f, 14f, 0f, 10000, 1f, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new Objects.ShieldAbsorbEnemy(75f, 14f, 0f, 10000, 1f, Center, Color.White);
+                    shield.ShieldOn();
                 }
                 this.startState = false;
             }
@@ -125,7 +125,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             Position += Speed * dts;
            
             if (isShielded)
-                bz.Update(Center, dts);
+                shield.Update(Center, dts);
 
             engine1.SetParticlesPosition(GetEnginePosition());
             UpdateBoundRect();
@@ -156,7 +156,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0, origin, this.Scale, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, source, color, 0, origin, this.Scale, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, 0);
             
             listOfDrawFlash[0].Init(texture, position, this.source, 0, this.Scale, this.origin, SpriteEffects.None);
             DrawFlash(1, 1);              
@@ -170,7 +170,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             engine1.Die();
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
 
             IsAlive = false;
         }
@@ -181,7 +181,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             engine1.Destroy();
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
 
             base.DieByCrash();
         }
@@ -190,7 +190,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             engine1.Destroy();
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
         }
 
         public Vector2 GetEnginePosition()

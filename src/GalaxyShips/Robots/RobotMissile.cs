@@ -167,8 +167,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posMissile, sourceMissile, cd, rotation, originMissile, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, GetRocketFront(), sourceGlow, cd * glowFader.Alpha, rotation, originGlow, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posMissile, sourceMissile, color, rotation, originMissile, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, GetRocketFront(), sourceGlow, color * glowFader.Alpha, rotation, originGlow, Scale, SpriteEffects.None, 0);
         }
 
         public void Ignite()

@@ -77,6 +77,8 @@ namespace GameTest.GameObject.Enemy
         protected Weapon weapon;
         protected float spellPower;
         protected float detectionRadius;
+        protected float cb; // таймер состояний врага
+        protected byte bw; // бонус, с которым создан враг
 
         public bool isInteraction;
         public bool isOutReady;
@@ -112,7 +114,7 @@ namespace GameTest.GameObject.Enemy
         public Boolean iScomplex = false;
         
 
-        public Enemy(GameObjectManager.BulletManager bulletManager, Vector2 position, Vector2 speed, int timeSpawn, bool delay)
+        public Enemy(GameObjectManager.BulletManager bulletManager, Vector2 position, Vector2 speed, int timeSpawn = 0, bool delay = false)
         {
             makeAddScore = false;
             this.bulletManager = GameTest.Core.Level.StaticBulletManager;
@@ -218,7 +220,7 @@ namespace GameTest.GameObject.Enemy
         }
 
 
-        public bool Hit(float Damage, Game1.DamageType damageType, int weaponLvl, bool makePointsRandomObj = false)
+        public bool Hit(float Damage, Game1.DamageType damageType, int weaponLvl = 1, bool makePointsRandomObj = false)
         {
 
             AdditionalHit();

@@ -126,7 +126,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             base.Update(dts, playerPosition, playerSpeed);
             if (startState)
             {
-                ca = new FirstLaserRotated(bulletManager,
+                weapon = new FirstLaserRotated(bulletManager,
                     position + weaponPos,
                   1,
                     Game1.Ownership.Enemy, 180, Color.Red, false, 0.5f);
@@ -189,10 +189,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                             distFader.Start(((powerFader.waitTimer / 1000) / 1000 / 10));
                             distFader.waitPause = 250;
                         }
-                        ca.Update(dts, position + weaponPos, speed, playerPosition, true);
+                        weapon.Update(dts, position + weaponPos, speed, playerPosition, true);
                     }
                     else
-                        ca.Update(dts, position + weaponPos, speed, playerPosition, false);
+                        weapon.Update(dts, position + weaponPos, speed, playerPosition, false);
                 }
         
         }
@@ -204,25 +204,25 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
 
 
-                spriteBatch.Draw(texture, backPos + position - distance* distFader.Alpha, back, cd, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, backPos + position - distance* distFader.Alpha, back, color, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
 
 
                 if (powerFader.Alpha != 1)
-                spriteBatch.Draw(texture, sourceGlowBackPos + position - distance * distFader.Alpha, sourceGlowBack, cd*flickFader.Alpha, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, sourceGlowBackPos + position - distance * distFader.Alpha, sourceGlowBack, color*flickFader.Alpha, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
                 else
-                spriteBatch.Draw(texture, sourceGlowBackPos + position - distance * distFader.Alpha, sourceGlowBack, cd * shootGlower.Alpha, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, sourceGlowBackPos + position - distance * distFader.Alpha, sourceGlowBack, color * shootGlower.Alpha, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
             
-                spriteBatch.Draw(texture, positionGlow + position, sourceGlow, cd* (powerFader.Alpha * shootGlower.Alpha), 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, positionGlow + position, sourceGlow, color* (powerFader.Alpha * shootGlower.Alpha), 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
 
-                spriteBatch.Draw(texture, shadowPos + position, shadow, cd * (1 - distFader.Alpha), 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, shadowPos + position, shadow, color * (1 - distFader.Alpha), 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
 
-                spriteBatch.Draw(texture, position, source, cd, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, position, source, color, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
             
             }
             else
             { 
                  if(!dontdrawDEB)
-                      spriteBatch.Draw(texture, position, source, cd, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
+                      spriteBatch.Draw(texture, position, source, color, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
              }
 
 
@@ -234,7 +234,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             IsAlive = false;
 
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
 
             base.DieLeft();
         }
@@ -246,8 +246,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             TurnIntoZombie = true;
 
 
-            ca.Update(16, position + weaponPos, Vector2.Zero, false);
-             ca.WeaponDestroy();
+            weapon.Update(16, position + weaponPos, Vector2.Zero, false);
+             weapon.WeaponDestroy();
 
             Game1.PostEffect.shake.CreateShake(0.1f, 3, 0.1f, 1.5f, 5f);
 

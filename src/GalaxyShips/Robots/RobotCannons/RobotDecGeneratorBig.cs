@@ -89,7 +89,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             this.boundRect.Height = ((int)(this.boundRect.Height * Scale));
 
 
-            cd = Color.White;
+            color = Color.White;
 
             this.drawLevel = 2;
 

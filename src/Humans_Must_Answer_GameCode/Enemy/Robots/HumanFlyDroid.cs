@@ -73,7 +73,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 Game1.effectManager.CreateEffect(EffectManager.Effects.RobotEngine, GetEnginePosition(), 45f, Color.Gold);
                 engine1 = Game1.effectManager.GetLastCreated();
                 engine1.SetLayerDepth(2);
-                if (isShielded) { bz = new Objects.ShieldAbsorbEnemy(75, 7, 0, 80000, 1, Center, Color.White); bz.ShieldOn(); }
+                if (isShielded) { shield = new Objects.ShieldAbsorbEnemy(75, 7, 0, 80000, 1, Center, Color.White); shield.ShieldOn(); }
                 weapon1 = new RobotMachineGunWeapon(bulletManager, position + weaponpos,1, Game1.Ownership.Enemy);
                 weapon1.shoot.SetLayerDepth(4);
                 startState = false;
@@ -82,7 +82,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             Position += Speed * dts;
 
-            if (isShielded) bz.Update(Center,dts);
+            if (isShielded) shield.Update(Center,dts);
 
             engine1.SetParticlesPosition(GetEnginePosition());
             UpdateBoundRect();
@@ -102,7 +102,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0f, origin, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, position, source, color, 0f, origin, Scale, SpriteEffects.None, 0f);
         }
 
         public override void Die()
@@ -112,7 +112,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             AudioPlayer.AudioManager.Play("sfx_explosion_electrical_light_1");
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidA, Center, Vector2.Zero, 1f, EffectManager.EffectProfile.Robots, 0, true);
             engine1.Destroy();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
             IsAlive = false;
         }
         public override void DieByCrash()
@@ -120,13 +120,13 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             AudioPlayer.AudioManager.Play("sfx_explosion_electrical_light_1");
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidA, Center, Vector2.Zero, 1f, EffectManager.EffectProfile.Robots, 0, true);
             engine1.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
             IsAlive = false;
         }
         public override void DieLeft()
         {
             engine1.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
         }
 
         public Vector2 GetEnginePosition()

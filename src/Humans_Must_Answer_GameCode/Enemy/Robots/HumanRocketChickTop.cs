@@ -117,7 +117,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd * (1-deathFader.Alpha), 3.14f, origin, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, position, source, color * (1-deathFader.Alpha), 3.14f, origin, Scale, SpriteEffects.None, 0f);
         }
         
         public override void Die()

@@ -173,17 +173,17 @@ namespace GameTest.GameObject.Interface
 
             }
         }
-        public void Start(float speed, bool cycle, float wait, float waitFaded, float minAlpha, float maxAlpha)
+        public void Start(float speed, bool isFadeInOut, float timeDelta = 0, float waitPause = 0, float target = 0, float end = 1)
         {
             if (!this.cycle)
             {
-                this.minAlpha = MathHelper.Clamp(minAlpha,0,0.99f);
-                this.maxAlpha = MathHelper.Clamp(maxAlpha, 0.001f, 1.1f);
+                this.minAlpha = MathHelper.Clamp(target,0,0.99f);
+                this.maxAlpha = MathHelper.Clamp(end, 0.001f, 1.1f);
                 unlimited = false;
-                this.cycle = cycle;
-                dieFadeSpeed = fadeSpeed = speed * (maxAlpha - minAlpha);
-                waitTimer = wait;
-                waitFadedTime = waitFaded;
+                this.cycle = isFadeInOut;
+                dieFadeSpeed = fadeSpeed = speed * (end - target);
+                waitTimer = timeDelta;
+                waitFadedTime = waitPause;
 
                 if (waitHit)
                     hitTimer = 0;

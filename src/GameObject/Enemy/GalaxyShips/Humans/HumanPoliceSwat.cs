@@ -127,7 +127,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         {
             if (startState)
             {
-                ca = new RobotMachineGunWeapon(bulletManager,
+                weapon = new RobotMachineGunWeapon(bulletManager,
                                                position, 1, Game1.Ownership.Enemy);
                 weapon1 = new RobotMachineGunWeapon(bulletManager,
                                                position + new Vector2(0, 100), 1, Game1.Ownership.Enemy);
@@ -171,7 +171,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                     {
                         timegun += dts;
                         if (timegun < 0.5f)
-                            ca.Update(dts, position + new Vector2(28, 10) * Game1.Scaler1600, 0f, new Vector2(0, position.Y), true);
+                            weapon.Update(dts, position + new Vector2(28, 10) * Game1.Scaler1600, 0f, new Vector2(0, position.Y), true);
                         else if (timegun > 1f && timegun < 1.5f)
                             weapon1.Update(dts, position + new Vector2(-28, 58) * Game1.Scaler1600, 0f, new Vector2(0, position.Y), true);
                         else if (timegun > 2f)
@@ -223,11 +223,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, SpriteEffects.None, 0);
             if (version == 0)
-                 spriteBatch.Draw(texture, machineGunPos, machineGun, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posGlowBlue, sourceGlowBlue, cd*fader1.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posGlowRed, sourceGlowRed, cd*(1-fader1.Alpha), 0, origin, Scale, SpriteEffects.None, 0); 
+                 spriteBatch.Draw(texture, machineGunPos, machineGun, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posGlowBlue, sourceGlowBlue, color*fader1.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posGlowRed, sourceGlowRed, color*(1-fader1.Alpha), 0, origin, Scale, SpriteEffects.None, 0); 
         }
 
         public override void Die()

@@ -87,7 +87,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, rotation, origin, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, position, source, color, rotation, origin, Scale, SpriteEffects.None, 0f);
         }
 
         public override void Die()

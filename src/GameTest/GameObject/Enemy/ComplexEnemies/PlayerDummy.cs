@@ -24,9 +24,9 @@ namespace GameTest.GameObject.Enemy.ComplexEnemies
             pauseShieldOn = 700f;
 
             if(!shieldtype)
-            bz = new GameObject.Objects.ShieldAbsorbEnemy(150, 100000, 100,0,0, Center, Color.White);
+            shield = new GameObject.Objects.ShieldAbsorbEnemy(150, 100000, 100,0,0, Center, Color.White);
             else
-             bz = new GameObject.Objects.ShieldReflectEnemy(150,0, Center, Color.White);
+             shield = new GameObject.Objects.ShieldReflectEnemy(150,0, Center, Color.White);
         }
 
         public override void Update(float dts, Vector2 playerPosition, Vector2 playerSpeed)
@@ -36,25 +36,25 @@ namespace GameTest.GameObject.Enemy.ComplexEnemies
                 pauseShieldOn -= dts;
                 if(pauseShieldOn<0)
                 {
-                    if(bz!=null)
-                    bz.ShieldOn();
+                    if(shield!=null)
+                    shield.ShieldOn();
                     shieldOn = true;
                 }
             }
-              if(bz!=null)
-              bz.Update(Center, 1000*dts);
+              if(shield!=null)
+              shield.Update(Center, 1000*dts);
             Position += Speed * dts;
-            cd = Color.White;
+            color = Color.White;
             UpdateBoundRect();
         }
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, Position, null, cd, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, Position, null, color, 0, Vector2.Zero, Scale, SpriteEffects.None, 0);
         }
         public override void Die()
         {
-         bz.ShieldOff();
+         shield.ShieldOff();
             IsAlive = false;
         }
     }

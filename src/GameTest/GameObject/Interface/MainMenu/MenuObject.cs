@@ -91,7 +91,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles.MainMenu
 
 
         
-        public virtual void Click(float miliseconds)
+        public virtual void Click(float miliseconds = 0)
         {
             PlaySoundClick();
         }

@@ -20,8 +20,8 @@ namespace GameTest.GameObject.Enemy
             Health = 25000;
             if (isShield)
             {
-                bz = new GameObject.Objects.ShieldReflectEnemy(150f, 0f, Center, Color.White);
-                bz.ShieldOn();
+                shield = new GameObject.Objects.ShieldReflectEnemy(150f, 0f, Center, Color.White);
+                shield.ShieldOn();
             }
         }
 
@@ -30,8 +30,8 @@ namespace GameTest.GameObject.Enemy
             if (Health<1000)
                 Health=25000;
             Position += Speed * dts;
-            if (bz !=null)
-            bz.Update(Center, dts);
+            if (shield !=null)
+            shield.Update(Center, dts);
             UpdateBoundRect();
         }
 
@@ -41,8 +41,8 @@ namespace GameTest.GameObject.Enemy
         public override void Die()
         {
             Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.ShipExplosion, Center, 25f, Color.White);
-            if (bz != null)
-                bz.ShieldDestroy();
+            if (shield != null)
+                shield.ShieldDestroy();
             IsAlive = false;
         }
     }

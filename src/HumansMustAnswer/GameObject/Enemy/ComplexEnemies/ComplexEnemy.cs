@@ -12,7 +12,7 @@ namespace GameTest.GameObject.Enemy.ComplexEnemies
     {
         public List<ShipModule> ship;
         
-        public ComplexEnemy(BulletManager bulletManager, Vector2 position, Vector2 speed, int timeSpawn, bool delay)
+        public ComplexEnemy(BulletManager bulletManager, Vector2 position, Vector2 speed, int timeSpawn, bool delay = false)
             : base( bulletManager, position, speed, timeSpawn, delay)
         {
             ship = new List<ShipModule>();            
@@ -37,7 +37,7 @@ namespace GameTest.GameObject.Enemy.ComplexEnemies
         }
         public bool ComplexShipIntersectSprite(Rectangle rect, float damage, Game1.DamageType damageType, int weaponLvl,bool makePointsRandomObj=false)
         {            
-            if (bz != null && bz.isShieldOn)
+            if (shield != null && shield.isShieldOn)
             {
                 if (boundRect.Intersects(rect))
                 {
@@ -64,7 +64,7 @@ namespace GameTest.GameObject.Enemy.ComplexEnemies
         }
         public bool ComplexShipIntersectLaser(Rectangle rect, ref int Pos)
         {
-            if (bz != null && bz.isShieldOn)
+            if (shield != null && shield.isShieldOn)
             {
                 if (boundRect.Intersects(rect))
                 {
@@ -87,7 +87,7 @@ namespace GameTest.GameObject.Enemy.ComplexEnemies
         }
         public bool CompleShipLaserDamage(Rectangle rect, float damage, Game1.DamageType damageType, int weaponLvl)
         {
-            if (bz != null && bz.isShieldOn)
+            if (shield != null && shield.isShieldOn)
             {
                 if (boundRect.Intersects(rect))
                 {
@@ -115,7 +115,7 @@ namespace GameTest.GameObject.Enemy.ComplexEnemies
         public bool ComplexShipExlosionDamage(Rectangle rect, float damage, Game1.DamageType damageType, int weaponLvl)
         {            
             bool isIntersect = false;
-            if (bz != null && bz.isShieldOn)
+            if (shield != null && shield.isShieldOn)
             {
                 if (boundRect.Intersects(rect))
                 {

@@ -179,8 +179,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 if (isShielded)
                 {
-                    bz = new ShieldAbsorbEnemy(100f, 40f, 0f, 80000, 1f, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new ShieldAbsorbEnemy(100f, 40f, 0f, 80000, 1f, Center, Color.White);
+                    shield.ShieldOn();
                 }
                 startState = false;
             }
@@ -216,7 +216,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             
 
                         
-            if(isShielded)bz.Update(Center, dts);
+            if(isShielded)shield.Update(Center, dts);
 
 
             timerBullet += dts;
@@ -259,11 +259,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         public override void Draw(SpriteBatch spriteBatch)
         {
             // Arms
-            spriteBatch.Draw(texture, posBtm, sourceBtm, cd, rotationBtm, originBtm, Scale, SpriteEffects.None, 0f);
-            spriteBatch.Draw(texture, posTop, sourceTop, cd, rotationTop, originTop, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, posBtm, sourceBtm, color, rotationBtm, originBtm, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, posTop, sourceTop, color, rotationTop, originTop, Scale, SpriteEffects.None, 0f);
 
             // enemy
-            spriteBatch.Draw(texture, position, sourceMain, cd, rotationMain, originMain, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, position, sourceMain, color, rotationMain, originMain, Scale, SpriteEffects.None, 0f);
         }
 
         public override void Die()
@@ -271,7 +271,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             AudioManager.Play("sfx_explosion_electrical_light_1");// place AUDIO explosion FX
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidB, Center, Vector2.Zero, 1f, EffectManager.EffectProfile.Robots, 0, true);
 
-            if (isShielded)bz.ShieldDestroy();// destroy shield 
+            if (isShielded)shield.ShieldDestroy();// destroy shield 
 
             IsAlive = false;
         }
@@ -282,14 +282,14 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             AudioManager.Play("sfx_explosion_electrical_light_1");// place AUDIO explosion FX
 
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidB, Center, Vector2.Zero, 1f, EffectManager.EffectProfile.Robots, 0, true);
-            if (isShielded)bz.ShieldDestroy();// destroy shield 
+            if (isShielded)shield.ShieldDestroy();// destroy shield 
             IsAlive = false;
 
         }
 
         public override void DieLeft()
         {
-            if (isShielded)bz.ShieldDestroy();// destroy shield 
+            if (isShielded)shield.ShieldDestroy();// destroy shield 
             IsAlive = false;
         }
         private void SpeedHandler(float dts)
@@ -410,7 +410,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             Position += Speed * (dts);
 
-            if(isShielded)bz.Update(Center, dts);
+            if(isShielded)shield.Update(Center, dts);
 
             engine1.SetParticlesPosition(GetEnginePosition());
             UpdateBoundRect();
@@ -430,7 +430,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
 
             ray.DrawNoCheck(spriteBatch);
-            spriteBatch.Draw(texture, position, new Rectangle(805,0,121,61), cd, 0, origin, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, position, new Rectangle(805,0,121,61), color, 0, origin, Scale, SpriteEffects.None, 0f);
 
         }
 

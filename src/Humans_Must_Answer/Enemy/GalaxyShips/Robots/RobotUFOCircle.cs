@@ -176,8 +176,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                 if (isShielded)
                 {
-                    bz = new ShieldAbsorbEnemy(100f, 40f, 0f, 80000, 1f, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new ShieldAbsorbEnemy(100f, 40f, 0f, 80000, 1f, Center, Color.White);
+                    shield.ShieldOn();
                 }
                 
                 startState = false;
@@ -235,7 +235,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             
 
 
-            if(isShielded)bz.Update(Center, dts);
+            if(isShielded)shield.Update(Center, dts);
             
         }
         // Percent and degree(should be separate)
@@ -258,11 +258,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         public override void Draw(SpriteBatch spriteBatch)
         {
             // Arms
-            spriteBatch.Draw(texture, posBtm, sourceBtm, cd, rotationBtm, originBtm, Scale, SpriteEffects.None, 0f);
-            spriteBatch.Draw(texture, posTop, sourceTop, cd, rotationTop, originTop, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, posBtm, sourceBtm, color, rotationBtm, originBtm, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, posTop, sourceTop, color, rotationTop, originTop, Scale, SpriteEffects.None, 0f);
 
             // enemy
-            spriteBatch.Draw(texture, position, sourceMain, cd, rotationMain, originMain, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, position, sourceMain, color, rotationMain, originMain, Scale, SpriteEffects.None, 0f);
         }
 
         public override void Die()
@@ -270,7 +270,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             AudioManager.Play("sfx_explosion_electrical_light_1");// place AUDIO explosion FX
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidB, Center, Vector2.Zero, 1f, EffectManager.EffectProfile.Robots, 0, true);
 
-            if (isShielded)bz.ShieldDestroy();// destroy shield 
+            if (isShielded)shield.ShieldDestroy();// destroy shield 
 
             IsAlive = false;
         }
@@ -281,14 +281,14 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             AudioManager.Play("sfx_explosion_electrical_light_1");// place AUDIO explosion FX
 
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidB, Center, Vector2.Zero, 1f, EffectManager.EffectProfile.Robots, 0, true);
-            if (isShielded)bz.ShieldDestroy();// destroy shield 
+            if (isShielded)shield.ShieldDestroy();// destroy shield 
             IsAlive = false;
 
         }
 
         public override void DieLeft()
         {
-            if (isShielded)bz.ShieldDestroy();// destroy shield 
+            if (isShielded)shield.ShieldDestroy();// destroy shield 
             IsAlive = false;
         }
         public void SetSpeedUFO(Vector2 setspeed)

@@ -54,7 +54,7 @@ namespace GameTest.GameObject.Enemy.RefObjects
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0f,
+            spriteBatch.Draw(texture, position, source, color, 0f,
                origin, Scale, SpriteEffects.None, 0);
 
         }

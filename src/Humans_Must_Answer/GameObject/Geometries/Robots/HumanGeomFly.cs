@@ -22,7 +22,7 @@ namespace GameTest.GameObject.Geometries.Robots {
 
         float timerDebris;
 
-        public HumanGeomFly(Vector2 position, Vector2 speed, int number, int typeNumber1, int typeNumber2)
+        public HumanGeomFly(Vector2 position, Vector2 speed, int number, int typeNumber1 = 0, int typeNumber2 = 0)
             : base(position, speed, number, typeNumber1, typeNumber2) {
             texture = GameTest.Core.Level.levelGeometryTexture;
             Scale = Game1.Scaler1600;

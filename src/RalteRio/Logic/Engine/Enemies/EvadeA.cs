@@ -46,8 +46,8 @@ namespace GameTest.GameObject.Enemy
 
             if (startState)
             {
-                ca = new GameTest.GameObject.Weapons.EnergyBallWeapon(bulletManager, position, 1, Game1.Ownership.Enemy);
-                bz = new GameTest.GameObject.Objects.ShieldAbsorbEnemy(150f, 300f, 0f, 500, 0.1f, Center, Color.White);
+                weapon = new GameTest.GameObject.Weapons.EnergyBallWeapon(bulletManager, position, 1, Game1.Ownership.Enemy);
+                shield = new GameTest.GameObject.Objects.ShieldAbsorbEnemy(150f, 300f, 0f, 500, 0.1f, Center, Color.White);
                 
 
 
@@ -56,7 +56,7 @@ namespace GameTest.GameObject.Enemy
             }
             Position = Position + (Speed * dts);
 
-            bz.Update(Center,dts);
+            shield.Update(Center,dts);
 
 
             if(state1)
@@ -80,8 +80,8 @@ namespace GameTest.GameObject.Enemy
                     state2 = false;
                     state4 = true;
                     speed.Y = 0;
-                    bz.ShieldOn();
-                    ca.SetRateOfFire(2f);
+                    shield.ShieldOn();
+                    weapon.SetRateOfFire(2f);
                 }
                 else if(Game1.Bottom - Center.Y < border)
                 {
@@ -119,8 +119,8 @@ namespace GameTest.GameObject.Enemy
                      state3 = false;
                      state4 = true;
                      speed.Y = 0;
-                     bz.ShieldOn();
-                    ca.SetRateOfFire(2f);
+                     shield.ShieldOn();
+                    weapon.SetRateOfFire(2f);
 
                  }
                  else if (Center.Y - Game1.Top < border)
@@ -155,28 +155,28 @@ namespace GameTest.GameObject.Enemy
                 {
                     state4 = false;
                     state2 = true;
-                    bz.ShieldOff();
-                    ca.SetRateOfFire(0.5f);
+                    shield.ShieldOff();
+                    weapon.SetRateOfFire(0.5f);
                     
                 }
             }
 
             UpdateBoundRect();
             if (IsOnScreen)
-                ca.Update(1000 * dts, GetCannonPos(), playerPosition, true);
+                weapon.Update(1000 * dts, GetCannonPos(), playerPosition, true);
         }
         
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, boundRect, null, cd, 0, Vector2.Zero, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, boundRect, null, color, 0, Vector2.Zero, SpriteEffects.None, 0);
         }
         public override void Die()
         {
             Game1.scoreManager.CreatePoint(enemyScore, Center);
             Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.ShipExplosion, Center, 75, Color.Pink);
-            ca.WeaponDestroy();
-            bz.ShieldDestroy();
+            weapon.WeaponDestroy();
+            shield.ShieldDestroy();
             IsAlive = false;
 
         }

@@ -23,7 +23,7 @@ namespace GameTest.GameObject.Geometries.Robots
         float timer2 = 0f;
         public bool noexp;
 
-        public HumanGeomBarrel(Vector2 position, Vector2 speed, int number, int typeNumber1, int typeNumber2)
+        public HumanGeomBarrel(Vector2 position, Vector2 speed, int number, int typeNumber1 = 0, int typeNumber2 = 0)
             : base(position, speed, number, typeNumber1, typeNumber2)
         {
             texture = Level.levelGeometryTexture;

@@ -15,7 +15,7 @@ namespace GameTest.GameObject.Geometries.Robots
         Texture2D texture;
         float Scale;
         SpriteEffects spriteEffects = SpriteEffects.None;
-        public HumanGeomTank(Vector2 position, Vector2 speed, int number, int typeNumber1, int typeNumber2)
+        public HumanGeomTank(Vector2 position, Vector2 speed, int number, int typeNumber1 = 0, int typeNumber2 = 0)
             : base(position, speed, number, typeNumber1, typeNumber2)
         {
             texture = Level.levelGeometryTexture;

@@ -156,8 +156,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             MapZombieUpdate(dts);
             if (startState)
             {
-                bz = new Objects.ShieldAbsorbEnemyBig(200f, 120f, 100f, 0f, 80000, 1f, Center , Color.Blue);
-                bz.ShieldOn();
+                shield = new Objects.ShieldAbsorbEnemyBig(200f, 120f, 100f, 0f, 80000, 1f, Center , Color.Blue);
+                shield.ShieldOn();
 
                 
                 Game1.effectManager.CreateEffect(EffectManager.Effects.RobotEngineBig, position + enginesOffset, 45f, engineColor);
@@ -171,7 +171,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             if(engines != null)
                 engines.SetParticlesPosition(position + enginesOffset);
 
-            bz.Update(Center + shieldOffset, dts);
+            shield.Update(Center + shieldOffset, dts);
             fader1.Update(dts * 1000f);
             fader2.Update(dts * 1000f);
 
@@ -249,9 +249,9 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, spriteEffect, 0);
-            spriteBatch.Draw(texture, posGlow1, sourceGlow1, cd * fader1.Alpha, 0, origin, Scale, spriteEffect, 0);
-            spriteBatch.Draw(texture, posGlow2, sourceGlow2, cd * fader2.Alpha, 0, origin, Scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, posGlow1, sourceGlow1, color * fader1.Alpha, 0, origin, Scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, posGlow2, sourceGlow2, color * fader2.Alpha, 0, origin, Scale, spriteEffect, 0);
         }
 
         private void UpdateBoundShip()
@@ -268,19 +268,19 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         public override void Die()
         {
             IsAlive = false;
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             if (engines != null) engines.Die(100f);
         }
         public override void DieLeft()
         {
             IsAlive = false;
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             if (engines != null) engines.Die(100f);
         }
         public override void DieByCrash()
         {
             IsAlive = false;
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             if (engines != null) engines.Die(100f);   
         }
         public override void DamageCheck(int i)

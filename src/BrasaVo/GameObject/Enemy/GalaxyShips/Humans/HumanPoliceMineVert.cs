@@ -81,10 +81,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posTopPalka + distance * (1f - distanceFader.Alpha), sourcePalka, cd, 1.57f, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posBottomPalka - distance * (1f - distanceFader.Alpha), sourcePalka, cd, 1.57f, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posGlow, sourceGlow, cd * glowFader.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posTopPalka + distance * (1f - distanceFader.Alpha), sourcePalka, color, 1.57f, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posBottomPalka - distance * (1f - distanceFader.Alpha), sourcePalka, color, 1.57f, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posGlow, sourceGlow, color * glowFader.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
         }
 
         public override void Die()

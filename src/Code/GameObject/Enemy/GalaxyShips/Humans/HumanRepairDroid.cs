@@ -258,9 +258,9 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, center, sourceMain, cd, rotation, origin, Scale, spriteEffects, 0);
-            spriteBatch.Draw(texture, shootPos, glow1, cd * (powerFader.Alpha* glowFader.Alpha * 0.75f), rotation, originGlow1, Scale, spriteEffects, 0);
-            spriteBatch.Draw(texture, shootPos, glow2, cd * (powerFader.Alpha * (1 - glowFader.Alpha) * 0.75f), rotation, originGlow2, Scale, spriteEffects, 0);
+            spriteBatch.Draw(texture, center, sourceMain, color, rotation, origin, Scale, spriteEffects, 0);
+            spriteBatch.Draw(texture, shootPos, glow1, color * (powerFader.Alpha* glowFader.Alpha * 0.75f), rotation, originGlow1, Scale, spriteEffects, 0);
+            spriteBatch.Draw(texture, shootPos, glow2, color * (powerFader.Alpha * (1 - glowFader.Alpha) * 0.75f), rotation, originGlow2, Scale, spriteEffects, 0);
         }
 
         public override void Die()

@@ -411,7 +411,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             Game1.effectManager.CreateDebrisNoResFix(40f, 0.9f, EffectManager.Effects.DebrisExplosion,
                 this.Center, Vector2.Zero, Helper.FixX(16.5f) * 1f * (Helper.Rand(0.9f, 1.1f)), Color.White, 8);
             Game1.effectManager.GetLastCreated().SetLayerDepth(3);
-            Game1.effectManager.CreateEffect(EffectManager.Effects.DistortionBlow4, bv, 85f,
+            Game1.effectManager.CreateEffect(EffectManager.Effects.DistortionBlow4, bVEC2, 85f,
                 Color.White * 0.5f);
             Game1.effectManager.CreateEffect(EffectManager.Effects.DistortionBlow4, this.position, 0.85f,
                 Color.White * 0.75f, new Vector2(40, 40) * 3.25f, 0f);

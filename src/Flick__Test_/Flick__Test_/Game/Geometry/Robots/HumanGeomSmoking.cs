@@ -33,7 +33,7 @@ namespace GameTest.GameObject.Geometries.Robots
         BaseEf smoke1, smoke2, smoke3;
         Color tankColor;
         
-        public HumanGeomSmoking(Vector2 position, Vector2 speed, int number, int typeNumber1, int typeNumber2)
+        public HumanGeomSmoking(Vector2 position, Vector2 speed, int number, int typeNumber1 = 0, int typeNumber2 = 0)
             : base(position, speed, number, typeNumber1, typeNumber2)
         {
             texture = Level.levelGeometryTexture;

@@ -118,8 +118,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                 if (isShielded)
                 {
-                    bz = new ShieldAbsorbEnemy(75, 7, 0, 80000, 1, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new ShieldAbsorbEnemy(75, 7, 0, 80000, 1, Center, Color.White);
+                    shield.ShieldOn();
                 }
 
                 startState = false;
@@ -161,7 +161,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             Position += Speed * dts;
 
             if (isShielded)
-                bz.Update(Center, dts);
+                shield.Update(Center, dts);
 
             engine1.SetParticlesPosition(GetEnginePosition());
             UpdateBoundRect();
@@ -205,7 +205,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             engine1.Destroy();
 
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
 
             IsAlive = false;
         }
@@ -219,7 +219,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             engine1.Die();
 
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
 
             IsAlive = false;
         }
@@ -228,7 +228,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             engine1.Die();
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
         }
 
         public Vector2 GetEnginePosition()

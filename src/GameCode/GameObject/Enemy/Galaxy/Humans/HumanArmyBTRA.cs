@@ -172,8 +172,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             if (startState)
             {
                 fadermove.Start(true, 0.0001f, 0, 0, -1, 1);
-                bz = new GameTest.GameObject.Objects.ShieldAbsorbEnemyBig(200, 120, 100, 0, 80000, 1f, Center, Color.Blue);
-                bz.ShieldOn();
+                shield = new GameTest.GameObject.Objects.ShieldAbsorbEnemyBig(200, 120, 100, 0, 80000, 1f, Center, Color.Blue);
+                shield.ShieldOn();
 
                 Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.RobotEngineBig, position + enginesOffset, 45, engineColor);
                 engines = Game1.effectManager.GetLastCreated() as ParticleSystem.ParticleSys.BaseEf;
@@ -199,7 +199,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             if(engines!=null) engines.SetParticlesPosition(position + enginesOffset);
             
-            bz.Update(Center +shieldOffset, dts);
+            shield.Update(Center +shieldOffset, dts);
 
             if (state0)
             {
@@ -267,7 +267,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             spriteBatch.Draw(texture,
                 position,
                 sourceMain,
-                cd,
+                color,
                 0,
                 origin,
                 Scale,
@@ -276,7 +276,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             spriteBatch.Draw(texture,
                 posGlow1,
                 sourceGlow1,
-                cd*fader1.Alpha,
+                color*fader1.Alpha,
                 0,
                 origin,
                 Scale,
@@ -285,7 +285,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             spriteBatch.Draw(texture,
                 posGlow2,
                 sourceGlow2,
-                cd * fader2.Alpha,
+                color * fader2.Alpha,
                 0,
                 origin,
                 Scale,
@@ -307,19 +307,19 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         public override void Die()
         {
             IsAlive = false;
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             if(engines!=null)engines.Die(100);
         }
         public override void DieLeft()
         {
             IsAlive = false;
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             if (engines != null) engines.Die(100);
         }
         public override void DieByCrash()
         {
             IsAlive = false;
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             if (engines != null) engines.Die(100);
         }
         public override void DamageCheck(int i)

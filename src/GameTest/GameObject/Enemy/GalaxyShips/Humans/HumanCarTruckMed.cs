@@ -152,10 +152,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, 0, 0);
-            spriteBatch.Draw(texture, posGlow1, sourceGlow1, cd * fader1.Alpha, 0, origin, Scale, 0, 0);
-            spriteBatch.Draw(texture, posGlow2, sourceGlow2, cd * fader2.Alpha, 0, origin, Scale, 0, 0);
-            spriteBatch.Draw(texture, posGlow3, sourceGlow3, cd * fader3.Alpha, 0, origin, Scale, 0, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, 0, 0);
+            spriteBatch.Draw(texture, posGlow1, sourceGlow1, color * fader1.Alpha, 0, origin, Scale, 0, 0);
+            spriteBatch.Draw(texture, posGlow2, sourceGlow2, color * fader2.Alpha, 0, origin, Scale, 0, 0);
+            spriteBatch.Draw(texture, posGlow3, sourceGlow3, color * fader3.Alpha, 0, origin, Scale, 0, 0);
 
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, origin, 0);
             DrawFlash(1, 0.8f);

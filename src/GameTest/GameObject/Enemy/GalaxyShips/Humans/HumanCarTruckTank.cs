@@ -170,9 +170,9 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, spriteEffect, 0);
-            spriteBatch.Draw(texture, posPricep, sourcePricep, cd, 0, origin, Scale, spriteEffect, 0);
-            spriteBatch.Draw(texture, posGlow, sourceGlow, cd * fader1.Alpha, 0, origin, Scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, posPricep, sourcePricep, color, 0, origin, Scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, posGlow, sourceGlow, color * fader1.Alpha, 0, origin, Scale, spriteEffect, 0);
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, origin, spriteEffect);
             listOfDrawFlash[1].Init(texture, posPricep, sourcePricep, 0, Scale, origin, spriteEffect);
             DrawFlash(2, 0.8f);

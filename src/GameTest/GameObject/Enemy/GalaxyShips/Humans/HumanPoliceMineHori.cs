@@ -63,10 +63,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posRightPalka - distance * (1.0f - distanceFader.Alpha), sourcePalka, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posRightPalka - distance * distanceFader.Alpha - distance * 0.9f, sourcePalka, cd, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
-            spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posGlow, sourceGlow, cd * glowFader.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posRightPalka - distance * (1.0f - distanceFader.Alpha), sourcePalka, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posRightPalka - distance * distanceFader.Alpha - distance * 0.9f, sourcePalka, color, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
+            spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posGlow, sourceGlow, color * glowFader.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
         }
         public override void Die()
         {

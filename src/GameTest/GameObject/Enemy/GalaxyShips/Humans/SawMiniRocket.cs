@@ -151,7 +151,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         public override void Draw(SpriteBatch spriteBatch)
         { 
            
-            Game1.spriteBatch.Draw(texture, position, sourceMain, cd, rotation, origin, Scale, SpriteEffects.None, 0);
+            Game1.spriteBatch.Draw(texture, position, sourceMain, color, rotation, origin, Scale, SpriteEffects.None, 0);
         }
         float lifeTimer;
         float targetUpdateTimer;

@@ -187,8 +187,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             if (startState)
             {
-                if(version == 0) ca = new MineSpawner(bulletManager, posMid, 1, Game1.Ownership.Enemy);
-                else if (version == 1) ca = new FirstLaser(bulletManager, posMid, 1, Game1.Ownership.Enemy);
+                if(version == 0) weapon = new MineSpawner(bulletManager, posMid, 1, Game1.Ownership.Enemy);
+                else if (version == 1) weapon = new FirstLaser(bulletManager, posMid, 1, Game1.Ownership.Enemy);
 
                 faderGlow.Start(1f, true, 0f, 0f);
 
@@ -251,7 +251,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 cb += dts;
 
-                if (version == 1) ca.Update(dts, posMid, playerPosition, true);
+                if (version == 1) weapon.Update(dts, posMid, playerPosition, true);
 
                 wholeOffset += offset * dts;
 
@@ -288,7 +288,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                 if (version == 0 ||version == 1)
                 {
-                    ca.Update(dts, posMid, playerPosition, true);
+                    weapon.Update(dts, posMid, playerPosition, true);
                 }
                 else if (version == 2)
                 {
@@ -296,7 +296,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 }
                 if (cb > 3.75f)
                 {
-                    ca.Update(dts, posMid, playerPosition, false);
+                    weapon.Update(dts, posMid, playerPosition, false);
 
                     isActive = false;
                     isShutDown = true;
@@ -343,7 +343,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                         speed.Y += Utlities.Helper.Rand(-10f, 10f) * Game1.SCALE;
                         speed.X += Utlities.Helper.Rand(-10f, 10f) * Game1.SCALE;
                     }
-                    if (ca != null) ca.WeaponDestroy();
+                    if (weapon != null) weapon.WeaponDestroy();
 
                 }
             }
@@ -382,7 +382,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                     texture,
                     posMid,
                     sourceMid,
-                    cd,
+                    color,
 
                     0f,
 
@@ -414,7 +414,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                     texture,
                     posBottom,
                     sourceBottom,
-                    cd,
+                    color,
 
                     0f,
 
@@ -450,7 +450,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                     texture,
                     posTop,
                     sourceTop,
-                    cd,
+                    color,
 
                     0f,
 
@@ -504,7 +504,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                     texture,
                     posAll + newOffset,
                     sourceAll,
-                    cd,
+                    color,
 
                     rotationAll,
 
@@ -577,20 +577,20 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             Game1.effectManager.CreateEffect(
                 ParticleSystem.ParticleSys.EffectManager.Effects.DistortionBlow4,
-                bv,
+                bVEC2,
                 85f,
                 Color.White * 0.5f);
 
             Game1.effectManager.CreateEffect(
                 ParticleSystem.ParticleSys.EffectManager.Effects.DistortionBlow4, 
-                bv,
+                bVEC2,
                 75f,
                 Color.White * 0.5f,
                 0.35f, 0f);
 
             Game1.effectManager.CreateEffect(
                ParticleSystem.ParticleSys.EffectManager.Effects.DistortionBlow4,
-               bv,
+               bVEC2,
                75f,
                Color.White * 0.5f,
                0.75f, 0f);
@@ -667,7 +667,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             AudioManager.Play("sfx_explosion_generic_regular_1");
 
-            if (ca != null) ca.WeaponDestroy();
+            if (weapon != null) weapon.WeaponDestroy();
 
             if(!isSoundBeepReady) AudioManager.StopLoop(cue);
         }
@@ -679,7 +679,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             AudioManager.Play("sfx_explosion_generic_regular_1");
 
-            if (ca != null) ca.WeaponDestroy();
+            if (weapon != null) weapon.WeaponDestroy();
 
             if (!isSoundBeepReady) AudioManager.StopLoop(cue);
         }
@@ -716,7 +716,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             IsAlive = false;
 
-            if (ca != null) ca.WeaponDestroy();
+            if (weapon != null) weapon.WeaponDestroy();
 
         }
         static Vector2 clusterVel = new Vector2(Utlities.Helper.TrueResolutionFix(500f), 0f); 

@@ -84,8 +84,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 engine1.SetLayerDepth(2);
                 if (isShielded)
                 {
-                    bz = new ShieldAbsorbEnemy(78, 14, 0, 80000, 1, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new ShieldAbsorbEnemy(78, 14, 0, 80000, 1, Center, Color.White);
+                    shield.ShieldOn();
                 }
                 startState = false;
             }
@@ -104,7 +104,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             }
 
             if (isShielded)
-                bz.Update(Center, dts);
+                shield.Update(Center, dts);
             engine1.SetParticlesPosition(GetEnginePosition());
             UpdateBoundRect();
 
@@ -138,7 +138,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, 0, 0);
+            spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, 0, 0);
             listOfDrawFlash[0].Init(texture, position, source, 0, Scale, origin, 0);
             DrawFlash(1, 3);
         }
@@ -150,7 +150,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidE, Center, Vector2.Zero, 1.0f, ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots, 0, true);
             engine1.Destroy();
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
             IsAlive = false;
         }
 
@@ -160,7 +160,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidE, Center, Vector2.Zero, 1.0f, ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots, 0, true);
             engine1.Die();
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
             IsAlive = false;
         }
 
@@ -168,7 +168,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             engine1.Die();
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
         }
 
         public Vector2 GetEnginePosition()

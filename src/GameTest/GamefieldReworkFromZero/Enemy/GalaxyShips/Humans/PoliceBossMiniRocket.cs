@@ -172,11 +172,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public void DrawBoss()
         {
-            Game1.spriteBatch.Draw(texture, position, sourceMain, cd, rotation, origin, Scale, SpriteEffects.None, 0);
+            Game1.spriteBatch.Draw(texture, position, sourceMain, color, rotation, origin, Scale, SpriteEffects.None, 0);
         }
         public void DrawShadowBoss()
         {
-            Game1.spriteBatch.Draw(texture, position, sourceMain, cd, rotation, origin, Scale, SpriteEffects.None, 0);
+            Game1.spriteBatch.Draw(texture, position, sourceMain, color, rotation, origin, Scale, SpriteEffects.None, 0);
         }
         public override void Draw(SpriteBatch spriteBatch)
         {

@@ -31,8 +31,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         /// <summary>
         /// Drone with energy shield
         /// </summary>
-        public DroidC(BulletManager bulletManager, Vector2 setposition, Vector2 setspeed, int timeSpawn, bool delay,
-            byte setbonus)
+        public DroidC(BulletManager bulletManager, Vector2 setposition, Vector2 setspeed, int timeSpawn = 0, bool delay = false,
+            byte setbonus = 0)
             : base(bulletManager, setposition, setspeed, timeSpawn, delay)
         {
             texture = Level.levelShips;
@@ -65,9 +65,9 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 startState = false;
 
-                ca = new EnergyBallWeapon(bulletManager, position, 1, Game1.Ownership.Enemy);
-                ca.SetRateOfFire(0.5f);
-                bz = new GameTest.GameObject.Objects.ShieldAbsorbEnemy(100, 20, 0, 10000, 1.0f, position, Color.White);
+                weapon = new EnergyBallWeapon(bulletManager, position, 1, Game1.Ownership.Enemy);
+                weapon.SetRateOfFire(0.5f);
+                shield = new GameTest.GameObject.Objects.ShieldAbsorbEnemy(100, 20, 0, 10000, 1.0f, position, Color.White);
                 state0 = true;
 
                 if (bw == 1)
@@ -89,7 +89,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                     state0 = false;
                     state1 = true;
                     speed.X = speed.Y = 0;
-                    bz.ShieldOn();
+                    shield.ShieldOn();
                 }
             }
 
@@ -106,19 +106,19 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 rotation = rotation + diference * 62.5f * dts;
 
                 if (Math.Abs(diference) < 0.005f && state1 == true)
-                    ca.Update(dts, position, rotation, playerPosition, true);
+                    weapon.Update(dts, position, rotation, playerPosition, true);
                 else
-                    ca.Update(dts, position, rotation, playerPosition, false);
+                    weapon.Update(dts, position, rotation, playerPosition, false);
 
 
-                bz.Update(position, dts);
+                shield.Update(position, dts);
 
 
                 if (timetoDeath > 8.0f)
                 {
                     timetoDeath = 0;
-                    bz.ShieldOff();
-                    ca.SetRateOfFire(0.05f);
+                    shield.ShieldOff();
+                    weapon.SetRateOfFire(0.05f);
                     state1 = false;
                     state2 = true;
                 }
@@ -130,7 +130,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 rotation += 4.5f * dts;
 
                 if (timetoDeath > 1.0f)
-                    ca.Update(dts, position, rotation, playerPosition, true);
+                    weapon.Update(dts, position, rotation, playerPosition, true);
                 if (timetoDeath > 2.0f)
                 {
                     DieByCrash();
@@ -157,7 +157,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, rotation, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, source, color, rotation, origin, Scale, SpriteEffects.None, 0);
             Enemy.listOfDrawFlash[0].Init(texture, position, source, rotation, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 3);
         }
@@ -167,7 +167,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
      
             AudioManager.Play("sfx_explosion_generic_regular_1");
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidC, position, Vector2.Zero, 1.0f, EffectManager.EffectProfile.Robots, 0, true);
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
 
             if (bonusEf != null) bonusEf.Die(200);
           

@@ -175,15 +175,15 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posWand, sourceWand, cd, 0f,
+            spriteBatch.Draw(texture, posWand, sourceWand, color, 0f,
                origin, Scale, this.spriteEffects, 0);
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0f,
+            spriteBatch.Draw(texture, position, sourceMain, color, 0f,
                origin, Scale, this.spriteEffects, 0);
             if (!isLock)
             {
-                spriteBatch.Draw(texture, posGlow1, sourceGlow1, cd * glowFader.Alpha, 0f,
+                spriteBatch.Draw(texture, posGlow1, sourceGlow1, color * glowFader.Alpha, 0f,
                                     origin, Scale, this.spriteEffects, 0);
-                spriteBatch.Draw(texture, posGlow2, sourceGlow2, cd * (1 - glowFader.Alpha), 0f,
+                spriteBatch.Draw(texture, posGlow2, sourceGlow2, color * (1 - glowFader.Alpha), 0f,
                                     origin, Scale, this.spriteEffects, 0);
             }
         }

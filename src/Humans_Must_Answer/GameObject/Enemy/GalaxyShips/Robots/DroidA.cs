@@ -77,8 +77,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                 if (isShielded)
                 {
-                    bz = new ShieldAbsorbEnemy(75, 7, 0f, 80000, 1, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new ShieldAbsorbEnemy(75, 7, 0f, 80000, 1, Center, Color.White);
+                    shield.ShieldOn();
                 }
 
                 startState = false;
@@ -107,7 +107,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         
             Position += Speed * dts;
 
-            if (isShielded) bz.Update(Center, dts);
+            if (isShielded) shield.Update(Center, dts);
 
             engine1.SetParticlesPosition(GetEnginePosition());
             UpdateBoundRect();
@@ -118,7 +118,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0f,
+            spriteBatch.Draw(texture, position, source, color, 0f,
                origin, Scale, SpriteEffects.None, 0);
             listOfDrawFlash[0].Init(texture, position, source, 0, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 3);
@@ -131,7 +131,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidA, Center, Vector2.Zero, 1,
                                                       ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots, 0, true);
             engine1.Destroy();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
             IsAlive = false;
         }
 
@@ -142,14 +142,14 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidA, Center, Vector2.Zero, 1,
                                                       ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots, 0, true);
             engine1.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
             IsAlive = false;
         }
 
         public override void DieLeft()
         {
             engine1.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
         }
 
         public Vector2 GetEnginePosition()

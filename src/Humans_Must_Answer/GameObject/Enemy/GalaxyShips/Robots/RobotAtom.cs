@@ -127,8 +127,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                 if (isShielded)
                 {
-                    bz = new GameObject.Objects.ShieldAbsorbEnemyBig(260, 175, 700, 0, 80000, 1f, Center,Color.Blue);
-                    bz.ShieldOn();
+                    shield = new GameObject.Objects.ShieldAbsorbEnemyBig(260, 175, 700, 0, 80000, 1f, Center,Color.Blue);
+                    shield.ShieldOn();
                 }
 
                 startState = false;
@@ -140,7 +140,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             engine1.SetParticlesPosition(position + engPosition1Off); engine2.SetParticlesPosition(position + engPosition2Off); engine3.SetParticlesPosition(position + engPosition3Off);
 
-            if (isShielded) bz.Update(Center, dts);
+            if (isShielded) shield.Update(Center, dts);
 
             timeonscreen += dts;
             if (state1)
@@ -319,7 +319,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             engine1.Die(250); engine2.Die(250); engine3.Die(250);
             if (nakoplenieEf != null) nakoplenieEf.Die(1000);
-            if (bz != null) bz.ShieldDestroy();
+            if (shield != null) shield.ShieldDestroy();
             IsAlive = false;
         }
 
@@ -327,7 +327,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             engine1.Die(250); engine2.Die(250); engine3.Die(250);
             if (nakoplenieEf != null) nakoplenieEf.Die(1000);
-            if (bz != null) bz.ShieldDestroy();
+            if (shield != null) shield.ShieldDestroy();
             IsAlive = false;
         }
 

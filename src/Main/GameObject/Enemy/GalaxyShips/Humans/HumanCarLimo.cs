@@ -143,11 +143,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, positionBack, sourceBack, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posBackGlow, sourceBackGlow, cd * fader1.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, positionBack, sourceBack, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posBackGlow, sourceBackGlow, color * fader1.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
             if (engines != null) engines.DrawNoCheck(Game1.spriteBatch);
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posFrontGlow, sourceFrontGlow, cd * fader1.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posFrontGlow, sourceFrontGlow, color * fader1.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0f, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 0.8f);
         }

@@ -109,10 +109,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, positionZad, sourceZad, cd, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, positionZad, sourceZad, color, 0, origin, Scale, SpriteEffects.None, 0);
             if (engines != null) engines.DrawNoCheck(Game1.spriteBatch);
-            spriteBatch.Draw(texture, position + offsetType, sourceMain, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, cd, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position + offsetType, sourceMain, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, color, 0, origin, Scale, SpriteEffects.None, 0);
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0f, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 2f);
         }

@@ -158,8 +158,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posGlow, sourceGlow, cd * fader1.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posGlow, sourceGlow, color * fader1.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0f, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 0.8f);
         }

@@ -47,13 +47,13 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
         public override void Update(float dts, Microsoft.Xna.Framework.Vector2 playerPosition, Microsoft.Xna.Framework.Vector2 playerSpeed)
         {
             Position += Speed * dts;
-            cd = colorbonus;
+            color = colorbonus;
             UpdateBoundRect();
         }
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, boundRect, null, cd, 0, Vector2.Zero, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, boundRect, null, color, 0, Vector2.Zero, SpriteEffects.None, 0);
         }
 
         public override void Die()

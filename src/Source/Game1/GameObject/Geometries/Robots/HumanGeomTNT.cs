@@ -25,7 +25,7 @@ namespace GameTest.GameObject.Geometries.Robots
 
         Vector2 centerR;
         
-        public HumanGeomTNT(Vector2 position, Vector2 speed, int number, int typeNumber1, int typeNumber2)
+        public HumanGeomTNT(Vector2 position, Vector2 speed, int number, int typeNumber1 = 0, int typeNumber2 = 0)
             : base(position, speed, number, typeNumber1, typeNumber2)
         {
             texture = GameTest.Core.Level.levelGeometryTexture;

@@ -49,12 +49,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             countdown += dts;
             Position += Speed * dts;
 
-            if (isShielded) bz.Update(Center, dts);
+            if (isShielded) shield.Update(Center, dts);
             UpdateBoundRect();
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.None, 0);
         }
         public override void Die()
         {

@@ -100,7 +100,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 engine3.SetParticleRotation(15);
                 engine3.SetLayerDepth(2);
 
-                ca = new FreezerWeapon(bulletManager, gunposition, 1, Game1.Ownership.Enemy);
+                weapon = new FreezerWeapon(bulletManager, gunposition, 1, Game1.Ownership.Enemy);
 
                 startState = false;
 
@@ -147,15 +147,15 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 countdown += dts;
                 if (countdown > 2.5f && (shootAngle < 0.6f || shootAngle > 5.68f))
-                    ca.Update(dts, GetGunPosition(), gunrotation, playerPosition, true);
+                    weapon.Update(dts, GetGunPosition(), gunrotation, playerPosition, true);
                 else
-                    ca.Update(dts, GetGunPosition(), gunrotation, playerPosition, false);
+                    weapon.Update(dts, GetGunPosition(), gunrotation, playerPosition, false);
             }
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, gunposition, gunsource, cd, gunrotation, gunorigin, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, gunposition, gunsource, color, gunrotation, gunorigin, Scale, SpriteEffects.None, 0f);
 
             #region DrawFlash Initialize
             listOfDrawFlash[0].Init(texture, position, source, 0, Scale, origin, SpriteEffects.None);

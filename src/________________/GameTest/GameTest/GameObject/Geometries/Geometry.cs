@@ -93,7 +93,7 @@ namespace GameTest.GameObject.Geometries
         public bool IsNonAdditionalOffset;
         protected float offsetSpeed;
         private Fader damageFader;
-        public Geometry(Vector2 position, Vector2 speed, int number, int typeNumber1, int typeNumber2)
+        public Geometry(Vector2 position, Vector2 speed, int number, int typeNumber1 = 0, int typeNumber2 = 0)
         {
             this.position = position;
             this.speed = speed;

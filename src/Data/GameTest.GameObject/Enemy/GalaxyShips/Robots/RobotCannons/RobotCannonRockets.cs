@@ -264,13 +264,13 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posRocket1, sourceRocket1, cd*vis1, 0f, originRocket, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, posRocket2, sourceRocket2, cd*vis2, 0f, originRocket, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0f, originMain, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, posRotor, sourceRotor, cd, rotation, originRotor, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posRocket1, sourceRocket1, color*vis1, 0f, originRocket, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posRocket2, sourceRocket2, color*vis2, 0f, originRocket, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0f, originMain, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posRotor, sourceRotor, color, rotation, originRotor, Scale, SpriteEffects.None, 0f);
             }
             else
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0f, originMain, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0f, originMain, Scale, SpriteEffects.None, 0f);
             
             listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0f, Scale, originMain, SpriteEffects.None);
             listOfDrawFlash[1].Init(texture, posRotor, sourceRotor, 0f, Scale, originMain, SpriteEffects.None);

@@ -223,8 +223,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch) //отрисовка
         {
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, spriteEffect, 0);
-            spriteBatch.Draw(texture, posPricep, sourcePricep, cd, 0, origin, Scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, posPricep, sourcePricep, color, 0, origin, Scale, spriteEffect, 0);
 
             listOfDrawFlash[0].Init(texture, position, sourceMain,
                 0, Scale, origin, spriteEffect);

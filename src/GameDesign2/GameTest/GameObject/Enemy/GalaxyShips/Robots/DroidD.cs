@@ -100,12 +100,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 engine2.SetLayerDepth(2);
                 if (isShielded)
                 {
-                    bz = new Objects.ShieldReflectEnemy(120, 1, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new Objects.ShieldReflectEnemy(120, 1, Center, Color.White);
+                    shield.ShieldOn();
                 }
 
-                ca = new Weapons.EnemyWeapons.RobotLong2Weapon(bulletManager, GetCannonPos(), 1, Game1.Ownership.Enemy);
-                ca.SetRateOfFire(8);
+                weapon = new Weapons.EnemyWeapons.RobotLong2Weapon(bulletManager, GetCannonPos(), 1, Game1.Ownership.Enemy);
+                weapon.SetRateOfFire(8);
                 startState = false;
                 state0 = true;
                 if (bw == 1)
@@ -141,7 +141,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                     {
                         speed.Y = -offsetSpeedY;
                         speed.X = -speed.X / 2;
-                        bz.ShieldOff();
+                        shield.ShieldOff();
                         state0 = false;
                         state1 = true;
                     }
@@ -153,7 +153,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                         speed.Y = 0;
                         speed.X = -speed.X * 2;
                         if (!isTurnOff)
-                            bz.ShieldOn();
+                            shield.ShieldOn();
                         state1 = false;
                         state2 = true;
                     }
@@ -209,23 +209,23 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 }
             }
             if (IsOnScreen && state1)
-                ca.Update(dts, GetCannonPos(), speed, playerPosition, true);
+                weapon.Update(dts, GetCannonPos(), speed, playerPosition, true);
             else
-                ca.Update(dts, GetCannonPos(), speed, playerPosition, false);
+                weapon.Update(dts, GetCannonPos(), speed, playerPosition, false);
 
-            if (ca.Shooted)
+            if (weapon.Shooted)
             {
-                ca.Shooted = false;
+                weapon.Shooted = false;
                 glowFader.Start(0.007f,false,0,0,0,0.9f);
             }
 
             if (!isTurnOff && isShielded)
-            bz.Update(Center, dts);
+            shield.Update(Center, dts);
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, position+glowPos, glow, cd * glowFader.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position+glowPos, glow, color * glowFader.Alpha, 0, origin, Scale, SpriteEffects.None, 0);
             listOfDrawFlash[0].Init(texture, position, source, 0, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 3);
         }
@@ -233,9 +233,9 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             GameTest.AudioPlayer.AudioManager.Play("sfx_explosion_generic_regular_1");
             ParticleSys.MySystem.RandomDamage.CreateSetExplosion(ParticleSys.MySystem.RandomDamage.SetExsplosion.DroidD, Center, Vector2.Zero, 1, ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots);
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
             if (isShielded)
-                bz.ShieldDestroy();
+                shield.ShieldDestroy();
             engine1.Destroy();
             engine2.Destroy();
             if (isBonus)

@@ -85,7 +85,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             boundRect.Width = (int)(boundRect.Width * Scale);
             boundRect.Height = (int)(boundRect.Height * Scale);
 
-            cd = Color.White;
+            color = Color.White;
 
             drawLevel = 2;
 
@@ -145,12 +145,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, spriteEffects, 0); //trest
-                spriteBatch.Draw(texture, posFon, sourceFon, cd, 0, originMain, Scale, spriteEffects, 0); //trest
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, spriteEffects, 0); //trest
+                spriteBatch.Draw(texture, posFon, sourceFon, color, 0, originMain, Scale, spriteEffects, 0); //trest
             }
             else
             {
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, spriteEffects, 0); //trest
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, spriteEffects, 0); //trest
             }
         }
 

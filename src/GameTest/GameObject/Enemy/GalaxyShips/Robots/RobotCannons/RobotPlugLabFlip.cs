@@ -58,7 +58,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                 geom = false;
             }
 
-            cd = Color.White;
+            color = Color.White;
 
             isTurnZombie = true;
 
@@ -112,7 +112,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0); //trest
+            spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0); //trest
 
             listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.FlipHorizontally);
 

@@ -56,7 +56,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             boundRect = sourceMain; posRect.X = (int)(boundRect.X = (int)posMain.X); posRect.Y = (int)(boundRect.Y = (int)(posMain.Y - 10 * Scale));
             boundRect.Width = (int)(boundRect.Width * Scale); boundRect.Height = (int)((boundRect.Height + 10) * Scale);
             faderSlider = new FaderS();
-            cd = Color.White;
+            color = Color.White;
             isTurnZombie = true;
             isGeometryCollisioned = false;
             Health = 15f;
@@ -99,12 +99,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posFon, sourceFon, cd, 0, originMain, Scale, SpriteEffects.None, 0);
-                spriteBatch.Draw(texture, posSlider, sourceSlider, cd, 0, originMain, Scale, SpriteEffects.None, 0);
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipVertically, 0);
+                spriteBatch.Draw(texture, posFon, sourceFon, color, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posSlider, sourceSlider, color, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipVertically, 0);
             }
             else
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipVertically, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipVertically, 0);
             Enemy.listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.FlipVertically);
             DrawFlash(1, 6f);
      }

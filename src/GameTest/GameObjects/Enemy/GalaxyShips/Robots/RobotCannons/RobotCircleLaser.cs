@@ -123,8 +123,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posBack, sourceBack, color * (1 - ce.Alpha), 0, originBack, Scale, 0, 0);
-            spriteBatch.Draw(texture, posBack, sourceBack, Color.Red * ce.Alpha, 0, originBack, Scale, 0, 0);
+            spriteBatch.Draw(texture, posBack, sourceBack, color * (1 - fader.Alpha), 0, originBack, Scale, 0, 0);
+            spriteBatch.Draw(texture, posBack, sourceBack, Color.Red * fader.Alpha, 0, originBack, Scale, 0, 0);
             spriteBatch.Draw(texture, posRotor1, sourceRotor1, color * laserFader.Alpha, rotationRotor1, originRotor1, Scale, 0, 0);
             spriteBatch.Draw(texture, posColorizer, sourceColorizer, Color.Black, 0, originColorizer, Scale, 0, 0);
             spriteBatch.Draw(texture, posColorizer, sourceColorizer, colorColorizer * laserFader.Alpha, 0, originColorizer, Scale, 0, 0);

@@ -194,14 +194,14 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posBackGlow, sourceBackGlow, cd, 0, origin, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, positionBack, sourceBack, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posBackGlow, sourceBackGlow, color, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, positionBack, sourceBack, color, 0, origin, Scale, spriteEffects, 0f);
 
             if (engines != null) engines.DrawNoCheck(Game1.spriteBatch);
 
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, spriteEffects, 0f);
 
-            spriteBatch.Draw(texture, posFrontGlow, sourceFrontGlow, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posFrontGlow, sourceFrontGlow, color, 0, origin, Scale, spriteEffects, 0f);
 
 
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, origin, spriteEffects);

@@ -147,13 +147,13 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, positionZad, sourceZad, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, positionZad, sourceZad, color, 0, origin, Scale, spriteEffects, 0f);
 
             if (engines != null) engines.DrawNoCheck(Game1.spriteBatch);
 
-            spriteBatch.Draw(texture, position + offsetType, sourceMain, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, position + offsetType, sourceMain, color, 0, origin, Scale, spriteEffects, 0f);
 
-            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, color, 0, origin, Scale, spriteEffects, 0f);
 
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, origin, spriteEffects);
             DrawFlash(1, 2f);

@@ -170,14 +170,14 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, positionZad, sourceZad, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, positionZad, sourceZad, color, 0, origin, Scale, spriteEffects, 0f);
 
             if (engines != null) engines.DrawNoCheck(Game1.spriteBatch);
 
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, spriteEffects, 0f);
 
-            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, cd * fader1.Alpha, 0, origin, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, posBackLights, sourceBackLights, cd * fader2.Alpha, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, color * fader1.Alpha, 0, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, posBackLights, sourceBackLights, color * fader2.Alpha, 0, origin, Scale, spriteEffects, 0f);
 
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, origin, spriteEffects);
             DrawFlash(1, 2f);

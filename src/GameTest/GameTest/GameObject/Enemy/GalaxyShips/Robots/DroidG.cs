@@ -111,8 +111,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                 if (isShielded)
                 {
-                    bz = new ShieldAbsorbEnemy(90f, 14f, 0f, 80000, 1f, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new ShieldAbsorbEnemy(90f, 14f, 0f, 80000, 1f, Center, Color.White);
+                    shield.ShieldOn();
                 }
 
                 startState = false;
@@ -150,7 +150,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 Position += Speed * dts;
             }
 
-            if (isShielded) bz.Update(Center, dts);
+            if (isShielded) shield.Update(Center, dts);
 
             engine1.SetParticlesPosition(GetEnginePosition());
 
@@ -187,7 +187,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0f, origin, Scale, SpriteEffects.None, 0.0f);
+            spriteBatch.Draw(texture, position, source, color, 0f, origin, Scale, SpriteEffects.None, 0.0f);
             Enemy.listOfDrawFlash[0].Init(texture, position, source, 0f, Scale, origin, SpriteEffects.None);
             base.DrawFlash(1, 3f);
         }
@@ -200,7 +200,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             GameTest.ParticleSys.MySystem.RandomDamage.CreateSetExplosion(GameTest.ParticleSys.MySystem.RandomDamage.SetExsplosion.DroidG, Center, Vector2.Zero, 1f, Ef.EffectManager.EffectProfile.Robots, 0, true);
 
             engine1.Destroy();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
 
             IsAlive = false;
         }
@@ -211,14 +211,14 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             GameTest.ParticleSys.MySystem.RandomDamage.CreateSetExplosion(GameTest.ParticleSys.MySystem.RandomDamage.SetExsplosion.DroidG, Center, Vector2.Zero, 1f, Ef.EffectManager.EffectProfile.Robots, 0, true);
 
             engine1.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
             IsAlive = false;
         }
 
         public override void DieLeft()
         {
             engine1.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
         }
         #endregion
 

@@ -180,7 +180,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             faderSlider = new FaderS();
             faderSlider2 = new FaderS();
 
-            cd = Color.White;
+            color = Color.White;
 
             slot1 = setslot1;
             slot2 = setslot2;
@@ -240,9 +240,9 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             faderSlider.Update(dts);
             faderSlider2.Update(dts);
 
-            gears[1].color = cd * (1 - faderBrain.Alpha);
+            gears[1].color = color * (1 - faderBrain.Alpha);
 
-            gears[9].color = gears[8].color = gears[7].color = cd * faderGlow.Alpha;
+            gears[9].color = gears[8].color = gears[7].color = color * faderGlow.Alpha;
 
             gears[4].position.Y = position.Y + (78 * Scale) + 317 * Scale * faderSlider2.Alpha;
             gears[5].position.Y = position.Y + (338 * Scale) + 170 * Scale * faderSlider.Alpha;
@@ -543,7 +543,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             IsAlive = false;
             for (int i = 0; i < damageEffects.Count; i++) damageEffects[i].Destroy();
             damageEffects.Clear();
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
         }
 
         Enemy CreateCannon(int slot, Vector2 position)

@@ -78,7 +78,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
             faderSlider = new FaderS();
 
-            cd = Color.White;
+            color = Color.White;
 
             isTurnZombie = true;
 
@@ -150,11 +150,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
             if (!DrawZombie)
             {
-            spriteBatch.Draw(texture, posFon, sourceFon, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
-            spriteBatch.Draw(texture, posSlider, sourceSlider, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
-            spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
+            spriteBatch.Draw(texture, posFon, sourceFon, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
+            spriteBatch.Draw(texture, posSlider, sourceSlider, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
+            spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
             }
-            else spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
+            else spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
 
 
             listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.FlipHorizontally);

@@ -344,7 +344,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             spriteBatch.Draw(texture,
                 position,
                sourceMain,
-                cd, 0, origin, this.Scale, 0, 0);
+                color, 0, origin, this.Scale, 0, 0);
 
             k = 8;
             spriteBatch.Draw(texture,

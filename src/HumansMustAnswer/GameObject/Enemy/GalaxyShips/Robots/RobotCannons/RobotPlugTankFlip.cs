@@ -7,6 +7,7 @@ using GameTest.Utlities;
 using GameTest.GameObject.Weapons;
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Player;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
@@ -62,7 +63,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             boundRect.Width = (int)(boundRect.Width * Scale);
             boundRect.Height = (int)((boundRect.Height + 10) * Scale);
 
-            cd = Color.White;
+            color = Color.White;
             isTurnZombie = true;
             isGeometryCollisioned = false;
 
@@ -133,7 +134,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posMain, sourceMain, cd, 0.0f, originMain,
+            spriteBatch.Draw(texture, posMain, sourceMain, color, 0.0f, originMain,
                             Scale, SpriteEffects.FlipVertically, 0);
         }
 

@@ -29,7 +29,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         public bool IsShootAllowed = true;
 
         public RobotBaseCannon(BulletManager bulletManager, Vector2 position,
-                            Vector2 speed, int timeSpawn, bool delay)
+                            Vector2 speed, int Rotation, bool visualRotation)
             : base(bulletManager, position, speed, 0, false)
         {
             IsShootAllowed = true;

@@ -254,7 +254,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position + shake, source, cd * (1f - deathFader.Alpha), 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position + shake, source, color * (1f - deathFader.Alpha), 0, origin, Scale, SpriteEffects.None, 0);
 
             listOfDrawFlash[0].Init(texture, position, source, 0, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 0.75f);

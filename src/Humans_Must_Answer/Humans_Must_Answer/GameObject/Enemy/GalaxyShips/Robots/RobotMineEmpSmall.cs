@@ -77,7 +77,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         public override void Draw(SpriteBatch spriteBatch)
         {
 
-            spriteBatch.Draw(texture, position, source, cd, rotation, origin, this.Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, source, color, rotation, origin, this.Scale, SpriteEffects.None, 0);
 
         }
         public override void Die()

@@ -67,7 +67,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             boundRect.Width = (int)((boundRect.Width) * Scale);
             boundRect.Height = (int)((boundRect.Height + 12) * Scale);
 
-            cd = Color.White;
+            color = Color.White;
 
             isTurnZombie = true;
             isGeometryCollisioned = false;
@@ -128,11 +128,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
-                spriteBatch.Draw(texture, posAntenna, sourceAntenna, cd, rotation, originAntenna, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, posAntenna, sourceAntenna, color, rotation, originAntenna, Scale, SpriteEffects.None, 0);
             }
             else
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
 
             Enemy.listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.FlipHorizontally);
             Enemy.listOfDrawFlash[1].Init(texture, posAntenna, sourceAntenna, rotation, Scale, originAntenna, SpriteEffects.None);

@@ -53,7 +53,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             boundRect.Width = (int)((boundRect.Width) * Scale);
             boundRect.Height = (int)((boundRect.Height + 10) * Scale);
 
-            cd = Color.White;
+            color = Color.White;
 
             isTurnZombie = true;
             isGeometryCollisioned = false;
@@ -102,7 +102,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.None, 0);
 
             Enemy.listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.None);
             DrawFlash(1, 6f);

@@ -62,7 +62,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
             faderSlider = new GameTest.GameObject.Interface.FaderS();
 
-            cd = Color.White;
+            color = Color.White;
 
             isTurnZombie = true;
             isGeometryCollisioned = false;
@@ -121,11 +121,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posPumper, sourcePumper, cd, 0, originMain, Scale, SpriteEffects.None, 0);
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posPumper, sourcePumper, color, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.None, 0);
             }
             else
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.None, 0);
 
             Enemy.listOfDrawFlash[0].Init(texture, posPumper, sourcePumper, 0, Scale, originMain, SpriteEffects.None);
             Enemy.listOfDrawFlash[1].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.None);

@@ -71,7 +71,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
             faderSlider = new GameTest.GameObject.Interface.FaderS();
 
-            cd = Color.White;
+            color = Color.White;
 
             isTurnZombie = true;
             isGeometryCollisioned = false;
@@ -131,12 +131,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posFon, sourceFon, cd, 0, originMain, Scale, SpriteEffects.None, 0);
-                spriteBatch.Draw(texture, posSlider, sourceSlider, cd, 0, originMain, Scale, SpriteEffects.None, 0);
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posFon, sourceFon, color, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posSlider, sourceSlider, color, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.None, 0);
             }
             else
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.None, 0);
 
             Enemy.listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.None);
             DrawFlash(1, 6f);

@@ -93,7 +93,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             base.Update(dts, playerPosition, playerSpeed);
             if (startState)
             {
-                ca = new FirstLaser(bulletManager, position + weaponPos, 1, Game1.Ownership.Enemy);
+                weapon = new FirstLaser(bulletManager, position + weaponPos, 1, Game1.Ownership.Enemy);
                 startState = false;
             }
 
@@ -136,12 +136,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                
                 if (cb <= 2)
                 {
-                    ca.Update(dts, position + weaponPos, playerPosition, false);
+                    weapon.Update(dts, position + weaponPos, playerPosition, false);
                 }
 
                 if (cb > 2)
                 {
-                    ca.Update(dts, position + weaponPos, playerPosition, true);
+                    weapon.Update(dts, position + weaponPos, playerPosition, true);
                     vis = 1;    
                 }
 
@@ -161,12 +161,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, position, source, cd, 0f, origin, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, positionGlow, sourceGlow, cd * vis, 0f, originGlow, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, position, source, color, 0f, origin, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, positionGlow, sourceGlow, color * vis, 0f, originGlow, Scale, SpriteEffects.None, 0f);
             }
             else
             {
-                spriteBatch.Draw(texture, position, source, cd, 0f, origin, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, position, source, color, 0f, origin, Scale, SpriteEffects.None, 0f);
             }
             Enemy.listOfDrawFlash[0].Init(texture, position, source, 0f, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 7f);
@@ -178,7 +178,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         public override void DieLeft()
         {
             IsAlive = false;
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
             base.DieLeft();
         }
 
@@ -186,8 +186,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             isCollisioned = false;
             TurnIntoZombie = true;
-            ca.Update(16, position + weaponPos, Vector2.Zero, false);
-            ca.WeaponDestroy();
+            weapon.Update(16, position + weaponPos, Vector2.Zero, false);
+            weapon.WeaponDestroy();
 
             Game1.PostEffect.shake.CreateShake(0.1f,3f,0.1f,1.5f,5f);
 

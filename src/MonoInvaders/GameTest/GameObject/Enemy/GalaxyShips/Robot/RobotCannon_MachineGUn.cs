@@ -97,7 +97,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             base.Update(dts, playerPosition, playerSpeed);
             if (startState)
             {
-                ca = new RobotMachineGunWeapon(bulletManager, GetWeaponPosition(), 1, Game1.Ownership.Enemy);
+                weapon = new RobotMachineGunWeapon(bulletManager, GetWeaponPosition(), 1, Game1.Ownership.Enemy);
                 startState = false;
             }
 
@@ -150,11 +150,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                 cb += dts;
 
                 if (cb < 2)
-                     ca.Update(dts, GetWeaponPosition(), rotationBarrel, playerPosition, false);
+                     weapon.Update(dts, GetWeaponPosition(), rotationBarrel, playerPosition, false);
 
                 if (cb > 2)
                     if (IsShootAllowed)
-                        ca.Update(dts, GetWeaponPosition(), rotationBarrel, playerPosition, true);
+                        weapon.Update(dts, GetWeaponPosition(), rotationBarrel, playerPosition, true);
 
                 if (cb > 2.5f)
                     cb = 0f;
@@ -168,11 +168,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, positionBarrel, sourceBarrel, cd, rotationBarrel, originBarrel, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, position, source, cd, 0f, origin, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, positionBarrel, sourceBarrel, color, rotationBarrel, originBarrel, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, position, source, color, 0f, origin, Scale, SpriteEffects.None, 0f);
             }
             else
-                spriteBatch.Draw(texture, position, source, cd, 0f, origin, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, position, source, color, 0f, origin, Scale, SpriteEffects.None, 0f);
             Enemy.listOfDrawFlash[0].Init(texture, position, source, 0f, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 7f);
         }
@@ -191,7 +191,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         public override void DieLeft()
         {
             IsAlive = false;
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
             base.DieLeft();
         }
 
@@ -199,7 +199,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             isCollisioned = false;
             TurnIntoZombie = true;
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
             if (geom)
                 RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.OrangeYellow, position + slider, Vector2.Zero, 1, ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots, 0, true);
             else

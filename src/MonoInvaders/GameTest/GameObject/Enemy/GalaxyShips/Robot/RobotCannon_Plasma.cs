@@ -232,12 +232,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if(!DrawZombie)
             {
-                spriteBatch.Draw(texture, posRotor, sourceRotor, cd, rotation, originRotor, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0f, originMain, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, posGlow, sourceGlow, cd, 0f, originGlow, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posRotor, sourceRotor, color, rotation, originRotor, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0f, originMain, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posGlow, sourceGlow, color, 0f, originGlow, Scale, SpriteEffects.None, 0f);
             }
             else 
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0f, originMain, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0f, originMain, Scale, SpriteEffects.None, 0f);
 
             Enemy.listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0f, Scale, originMain, SpriteEffects.None);
             DrawFlash(1, 6f);

@@ -1,6 +1,7 @@
 using GameTest.AudioPlayer;
 using GameTest.Core;
 using GameTest.GameObject.Geometries.Humans.Destructable.Train.van;
+using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;

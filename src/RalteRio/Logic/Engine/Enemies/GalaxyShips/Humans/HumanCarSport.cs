@@ -137,14 +137,14 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, positionZad, sourceZad, cd, 0f, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, positionZad, sourceZad, color, 0f, origin, Scale, SpriteEffects.None, 0);
 
             if (engines != null) engines.DrawNoCheck(Game1.spriteBatch);
 
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0f, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0f, origin, Scale, SpriteEffects.None, 0);
 
-            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, cd * fader1.Alpha, 0f, origin, Scale, SpriteEffects.None, 0);
-            spriteBatch.Draw(texture, posBackLights, sourceBackLights, cd * fader2.Alpha, 0f, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posFrontLights, sourceFrontLights, color * fader1.Alpha, 0f, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, posBackLights, sourceBackLights, color * fader2.Alpha, 0f, origin, Scale, SpriteEffects.None, 0);
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0f, Scale, origin, SpriteEffects.None);
 
             DrawFlash(1, 2);

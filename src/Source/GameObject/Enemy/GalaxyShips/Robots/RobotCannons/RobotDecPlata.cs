@@ -75,7 +75,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             boundRect.Width = (int)(boundRect.Width * Scale);
             boundRect.Height = (int)(boundRect.Height * Scale);
 
-            cd = Color.White;
+            color = Color.White;
             drawLevel = 2;
 
             isTurnZombie = true;
@@ -143,13 +143,13 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posFon, sourceFon, cd, 0, originMain, Scale, spriteEffects, 0);
-                spriteBatch.Draw(texture, posSlider1, sourceSlider1, cd, 0, originMain, Scale, spriteEffects, 0);
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, posFon, sourceFon, color, 0, originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, posSlider1, sourceSlider1, color, 0, originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, spriteEffects, 0);
             }
             else
             {
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, spriteEffects, 0);
             }
         }
         /// <summary>

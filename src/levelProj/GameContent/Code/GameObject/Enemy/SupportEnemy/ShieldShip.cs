@@ -31,14 +31,14 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
         {
             if (startState)
             {
-                bz = new ShieldAbsorbEnemy(150f, 70f, 0, 80000, 1, position, Color.White);
-                bz.ShieldDef(0);
-                bz.ShieldOn();
+                shield = new ShieldAbsorbEnemy(150f, 70f, 0, 80000, 1, position, Color.White);
+                shield.ShieldDef(0);
+                shield.ShieldOn();
                 startState = false;
             }
             boundRect.X = (int)position.X + widthOffsetAll;
             boundRect.Y = (int)position.Y + heightOffsetAll;
-            bz.Update(position, dts);
+            shield.Update(position, dts);
             
             if (IsOnScreen)
             {
@@ -54,19 +54,19 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
 
         public override void Die()
         {
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             IsAlive = false;            
         }
 
         public override void DieByCrash()
         {
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             IsAlive = false;
         }
 
         public override void DieLeft()
         {
-            bz.ShieldDestroy();
+            shield.ShieldDestroy();
             IsAlive = false;
         }
     }

@@ -129,8 +129,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 engine2 = Game1.effectManager.GetLastCreated();
                 engine2.SetLayerDepth(2);
 
-                bz = new Objects.ShieldAbsorbEnemyBig(260f, 150f, 200f, 0f, 80000, 1f, Center, Color.Blue);
-                bz.ShieldOn();
+                shield = new Objects.ShieldAbsorbEnemyBig(260f, 150f, 200f, 0f, 80000, 1f, Center, Color.Blue);
+                shield.ShieldOn();
 
                startState = false;
             }
@@ -147,7 +147,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             
 
-            bz.Update(Center + shieldOffset, dts);
+            shield.Update(Center + shieldOffset, dts);
 
             if (IsOnScreen)
             {

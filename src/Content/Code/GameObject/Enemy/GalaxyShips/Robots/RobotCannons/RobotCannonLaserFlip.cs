@@ -78,7 +78,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             #region init and position
             if (startState == true)
             {
-                ca = new FirstLaser(bulletManager, position + weaponPos, 1, Game1.Ownership.Enemy);
+                weapon = new FirstLaser(bulletManager, position + weaponPos, 1, Game1.Ownership.Enemy);
                 startState = false;
             }
             offset = speed * dts;
@@ -114,11 +114,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                 if (IsShootAllowed == false) cb = 1.75f;
                 if (cb <= 2)
                 {
-                    ca.Update(dts, position + weaponPos, playerPosition, false);
+                    weapon.Update(dts, position + weaponPos, playerPosition, false);
                 }
                 if (cb > 2)
                 {
-                    ca.Update(dts, position + weaponPos, playerPosition, true);
+                    weapon.Update(dts, position + weaponPos, playerPosition, true);
                     vis = 1;
                 }
                 if (cb > 4.5)
@@ -134,13 +134,13 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (DrawZombie == false)
             {
-                spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
-                spriteBatch.Draw(texture, positionGlow, sourceGlow, cd * vis, 0, originGlow, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, positionGlow, sourceGlow, color * vis, 0, originGlow, Scale, SpriteEffects.FlipHorizontally, 0);
 
             }
             else 
             {
-                spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
             }
 
             listOfDrawFlash[0].Init(texture, position, source, 0, Scale, origin, SpriteEffects.FlipHorizontally);
@@ -150,7 +150,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         public override void DieLeft()
         {
             IsAlive = false;
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
             base.DieLeft();
         }
 
@@ -160,8 +160,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             else RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.OrangeRed, position + slider, speed - Core.Level.additionalSpeedVect * 1000, 1, EffectManager.EffectProfile.Robots, 0, true);
             RandomDamage.RandomExplosion2RobotsNoShakeFireParts(position + slider, actualSpeed, 1.1f, (int)Utlities.Helper.Rand(1, 5), false, 180, false);
             Game1.PostEffect.shake.CreateShake(0.1f, 3, 0.1f, 1.5f, 5);
-            ca.Update(16f, position + weaponPos, Vector2.Zero, false);
-            ca.WeaponDestroy();
+            weapon.Update(16f, position + weaponPos, Vector2.Zero, false);
+            weapon.WeaponDestroy();
 
             
             isCollisioned = false;

@@ -84,7 +84,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             base.Update(dts, playerPosition, playerSpeed);
             if (startState == true)
             {
-                ca = new Weapons.RobotMachineGunWeapon(bulletManager, GetWeaponPosition(), 1, Game1.Ownership.Enemy);
+                weapon = new Weapons.RobotMachineGunWeapon(bulletManager, GetWeaponPosition(), 1, Game1.Ownership.Enemy);
                 startState = false;
             }
             offset = speed * dts;
@@ -123,8 +123,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                 rotationBarrel += difference * 62.5f * dts;
                 rotationBarrel = MathHelper.Clamp(rotationBarrel, -0.7f, 0);
                 cb += dts;
-                if (cb < 2) ca.Update(dts, GetWeaponPosition(), rotationBarrel, playerPosition, false);
-                if (cb > 2) if (IsShootAllowed) ca.Update(dts, GetWeaponPosition(), rotationBarrel, playerPosition, true);
+                if (cb < 2) weapon.Update(dts, GetWeaponPosition(), rotationBarrel, playerPosition, false);
+                if (cb > 2) if (IsShootAllowed) weapon.Update(dts, GetWeaponPosition(), rotationBarrel, playerPosition, true);
                 if (cb > 2.5) cb = 0; 
             } 
             #endregion
@@ -135,11 +135,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (DrawZombie == false)
             {
-                spriteBatch.Draw(texture, positionBarrel, sourceBarrel, cd, rotationBarrel, originBarrel, Scale, SpriteEffects.FlipHorizontally, 0);
-                spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, positionBarrel, sourceBarrel, color, rotationBarrel, originBarrel, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
 
             }
-            else spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
+            else spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.FlipHorizontally, 0);
             
             listOfDrawFlash[0].Init(texture, position, source, 0, Scale, origin, SpriteEffects.FlipHorizontally);
             DrawFlash(1, 7);
@@ -157,7 +157,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         public override void DieLeft()
         {
             IsAlive = false;
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
             base.DieLeft();
         }
 
@@ -166,12 +166,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             
             isCollisioned = false;
             TurnIntoZombie = true;
-            ca.WeaponDestroy();
+            weapon.WeaponDestroy();
             Game1.PostEffect.shake.CreateShake(0.1f, 3, 0.1f, 1.5f, 5);
             if (geom == true) RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.OrangeYellow, position + slider, Vector2.Zero, 1, EffectManager.EffectProfile.Robots, 0, true);
             else RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.OrangeYellow, position + slider, speed - Core.Level.additionalSpeedVect * 1000, 1, EffectManager.EffectProfile.Robots, 0, true);
             RandomDamage.RandomExplosion2RobotsNoShakeFireParts(position + slider, actualSpeed, 1.1f, (int)Utlities.Helper.Rand(1, 5), false, 180, false);
-            Game1.scoreManager.CreatePoint(enemyScore, bv);
+            Game1.scoreManager.CreatePoint(enemyScore, bVEC2);
             AudioManager.Play("sfx_explosion_generic_geometry_1");
         } 
         #endregion

@@ -196,11 +196,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (DrawZombie == false)
             {
-                spriteBatch.Draw(texture, posRotor, sourceRotor, cd, rotation, originRotor, Scale, SpriteEffects.FlipHorizontally, 0);
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
-                spriteBatch.Draw(texture, posGlow, sourceGlow, cd, 0, originGlow, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, posRotor, sourceRotor, color, rotation, originRotor, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
+                spriteBatch.Draw(texture, posGlow, sourceGlow, color, 0, originGlow, Scale, SpriteEffects.FlipHorizontally, 0);
             }
-            else spriteBatch.Draw(texture,posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
+            else spriteBatch.Draw(texture,posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.FlipHorizontally, 0);
             listOfDrawFlash[0].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.FlipHorizontally);
             DrawFlash(1, 6);
         }

@@ -180,8 +180,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, cd, 0, origin, Scale, spriteEffects, 0);
-            spriteBatch.Draw(texture, posGlow, sourceGlow, cd, 0, origin, Scale, spriteEffects, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, spriteEffects, 0);
+            spriteBatch.Draw(texture, posGlow, sourceGlow, color, 0, origin, Scale, spriteEffects, 0);
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, origin, spriteEffects);
             DrawFlash(1, 0.8f);
         }

@@ -153,13 +153,13 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posRotor, sourceRotor, cd, rotation, originRotor, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.None, 0f);
-                spriteBatch.Draw(texture, weaponPos, sourceDisk, cd * vis, 0, origin, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, posRotor, sourceRotor, color, rotation, originRotor, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, weaponPos, sourceDisk, color * vis, 0, origin, Scale, SpriteEffects.None, 0f);
             }
             else
             {
-                spriteBatch.Draw(texture, position, source, cd, 0, origin, Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(texture, position, source, color, 0, origin, Scale, SpriteEffects.None, 0f);
             }
             Enemy.listOfDrawFlash[0].Init(texture, position, source, 0, Scale, origin, SpriteEffects.None);
             Enemy.listOfDrawFlash[1].Init(texture, posRotor, sourceRotor, rotation, Scale, originRotor, SpriteEffects.None);

@@ -299,10 +299,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, center, sourceMain, cd, rotation, origin, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, shootPos, glow1, cd * (powerFader.Alpha * glowFader.Alpha * 0.75f), rotation, originGlow1, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, shootPos, glow2, cd * (powerFader.Alpha * (1f-glowFader.Alpha) * 0.75f), rotation, originGlow2, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, Helper.RotateVector((double)rotation,center,posTNT + position + distanceTop * VectFader.Alpha), TNT, cd, rotation, originTNT, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, center, sourceMain, color, rotation, origin, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, shootPos, glow1, color * (powerFader.Alpha * glowFader.Alpha * 0.75f), rotation, originGlow1, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, shootPos, glow2, color * (powerFader.Alpha * (1f-glowFader.Alpha) * 0.75f), rotation, originGlow2, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, Helper.RotateVector((double)rotation,center,posTNT + position + distanceTop * VectFader.Alpha), TNT, color, rotation, originTNT, Scale, spriteEffects, 0f);
 
             if ((9 - timeColl) <= 9)
                 spriteBatch.DrawString(Game1.xScale14, ((int)(9 - timeColl)).ToString(), Helper.RotateVector((double)rotation, center, posText + posTNT + position + distanceTop * VectFader.Alpha), Color.Red, rotation, originText, Scale, spriteEffects, 0f);

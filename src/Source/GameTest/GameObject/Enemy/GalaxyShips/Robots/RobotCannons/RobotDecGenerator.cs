@@ -69,7 +69,7 @@ class RobotDecGenerator : Enemy
 
 
 
-    cd = Color.White;
+    color = Color.White;
     drawLevel = 2;
     isTurnZombie = true;
     isGeometryCollisioned = false;
@@ -135,16 +135,16 @@ class RobotDecGenerator : Enemy
   if (!DrawZombie)
   {
     spriteBatch.Draw(texture, posFon,
-         sourceFon, cd, 0f, originMain, Scale, spriteEffects, 0);
+         sourceFon, color, 0f, originMain, Scale, spriteEffects, 0);
     spriteBatch.Draw(texture, posSlider1,
-           sourceSlider1, cd, 0f, originMain, Scale, spriteEffects, 0);
+           sourceSlider1, color, 0f, originMain, Scale, spriteEffects, 0);
     spriteBatch.Draw(texture, posMain,
-          sourceMain, cd, 0f, originMain, Scale, spriteEffects, 0);
+          sourceMain, color, 0f, originMain, Scale, spriteEffects, 0);
   }
   else
   {
     spriteBatch.Draw(texture, posMain,
-          sourceMain, cd, 0f, originMain, Scale, spriteEffects, 0);
+          sourceMain, color, 0f, originMain, Scale, spriteEffects, 0);
   }
 
   }

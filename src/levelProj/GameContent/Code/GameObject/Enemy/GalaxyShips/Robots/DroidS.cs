@@ -69,8 +69,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 engine1.SetLayerDepth(2);
                 if (isShielded)
                 {
-                    bz = new ShieldAbsorbEnemy(75, 20, 0, 80000, 1, Center, Color.White);
-                    bz.ShieldOn();
+                    shield = new ShieldAbsorbEnemy(75, 20, 0, 80000, 1, Center, Color.White);
+                    shield.ShieldOn();
                 }
                 Game1.effectManager.CreateEffect(EffectManager.Effects.ElectroJolts, position + l1, 90, new Color(255, 255, 255), new Vector2(15, 15), 0);
                 efL1 = Game1.effectManager.GetLastCreated();
@@ -82,7 +82,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             cb += dts;
             Position += Speed * dts;
             discpos += speed * dts;
-            if (isShielded) bz.Update(Center, dts);
+            if (isShielded) shield.Update(Center, dts);
 
 
             engine1.SetParticlesPosition(GetEnginePosition());
@@ -110,8 +110,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, source, cd, 0f, origin, Scale, SpriteEffects.None, 0f);
-            if (isDisk) spriteBatch.Draw(texture, discpos, disc, cd, 0f, origin, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, position, source, color, 0f, origin, Scale, SpriteEffects.None, 0f);
+            if (isDisk) spriteBatch.Draw(texture, discpos, disc, color, 0f, origin, Scale, SpriteEffects.None, 0f);
             Enemy.listOfDrawFlash[0].Init(texture, position, source, 0f, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 3);
         }
@@ -124,7 +124,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             engine1.Die();
             if (efL1 != null) efL1.Die();
             if (efL2 != null) efL2.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
             IsAlive = false;
         }
 
@@ -133,7 +133,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             RandomDamage.CreateSetExplosion(RandomDamage.SetExsplosion.DroidS, Center, Vector2.Zero, 1f, EffectManager.EffectProfile.Robots, 0, true);
             AudioManager.Play("sfx_explosion_generic_regular_1");
             engine1.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
             IsAlive = false;
             engine1.Die();
             if (efL1 != null) efL1.Die();
@@ -146,7 +146,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             if (efL1 != null) efL1.Die();
             if (efL1 != null) efL2.Die();
             engine1.Die();
-            if (isShielded) bz.ShieldDestroy();
+            if (isShielded) shield.ShieldDestroy();
         }
 
         public Vector2 GetEnginePosition()

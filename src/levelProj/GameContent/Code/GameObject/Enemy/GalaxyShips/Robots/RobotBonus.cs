@@ -109,8 +109,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, positionFill, sourceFill, cd, 0f, origin, Scale, effects, 0f);
-            spriteBatch.Draw(texture, position, source, cd, 0f, origin, Scale, effects, 0f);
+            spriteBatch.Draw(texture, positionFill, sourceFill, color, 0f, origin, Scale, effects, 0f);
+            spriteBatch.Draw(texture, position, source, color, 0f, origin, Scale, effects, 0f);
             Enemy.listOfDrawFlash[0].Init(texture, position, source, 0f, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 6);
         }

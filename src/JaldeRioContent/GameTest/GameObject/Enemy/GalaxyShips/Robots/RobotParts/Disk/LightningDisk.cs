@@ -97,7 +97,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         override public void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, posRect, source, cd, 0, origin, Scale, SpriteEffects.None, 0f);
+            spriteBatch.Draw(texture, posRect, source, color, 0, origin, Scale, SpriteEffects.None, 0f);
         }
 
         override public void Die()
