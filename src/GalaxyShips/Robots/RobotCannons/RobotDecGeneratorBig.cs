@@ -172,15 +172,15 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (this.DrawZombie == false)
             {
-                spriteBatch.Draw(texture, this.posFon, this.sourceFon, this.cd, 0, this.originMain, Scale, spriteEffects, 0);
-                spriteBatch.Draw(texture, this.posSlider1, this.sourceSlider1, this.cd, 0, this.originMain, Scale, spriteEffects, 0);
-                spriteBatch.Draw(texture, this.posSlider2, this.sourceSlider2, this.cd, 0, this.originMain, Scale, spriteEffects, 0);
-                spriteBatch.Draw(texture, this.posSlider3, this.sourceSlider3, this.cd, rotationSlider3, this.originSlider3, Scale, spriteEffects, 0);
-                spriteBatch.Draw(texture, this.posMain, this.sourceMain, this.cd, 0, this.originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, this.posFon, this.sourceFon, this.color, 0, this.originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, this.posSlider1, this.sourceSlider1, this.color, 0, this.originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, this.posSlider2, this.sourceSlider2, this.color, 0, this.originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, this.posSlider3, this.sourceSlider3, this.color, rotationSlider3, this.originSlider3, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, this.posMain, this.sourceMain, this.color, 0, this.originMain, Scale, spriteEffects, 0);
             }
             else
             {
-                spriteBatch.Draw(texture, this.posMain, this.sourceMain, this.cd, 0, this.originMain, Scale, spriteEffects, 0);
+                spriteBatch.Draw(texture, this.posMain, this.sourceMain, this.color, 0, this.originMain, Scale, spriteEffects, 0);
             }
         }
 

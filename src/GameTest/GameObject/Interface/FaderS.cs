@@ -127,7 +127,7 @@ namespace GameTest.GameObject.Interface
                 }
             }
         }
-        public void Start(float speed, bool cycle, float wait)
+        public void Start(float speed, bool cycle, float wait = 0)
         {
             if (!this.cycle)
             {

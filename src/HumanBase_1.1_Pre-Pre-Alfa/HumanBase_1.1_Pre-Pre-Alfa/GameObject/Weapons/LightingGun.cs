@@ -9,6 +9,7 @@ using GameTest.AudioPlayer;
 using ParticleSystem;
 using ParticleSystem.ParticleSys;
 using GameTest.Core;
+using static GameTest.Core.Level;
 using GameTest.GameObject.Interface;
 
 namespace GameTest.GameObject.Weapons

@@ -356,22 +356,22 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 this.colorGlow = Color.White * faderGlow.Alpha;
 
-                spriteBatch.Draw(this.texture, this.posBottom, this.sourceBottom, this.cd, 0.0f, this.originBottom, this.Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(this.texture, this.posBottom, this.sourceBottom, this.color, 0.0f, this.originBottom, this.Scale, SpriteEffects.None, 0f);
                 spriteBatch.Draw(this.texture, this.posBottomGlow, this.sourceBottomGlow, this.colorGlow, 0.0f, this.originBottomGlow, this.Scale, SpriteEffects.None, 0f);
 
-                spriteBatch.Draw(this.texture, this.posSide1, this.sourceSide, this.cd, this.rotationSide1, this.originSide, this.Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(this.texture, this.posSide1, this.sourceSide, this.color, this.rotationSide1, this.originSide, this.Scale, SpriteEffects.None, 0f);
                 spriteBatch.Draw(this.texture, this.posSideGlow1, this.sourceSideGlow, this.colorGlow, this.rotationSide1, this.originSideGlow, this.Scale, SpriteEffects.None, 0f);
 
-                spriteBatch.Draw(this.texture, this.posSide2, this.sourceSide, this.cd, this.rotationSide2, this.originSide, this.Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(this.texture, this.posSide2, this.sourceSide, this.color, this.rotationSide2, this.originSide, this.Scale, SpriteEffects.None, 0f);
                 spriteBatch.Draw(this.texture, this.posSideGlow2, this.sourceSideGlow, this.colorGlow, this.rotationSide2, this.originSideGlow, this.Scale, SpriteEffects.None, 0f);
 
-                spriteBatch.Draw(this.texture, this.posSide3, this.sourceSide, this.cd, this.rotationSide3, this.originSide, this.Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(this.texture, this.posSide3, this.sourceSide, this.color, this.rotationSide3, this.originSide, this.Scale, SpriteEffects.None, 0f);
                 spriteBatch.Draw(this.texture, this.posSideGlow3, this.sourceSideGlow, this.colorGlow, this.rotationSide3, this.originSideGlow, this.Scale, SpriteEffects.None, 0f);
 
-                spriteBatch.Draw(this.texture, this.posSide4, this.sourceSide, this.cd, this.rotationSide4, this.originSide, this.Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(this.texture, this.posSide4, this.sourceSide, this.color, this.rotationSide4, this.originSide, this.Scale, SpriteEffects.None, 0f);
                 spriteBatch.Draw(this.texture, this.posSideGlow4, this.sourceSideGlow, this.colorGlow, this.rotationSide4, this.originSideGlow, this.Scale, SpriteEffects.None, 0f);
 
-                spriteBatch.Draw(this.texture, this.posTop, this.sourceTop, this.cd, 0.0f, this.originTop, this.Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(this.texture, this.posTop, this.sourceTop, this.color, 0.0f, this.originTop, this.Scale, SpriteEffects.None, 0f);
 
                 Enemy.listOfDrawFlash[0].Init(this.texture, this.posTop, this.sourceTop, 0, this.Scale, this.originTop, SpriteEffects.None);
                 Enemy.listOfDrawFlash[1].Init(this.texture, this.posSide1, this.sourceSide, this.rotationSide1, this.Scale, this.originSide, SpriteEffects.None);
@@ -382,7 +382,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             }
             else
             {
-                spriteBatch.Draw(this.texture, this.posAll + this.newOffset, this.sourceAll, this.cd, this.rotationAll, this.originAll, this.Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(this.texture, this.posAll + this.newOffset, this.sourceAll, this.color, this.rotationAll, this.originAll, this.Scale, SpriteEffects.None, 0f);
                 Enemy.listOfDrawFlash[0].Init(this.texture, this.posAll + this.newOffset, this.sourceAll, this.rotationAll, this.Scale, this.originAll, SpriteEffects.None);
                 this.DrawFlash(1, 0.7f);
             }

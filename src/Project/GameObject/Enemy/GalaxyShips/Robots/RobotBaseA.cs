@@ -300,7 +300,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             this.damageEffects = new List<BaseEf>();
 
             #region LAB
-            this.cd = Color.White;
+            this.color = Color.White;
             this.drawLevel = 1;
 
             // Stats
@@ -354,8 +354,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             this.faderGlow.Update(dts);
             this.faderBrain.Update(dts);
             this.faderSlider.Update(dts);
-            this.glowColor = this.cd * this.faderGlow.Alpha;
-            this.brainColor = this.cd * this.faderBrain.Alpha;
+            this.glowColor = this.color * this.faderGlow.Alpha;
+            this.brainColor = this.color * this.faderBrain.Alpha;
 
             this.positionSlider.Y = this.position.Y + 39 * this.Scale + 333f * Scale * this.faderSlider.Alpha;
 
@@ -418,13 +418,13 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             spriteBatch.Draw(this.texture, this.positionBack, this.sourceBack, this.podlogkaColor, 0f, this.origin, this.Scale, SpriteEffects.None, 0f); // back
             spriteBatch.Draw(this.texture, this.positionSlider, this.sourceSlider, this.sliderColor, 0f, this.origin, this.Scale, SpriteEffects.None, 0f); // slider
-            spriteBatch.Draw(this.texture, this.positionMain, this.sourceMain, this.cd, 0f, this.origin, this.Scale, SpriteEffects.None, 0f); // main
+            spriteBatch.Draw(this.texture, this.positionMain, this.sourceMain, this.color, 0f, this.origin, this.Scale, SpriteEffects.None, 0f); // main
             spriteBatch.Draw(this.texture, this.positionBrain, this.sourceBrain, this.brainColor, 0f, this.origin, this.Scale, SpriteEffects.None, 0f); // brain
             spriteBatch.Draw(this.texture, this.positionGlow1, this.sourceGlow1, this.glowColor, 0f, this.origin, this.Scale, SpriteEffects.None, 0f); // glow 1
             spriteBatch.Draw(this.texture, this.positionGlow2, this.sourceGlow2, this.glowColor, 0f, this.origin, this.Scale, SpriteEffects.None, 0f); // glow 2
             spriteBatch.Draw(this.texture, this.positionGlow3, this.sourceGlow3, this.glowColor, 0f, this.origin, this.Scale, SpriteEffects.None, 0f); // glow 3
-            spriteBatch.Draw(this.texture, this.positionRotor1, this.sourceRotor, this.cd, this.rotation1, this.originRotor, this.Scale, SpriteEffects.None, 0f); // rotor
-            spriteBatch.Draw(this.texture, this.positionRotor2, this.sourceRotor, this.cd, this.rotation2, this.originRotor, this.Scale, SpriteEffects.None, 0f); // rotor
+            spriteBatch.Draw(this.texture, this.positionRotor1, this.sourceRotor, this.color, this.rotation1, this.originRotor, this.Scale, SpriteEffects.None, 0f); // rotor
+            spriteBatch.Draw(this.texture, this.positionRotor2, this.sourceRotor, this.color, this.rotation2, this.originRotor, this.Scale, SpriteEffects.None, 0f); // rotor
             
             spriteBatch.Draw(this.texture, this.posDmg1, this.sourceDmg1, this.colorDmg * visDmg1, this.rotationDmg1, this.originDmg1, this.Scale, SpriteEffects.None, 0f);
             spriteBatch.Draw(this.texture, this.posDmg2, this.sourceDmg2, this.colorDmg * visDmg2, this.rotationDmg2, this.originDmg2, this.Scale, SpriteEffects.None, 0f);

@@ -184,7 +184,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                     if (bullet.Enemy==this)
                     if (bulletSize > 47 && !light)
                     {
-                        Game1.effectManager.CreateLight(1, Effects.HardLight, posRotor, 7f, Color.White, 0.2f, 0.75f);
+                        Game1.effectManager.CreateLight(1, EffectManager.Effects.HardLight, posRotor, 7f, Color.White, 0.2f, 0.75f);
                         Game1.effectManager.GetLastCreated().GiveImpulse(addSpeed);
 
                         light = true;

@@ -253,7 +253,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
         public override void Die()
         {
-            this.bz.ShieldDestroy();
+            this.shield.ShieldDestroy();
             engine1.Die(150f);
             engine2.Die(150f);
 
@@ -261,7 +261,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         }
         public override void DieLeft()
         {
-            this.bz.ShieldDestroy();
+            this.shield.ShieldDestroy();
             engine1.Die(150f);
             engine2.Die(150f);
 

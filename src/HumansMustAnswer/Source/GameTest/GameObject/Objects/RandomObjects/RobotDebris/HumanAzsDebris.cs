@@ -9,6 +9,7 @@ using GameTest.GameObject.Interface;
 using GameTest.ParticleSys.MySystem;
 using ParticleSystem.ParticleSys;
 using ParticleSystem.ParticleSys;
+using GameTest.Core;
 
 namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
 {
