@@ -37,13 +37,13 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
             :base(null,position,speed,timeSpawn,false)
         {
             this.shielded = setshield;
-            this.ufoposition = ufoposition * Game1.Game1.SCALE;
-            this.ufoposition.X += Game1.Game1.Left;
-            this.ufoposition.Y += Game1.Game1.Top;
+            this.ufoposition = ufoposition * Game1.SCALE;
+            this.ufoposition.X += Game1.Left;
+            this.ufoposition.Y += Game1.Top;
             this.version = version;
-            this.ufospeed1 = speed1*Game1.Game1.SCALE;
-            this.ufospeed2 = speed2 * Game1.Game1.SCALE;
-            this.ufospeed3 = speed3 * Game1.Game1.SCALE;
+            this.ufospeed1 = speed1*Game1.SCALE;
+            this.ufospeed2 = speed2 * Game1.SCALE;
+            this.ufospeed3 = speed3 * Game1.SCALE;
             this.time1 = time1;
             this.time2 = time2;
             this.time3 = time3;
@@ -56,7 +56,7 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
 
             boundRect = new Rectangle((int)position.X, (int)position.Y, Width, Height);
 
-            if (Game1.Game1.Width != 1280 || Game1.Game1.Height != 720)
+            if (Game1.Width != 1280 || Game1.Height != 720)
             {
                 FixResolution();
             }

@@ -101,8 +101,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     break;
             }
 
-            maxSpeed *= (scale.X / 7) * Game1.Game1.FRX;
-            minSpeed *= (scale.X / 7) * Game1.Game1.FRX;
+            maxSpeed *= (scale.X / 7) * Game1.FRX;
+            minSpeed *= (scale.X / 7) * Game1.FRX;
         }
 
         protected override void UpdateAddon(float miliseconds)

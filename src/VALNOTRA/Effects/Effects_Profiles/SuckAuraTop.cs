@@ -20,8 +20,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
             diferents = 0;
             damageType = DamageType.Energy;
 
-            scaler1 = 2.5f * Game1.Game1.Scaler1600;
-            scaler2 = 2 * Game1.Game1.Scaler1600;
+            scaler1 = 2.5f * Game1.Scaler1600;
+            scaler2 = 2 * Game1.Scaler1600;
         }
 
 

@@ -107,10 +107,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             this.startShootingTime = startShootingTime;
             this.timeBullet = timeBullet;
 
-            Scale = Scale * Game1.Game1.windowWidth / 1600f;
+            Scale = Scale * Game1.windowWidth / 1600f;
             position.X = setposition.X;
             position.Y = setposition.Y;
-            speed = setspeed*Game1.Game1.SCALE;
+            speed = setspeed*Game1.SCALE;
 
             // Sprite data for main body of enemy ship
             sourceMain = BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.SmallDiskMain);
@@ -166,11 +166,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 Health = 10f;
             }
-            enemyScore = Game1.Game1.EnemyScore.s25;
+            enemyScore = Game1.EnemyScore.s25;
             spellPower = 0.05f; // this full
             rotationBtm = 0f;
             
-            maxspeed = 300f*Game1.Game1.SCALE;
+            maxspeed = 300f*Game1.SCALE;
             isGeometryCollisioned = false;
         }
         public override void Update(float dts, Vector2 playerPosition, Vector2 playerSpeed)
@@ -234,7 +234,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                     timerBullet -= startShootingTime;
                     startShootingTime = timeBullet;
-                    bulletManager.BlueCircleBullet(posBullet, bulletSpeed, Vector2.Zero, 1f, Game1.Game1.Ownership.Enemy, 15f, 1);
+                    bulletManager.BlueCircleBullet(posBullet, bulletSpeed, Vector2.Zero, 1f, Game1.Ownership.Enemy, 15f, 1);
                 }
             }
 
@@ -322,7 +322,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 }
                 else if (movetimer > time1 && movetimer < time2)
                 {
-                    speed.X = Level.levelSpeed.X * Game1.Game1.SCALE;
+                    speed.X = Level.levelSpeed.X * Game1.SCALE;
                     speed.Y = speed2;
                 }
                 else if (movetimer > time2)
@@ -349,22 +349,22 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         public PlayerDeco2(Vector2 setposition, Vector2 setspeed)
             : base(Level.StaticBulletManager, setposition, setspeed, 0, false)
         {
-            texture = Game1.Game1.objectsTexture;
+            texture = Game1.objectsTexture;
             source = BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.DronSmall1);
             origin = new Vector2(0f, 0f);
-            Scale = 0.5f * Scale * Game1.Game1.windowWidth / 1600f;
+            Scale = 0.5f * Scale * Game1.windowWidth / 1600f;
             speed = setspeed;
 
             Width = (int)(source.Width * Scale);
             Height = (int)(source.Height * Scale);
             boundRect = new Rectangle((int)position.X, (int)position.Y, Width, Height);
 
-            safeZone = 10*Game1.Game1.SCALE;
+            safeZone = 10*Game1.SCALE;
 
             if (isShielded) Health = 1f;
             else Health = 10f;
 
-            enemyScore = Game1.Game1.EnemyScore.s10;
+            enemyScore = Game1.EnemyScore.s10;
             spellPower = 1f; // this full
         }
 
@@ -374,8 +374,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 
 
-                Game1.Game1.effectManager.CreateEffect(EffectManager.Effects.RobotEngine, GetEnginePosition(), 40f * Scale / Game1.Game1.windowWidth * 1600f, Color.Gold);
-                engine1 = Game1.Game1.effectManager.GetLastCreated();
+                Game1.effectManager.CreateEffect(EffectManager.Effects.RobotEngine, GetEnginePosition(), 40f * Scale / Game1.windowWidth * 1600f, Color.Gold);
+                engine1 = Game1.effectManager.GetLastCreated();
                 engine1.SetLayerDepth(2);
                 engine1.RotateEffect(180f);
                 engine1.SetParticleRotation(180f);
@@ -383,8 +383,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 engine1.dontpowerUpdate = true;
                 startState = false;
 
-                Game1.Game1.effectManager.CreateBullet(EffectManager.Effects.RayOfBlindSun, position, Game1.Game1.Ownership.Player, 20f * Game1.Game1.Scaler1600, 0f, 1, Color.SkyBlue);
-                ray = Game1.Game1.effectManager.GetLastCreated();
+                Game1.effectManager.CreateBullet(EffectManager.Effects.RayOfBlindSun, position, Game1.Ownership.Player, 20f * Game1.Scaler1600, 0f, 1, Color.SkyBlue);
+                ray = Game1.effectManager.GetLastCreated();
                 ray.SetLayerDepth(2);
                 ray.IsDrawble = false;
                 ray.SetParticleRotation(180f);
@@ -405,7 +405,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             }
 
             ray.IsDrawble = false;
-            ray.SetParticlesPosition(position + new Vector2(20f,15f) * Game1.Game1.Scaler1600);
+            ray.SetParticlesPosition(position + new Vector2(20f,15f) * Game1.Scaler1600);
 
 
             Position += Speed * (dts);

@@ -97,12 +97,12 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             this.radius = radius;
             this.rotatespeed = rotatespeed;
             version = setversion;
-            Scale = Scale * Game1.Game1.windowWidth / 1600f;
+            Scale = Scale * Game1.windowWidth / 1600f;
             
-            pointCenter.X = Game1.Game1.Left + centerPoint.X * Game1.Game1.SCALE;
-            pointCenter.Y = Game1.Game1.Top + centerPoint.Y * Game1.Game1.SCALE;
+            pointCenter.X = Game1.Left + centerPoint.X * Game1.SCALE;
+            pointCenter.Y = Game1.Top + centerPoint.Y * Game1.SCALE;
             startPos.Y = pointCenter.Y;
-            startPos.X = pointCenter.X - radius * Game1.Game1.SCALE;
+            startPos.X = pointCenter.X - radius * Game1.SCALE;
 
             // Sprite data for main body of enemy ship
             sourceMain = BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.SmallDiskMain);
@@ -160,11 +160,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 Health = 10f;
             }
-            enemyScore = Game1.Game1.EnemyScore.s25;
+            enemyScore = Game1.EnemyScore.s25;
             spellPower = 0.05f; // this full
             rotationBtm = 0f;
 
-            maxspeed = 400f*Game1.Game1.SCALE;
+            maxspeed = 400f*Game1.SCALE;
             
             this.timeBullet = timeBullet;
         }
@@ -209,7 +209,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                     timerBullet -= startShootingTime;
                     startShootingTime = timeBullet;
-                    bulletManager.BlueCircleBullet(posBullet, bulletSpeed, Vector2.Zero, 1f, Game1.Game1.Ownership.Enemy, 15f, 1);
+                    bulletManager.BlueCircleBullet(posBullet, bulletSpeed, Vector2.Zero, 1f, Game1.Ownership.Enemy, 15f, 1);
                 }
             }
 
