@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using ManagedSteam;
 using GameTest.GameObject.Player;
 
 namespace GameTest
