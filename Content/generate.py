@@ -5,6 +5,7 @@
 #   - Content.mgcb, Fonts/*.spritefont, *.png (пустые текстуры) — их собирает MonoGame.Content.Builder.Task при dotnet build;
 #   - Video/*.xnb — заглушки видео для Microsoft.Xna.Framework.Media.VideoReader (stubs/Video);
 #   - Shaders/**/*.xnb — эффекты MGFX, пропускающие цвет насквозь, с параметрами, которые выставляет код;
+#   - Levels/** — пустые сценарии уровней, декораций, геометрии и диалогов;
 #   - Audio/endofspace.xgs, "Sound Bank.xsb", "Wave Bank.xwb" — XACT: категории, переменная VolumeCue, все кии, тишина.
 import glob
 import os
@@ -97,6 +98,12 @@ EFFECTS = {
     'Shaders/MaskTexture': {},
 }
 TECHNIQUES = {'Shaders/GaussianBlur2': 'GaussianBlur'}
+
+# Уровни: Level читает Levels/Decorations/{n}.txt, Levels/LevelGeometry/{n}_geom.txt, Levels/Dialogs/Dialogs.txt,
+# сценарий уровня — Levels/RobotLevels/{n}.txt (так грузит ShopScene). n — номер уровня (случаи switch в Level.cs),
+# с контрольной точкой — n + 1000. Заглушки пустые: уровень без врагов, декораций и реплик.
+LEVELS = list(range(0, 23)) + list(range(100, 105)) + [201, 202, 999, 2217]
+LEVELS += [1000 + n for n in LEVELS if n < 1000]
 
 VIDEO_MS = 5000      # длительность пустого видео
 VIDEO_SIZE = (640, 360)
@@ -350,6 +357,11 @@ def main():
         code = mgfx(params, TECHNIQUES.get(name, 'Technique1'))
         write(name + '.xnb', xnb('Microsoft.Xna.Framework.Content.EffectReader, MonoGame.Framework',
                                  struct.pack('<i', len(code)) + code))
+
+    for n in LEVELS:
+        for rel in ('Levels/RobotLevels/%d.txt', 'Levels/Decorations/%d.txt', 'Levels/LevelGeometry/%d_geom.txt'):
+            write(rel % n, '')
+    write('Levels/Dialogs/Dialogs.txt', '')
 
     write('Audio/endofspace.xgs', xgs())
     write('Audio/Sound Bank.xsb', xsb(cue_names(), 'Wave Bank'))
