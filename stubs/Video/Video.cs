@@ -13,9 +13,12 @@ namespace Microsoft.Xna.Framework.Media
         public int Height { get; private set; }
         internal GraphicsDevice GraphicsDevice { get; private set; }
 
+        // Устройство последнего загруженного видео: кадр проигрывателя, которому видео ещё не давали
+        internal static GraphicsDevice LastGraphicsDevice { get; private set; }
+
         internal Video(GraphicsDevice graphicsDevice, TimeSpan duration, int width, int height)
         {
-            GraphicsDevice = graphicsDevice;
+            GraphicsDevice = LastGraphicsDevice = graphicsDevice;
             Duration = duration;
             Width = width;
             Height = height;

@@ -27,11 +27,8 @@ namespace Microsoft.Xna.Framework.Media
 
         public void Play(Video video)
         {
-            if (this.video != video && frame != null)
-            {
-                frame.Dispose();
-                frame = null;
-            }
+            if (frame != null && (frame.Width != video.Width || frame.Height != video.Height))
+                frame = null; // прежний кадр остаётся у тех, кто его держит
             this.video = video;
             playing = true;
             clock.Restart();
@@ -43,13 +40,12 @@ namespace Microsoft.Xna.Framework.Media
             clock.Reset();
         }
 
-        // Текущий кадр: пустой (прозрачный) размером с видео
+        // Текущий кадр: пустой (прозрачный) размером с видео; до первого видео — точка
         public Texture2D GetTexture()
         {
-            if (video == null)
-                return null;
             if (frame == null)
-                frame = new Texture2D(video.GraphicsDevice, video.Width, video.Height);
+                frame = video != null ? new Texture2D(video.GraphicsDevice, video.Width, video.Height)
+                                      : new Texture2D(Video.LastGraphicsDevice, 1, 1);
             return frame;
         }
     }
