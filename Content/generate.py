@@ -149,20 +149,18 @@ def regions(chars):
     return out
 
 
-def spritefont(size, resx=None):
+def spritefont(size, resx):
     # латиница и кириллица — диапазонами; остальные знаки из строк кода процессор берёт из resx
-    kind = 'LocalizedFontDescription' if resx else 'FontDescription'
-    ranges = [(32, 126)] + ([(0x401, 0x401), (0x410, 0x44f), (0x451, 0x451)] if resx else [])
+    ranges = [(32, 126), (0x401, 0x401), (0x410, 0x44f), (0x451, 0x451)]
     lines = ''.join('<CharacterRegion><Start>&#%d;</Start><End>&#%d;</End></CharacterRegion>\n' % r for r in ranges)
-    res = '<ResourceFiles><Resx>%s</Resx></ResourceFiles>\n' % resx if resx else ''
     return ('<?xml version="1.0" encoding="utf-8"?>\n'
             '<!-- Заглушка шрифта: собирается mgcb из системного шрифта Debian -->\n'
             '<XnaContent xmlns:Graphics="Microsoft.Xna.Framework.Content.Pipeline.Graphics">\n'
-            '<Asset Type="Graphics:%s">\n'
+            '<Asset Type="Graphics:LocalizedFontDescription">\n'
             '<FontName>%s</FontName>\n<Size>%d</Size>\n<Spacing>0</Spacing>\n<UseKerning>false</UseKerning>\n'
             '<Style>Regular</Style>\n<DefaultCharacter>?</DefaultCharacter>\n'
-            '<CharacterRegions>\n%s</CharacterRegions>\n%s'
-            '</Asset>\n</XnaContent>\n') % (kind, FONT_NAME, size, lines, res)
+            '<CharacterRegions>\n%s</CharacterRegions>\n<ResourceFiles><Resx>%s</Resx></ResourceFiles>\n'
+            '</Asset>\n</XnaContent>\n') % (FONT_NAME, size, lines, resx)
 
 
 def resx(chars):
@@ -178,8 +176,7 @@ def mgcb(fonts, textures):
            '/config:', '/profile:HiDef', '/compress:True', '',
            '#---------------------------------- Content ---------------------------------#', '']
     for f in fonts:
-        processor = 'LocalizedFontProcessor' if f.startswith('Fonts/') else 'FontDescriptionProcessor'
-        out += ['#begin %s' % f, '/importer:FontDescriptionImporter', '/processor:' + processor,
+        out += ['#begin %s' % f, '/importer:FontDescriptionImporter', '/processor:LocalizedFontProcessor',
                 '/processorParam:PremultiplyAlpha=True', '/processorParam:TextureFormat=Color', '/build:%s' % f, '']
     for t in textures:
         out += ['#begin %s' % t, '/importer:TextureImporter', '/processor:TextureProcessor',
@@ -338,9 +335,6 @@ def main():
     for name, size in FONTS.items():
         fonts.append('Fonts/%s.spritefont' % name)
         write(fonts[-1], spritefont(size, 'Fonts/Characters.resx'))
-    # шрифт отладочной системы: DebugSystem.Initialize(this, "SpriteFont1") — латиница
-    fonts.append('SpriteFont1.spritefont')
-    write(fonts[-1], spritefont(14))
 
     textures = []
     for name in sorted(load_names('Texture2D') | set(COMPUTED_TEXTURES)):
