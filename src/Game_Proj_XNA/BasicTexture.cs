@@ -711,6 +711,17 @@ namespace GameTest.Utlities
                         rectText = new Rectangle(2037, 1373, 9, 354);
                         break;
                     }
+                case Shop.LeftSideChoose:
+                    {
+                        zeroPlacement = Rectangle.Empty;
+                        rotation = 0;
+                        placement.X = -1; placement.Y = 134;
+                        origin.X = 0; origin.Y = 0;
+
+                        middleOrigined = false;
+                        rectText = new Rectangle(394, 1803, 384, 117);
+                        break;
+                    }
                 case Shop.LeftSideChooseLight:
                     {
                         zeroPlacement = Rectangle.Empty;
@@ -1229,6 +1240,17 @@ namespace GameTest.Utlities
                         zeroPlacement = Rectangle.Empty;
                         rotation = 0;
                         placement.X = 658; placement.Y = 786;
+                        origin.X = 0; origin.Y = 0;
+
+                        middleOrigined = false;
+                        rectText = new Rectangle(1816, 1915, 18, 82);
+                        break;
+                    }
+                case Shop.indicator2:
+                    {
+                        zeroPlacement = Rectangle.Empty;
+                        rotation = 0;
+                        placement.X = 698; placement.Y = 785;
                         origin.X = 0; origin.Y = 0;
 
                         middleOrigined = false;
