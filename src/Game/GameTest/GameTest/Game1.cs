@@ -22,6 +22,7 @@ using GameTest.BackGroundManager.HardDecorations;
 using GameTest.BackGroundManager.HardDecorations.Robots;
 using GameTest.Utlities;
 using GameTest.LevelManager;
+using RotatedRectangleCollisions;
 
 namespace GameTest
 {

@@ -6,7 +6,7 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using GameTest.GameObject.Weapons;
 using GameTest.AudioPlayer;
-using GameTest.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Player;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons

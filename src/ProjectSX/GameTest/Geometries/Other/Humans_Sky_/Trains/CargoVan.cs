@@ -5,6 +5,7 @@ using GameTest.GameObject.Interface;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 using ParticleSystem.ParticleSys;
+using GameTest.GameObject.Geometries.Robots;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
