@@ -7,6 +7,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
      class DistortionFlameGun : BaseEf
     {
+        bool disapear;
         public DistortionFlameGun()
         {
             diferents = 1;

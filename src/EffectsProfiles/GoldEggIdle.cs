@@ -7,6 +7,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
       class GoldEggIdle : BaseEf
     {
+        bool disapear;
         public GoldEggIdle()
         {
             diferents = 5;

@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
+using Utlities = GameTest.Utlities;
 
 namespace ParticleSystem.ParticleSys
 {

@@ -251,11 +251,11 @@ namespace GameTest.Utlities
         {
             return (value*scalery);
         }
-        public static float TrueResolutionFix(float value) 
+        public static float TrueResolutionFix(this float value) 
         {
             return (value * scalerx);
         }
-        public static int TrueResolutionFixInt(float value) 
+        public static int TrueResolutionFixInt(this float value) 
         {
             return (int)(value * scalerx);
         }
@@ -264,7 +264,7 @@ namespace GameTest.Utlities
             return (value/scalerx);
         }
 
-        public static Vector2 TRueResolutionFixVect(Vector2 vect) 
+        public static Vector2 TRueResolutionFixVect(this Vector2 vect) 
         {
             return (new Vector2(vect.X * scalerx, vect.Y * scalery));
         }
@@ -302,7 +302,7 @@ namespace GameTest.Utlities
         /// </summary>
         /// <param name="vect"></param>
         /// <returns></returns>
-        public static Vector2 ResolutionFix(Vector2 vect)
+        public static Vector2 ResolutionFix(this Vector2 vect)
         {
             return new Vector2(vect.X * Game1.FRY, vect.Y * Game1.FRY);
         }

@@ -2,7 +2,7 @@ using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 
 using ParticleSystem.ParticleSys;
-using ParticleSystem.ParticleSys;
+using static ParticleSystem.ParticleSys.EffectManager;
 using GameTest.ParticleSys.MySystem;
 
 

@@ -190,9 +190,9 @@ namespace ParticleSystem.ParticleSys
         }
 
         public void CreateEffect(Effects effect, Vector2 position, Vector2 scale, float rotation,
-                    Vector2 velocity, Color color, Vector2 acceleration, float rotateSpeed, float rotateAcceleration,
-                    float animationSpeed, float detalisation, float visibility, Game1.Ownership owner,
-                    float dmg, bool resolutionFix, float delay, int level)
+                    Vector2 velocity, Color color, Vector2 acceleration = default(Vector2), float rotateSpeed = 0, float rotateAcceleration = 0,
+                    float animationSpeed = 5, float detalisation = 5, float visibility = 1, Game1.Ownership owner = Game1.Ownership.None,
+                    float dmg = 0, bool resolutionFix = false, float delay = 0, int level = 0)
         {
 
             Chooser(effect, position, scale, rotation, velocity, color, acceleration, rotateSpeed,

@@ -454,7 +454,11 @@ namespace ParticleSystem.ParticleSys
             HyperSpace2,
             RayOfBlindSun,
             SuckAuraTransporter,
-            SawSparkles
+            SawSparkles,
+            Hellfireball,
+            Mine,
+            Lightball,
+            Firemine
         }
     }
 }

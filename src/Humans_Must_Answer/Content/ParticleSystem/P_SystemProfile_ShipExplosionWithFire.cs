@@ -164,7 +164,7 @@ namespace ParticleSystem.ParticleSys
         public override void AfterCreate()
         {
             TempEff = GameTest.Game1.effectManager.GetLastCreated();
-            switch ((GameTest.EffectManager.EffectProfile)weaponLevel)
+            switch ((EffectManager.EffectProfile)weaponLevel)
             {
                 case EffectManager.EffectProfile.Robots:
                     break;

@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using GameTest.Utlities;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {

@@ -13,7 +13,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
         {
 
             diferents = 1;
-            damageType = DamageType.Energy;
+            damageType = Game1.DamageType.Energy;
 
            
         }

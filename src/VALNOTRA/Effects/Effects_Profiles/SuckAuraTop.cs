@@ -18,7 +18,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
         {
 
             diferents = 0;
-            damageType = DamageType.Energy;
+            damageType = Game1.DamageType.Energy;
 
             scaler1 = 2.5f * Game1.Scaler1600;
             scaler2 = 2 * Game1.Scaler1600;

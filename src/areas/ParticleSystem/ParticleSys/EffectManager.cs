@@ -1,5 +1,6 @@
 namespace ParticleSystem.ParticleSys
 {
+    using GameTest;
     using GameTest.Core;
     using GameTest.Utlities;
     using Microsoft.Xna.Framework;

@@ -11,6 +11,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     class HyperSpace1 : BaseEf
     {
+        float respawner = 0;
         float respawner2 = 0;
         public HyperSpace1()
             : base()

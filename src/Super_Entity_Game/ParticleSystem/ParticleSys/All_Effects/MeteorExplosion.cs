@@ -1,6 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using GameTest.Utlities;
+using GameTest;
 
 namespace ParticleSystem.ParticleSys
 {

@@ -46,7 +46,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     maxAlpha = 0.65f;
                     minAlpha = 0.6f;
                     minSpeed = maxSpeed = Vector2.Zero;
-                    color =new Color(255, 255, 75, TempColor.A);                 
+                    color =new Color(255, 255, 75, (int)TempColor.A);                 
                     break;
                 case 2:
                     type = BaseEf.ParticleType.LaserPulsar;
@@ -69,7 +69,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     maxAlpha = 0.55f;
                     minAlpha = 0.55f;
                     minSpeed = maxSpeed = Vector2.Zero;
-                    color = new Color(255, 255, 255, TempColor.A) * 0.65f;
+                    color = new Color(255, 255, 255, (int)TempColor.A) * 0.65f;
                     break;
                 case 3:
                     type = BaseEf.ParticleType.LaserPulsar;
@@ -91,7 +91,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     rectTexture = EffectManager.eggbonus[3];
                     maxAlpha = 0.9f;
                     minAlpha = 0.6f;
-                    color = new Color(150, 150, 15, TempColor.A);                 
+                    color = new Color(150, 150, 15, (int)TempColor.A);                 
                     break;
                 
                 case 4://blow
@@ -115,7 +115,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     rectTexture = EffectManager.eggbonus[2];
                     maxAlpha = 1.0f;
                     minAlpha = 0.75f;
-                    color = new Color(150, 150, 15, TempColor.A);   
+                    color = new Color(150, 150, 15, (int)TempColor.A);   
                     break;
                 case 5:// explo
                     type = BaseEf.ParticleType.LaserPulsar;

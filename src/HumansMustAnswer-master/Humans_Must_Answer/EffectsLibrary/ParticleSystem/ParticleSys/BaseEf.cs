@@ -738,6 +738,11 @@ namespace ParticleSystem.ParticleSys
             get { return bo; }
         }
 
+        public bool IsStoping
+        {
+            get { return stop; }
+        }
+
         public virtual bool IsActive
         {
             get { return ListOfBusy.Count > 0 && !bt; }

@@ -6,6 +6,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     class DistortionDesolator : BaseEf
     {
+        bool bdie;
         public DistortionDesolator()
         {
             diferents = 3;

@@ -7,7 +7,7 @@ using GameTest.Utlities;
 using GameTest.GameObject.Weapons;
 using GameTest.GameObjectManager;
 using ParticleSystem.ParticleSys;
-using ParticleSystem.ParticleSys;
+using static ParticleSystem.ParticleSys.EffectManager;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys.MySystem;

@@ -3,6 +3,7 @@ using System . Linq ;
 using Microsoft . Xna . Framework . Graphics ;
 using Microsoft . Xna . Framework ;
 using GameTest . Utlities ;
+using GameTest;
 
 namespace ParticleSystem . ParticleSys
 {

@@ -25,13 +25,13 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     posChangeble = false;
                     velChangable = false;
 
-                    ParticleSystem.ParticleSys.Game1.effectManager.CreateProfiledEffect(ParticleSystem.ParticleSys.EffectManager.Effects.BlueExplosion2, (position + inPosition), speed * 0.75f, 30f*Helper.Rand(0.9f,1.1f),
+                    Game1.effectManager.CreateProfiledEffect(ParticleSystem.ParticleSys.EffectManager.Effects.BlueExplosion2, (position + inPosition), speed * 0.75f, 30f*Helper.Rand(0.9f,1.1f),
                                 Color.White, ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots, 0f, 5f);
 
-                    ParticleSystem.ParticleSys.Game1.effectManager.CreateEffectNoResFix(10f, ParticleSystem.ParticleSys.EffectManager.Effects.DebrisExplosion, (position + inPosition), speed * 0.75f, Helper.FixX(12) * Helper.Rand(0.9f, 1.1f),
+                    Game1.effectManager.CreateEffectNoResFix(10f, ParticleSystem.ParticleSys.EffectManager.Effects.DebrisExplosion, (position + inPosition), speed * 0.75f, Helper.FixX(12) * Helper.Rand(0.9f, 1.1f),
                         Color.White, 8);
 
-                    ParticleSystem.ParticleSys.Game1.effectManager.GetLastCreated().SetLayerDepth(3);
+                    Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     timeToNext = 0f;
                    
 
@@ -76,22 +76,22 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
    
 
 
-                    ParticleSystem.ParticleSys.Game1.effectManager.CreateProfiledEffect(ParticleSystem.ParticleSys.EffectManager.Effects.ShipExplosion, (position + inPosition), speed, 55f * Helper.Rand(0.9f, 1.1f),
+                    Game1.effectManager.CreateProfiledEffect(ParticleSystem.ParticleSys.EffectManager.Effects.ShipExplosion, (position + inPosition), speed, 55f * Helper.Rand(0.9f, 1.1f),
                            Color.White, ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots, 0f, 5f);
 
-                    ParticleSystem.ParticleSys.Game1.effectManager.CreateEffectNoResFix(30f, ParticleSystem.ParticleSys.EffectManager.Effects.DebrisExplosion, (position + inPosition), speed, Helper.FixX(12) * 1.2f * Helper.Rand(0.9f, 1.1f),
+                    Game1.effectManager.CreateEffectNoResFix(30f, ParticleSystem.ParticleSys.EffectManager.Effects.DebrisExplosion, (position + inPosition), speed, Helper.FixX(12) * 1.2f * Helper.Rand(0.9f, 1.1f),
             Color.White, 8);
 
-                    ParticleSystem.ParticleSys.Game1.effectManager.GetLastCreated().SetLayerDepth(3);
+                    Game1.effectManager.GetLastCreated().SetLayerDepth(3);
 
                     if (Helper.TrueOrFalse())
-                        ParticleSystem.ParticleSys.Game1.effectManager.CreateProfiledEffect(ParticleSystem.ParticleSys.EffectManager.Effects.FireDetails, inPosition + position, Vector2.Zero, 78f * Helper.Rand(0.9f, 1.1f), new Color(185, 214, 255),
+                        Game1.effectManager.CreateProfiledEffect(ParticleSystem.ParticleSys.EffectManager.Effects.FireDetails, inPosition + position, Vector2.Zero, 78f * Helper.Rand(0.9f, 1.1f), new Color(185, 214, 255),
                           ParticleSystem.ParticleSys.EffectManager.EffectProfile.Robots, 0f, (int)Helper.Rand(1f,3f));
 
                     break;
 
                 default:
-                    ParticleSystem.ParticleSys.Game1.effectManager.SetLastEffect = new ParticleSystem.ParticleSys.Empty();
+                    Game1.effectManager.SetLastEffect = new ParticleSystem.ParticleSys.Empty();
                     break;
 
             }

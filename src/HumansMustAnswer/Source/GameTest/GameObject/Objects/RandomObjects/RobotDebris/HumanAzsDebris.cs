@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using GameTest.GameObjectManager;
 using Microsoft.Xna.Framework;
 using GameTest.Utlities;
+using GameTest.Core;
 using ParticleSystem;
 using ParticleSystem;
 using GameTest.GameObject.Interface;

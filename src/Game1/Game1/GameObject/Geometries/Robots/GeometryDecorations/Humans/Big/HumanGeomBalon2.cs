@@ -91,10 +91,10 @@ namespace GameTest.GameObject.Geometries.Robots
                 sizeEf = 0.9f;
                 if (Type != 2)
                 {
-                    MySystem.RandomDamage.RandomExplosion2RobotsNoShakeFireParts(position + slider, Level.additionalSpeedVect * 1000f, 1.1f, (int)Helper.Rand(0f, 3f), false, 0f, false);
+                    ParticleSys.MySystem.RandomDamage.RandomExplosion2RobotsNoShakeFireParts(position + slider, Level.additionalSpeedVect * 1000f, 1.1f, (int)Helper.Rand(0f, 3f), false, 0f, false);
                     efOffset.Add(new Vector2(50f, 14f) * Game1.Scaler1600*additionalScaler);
                 }
-                MySystem.RandomDamage.RandomExplosion2Robots(position + slider, Level.additionalSpeedVect * 1000f, 0.85f*additionalScaler, true, true, false, false);
+                ParticleSys.MySystem.RandomDamage.RandomExplosion2Robots(position + slider, Level.additionalSpeedVect * 1000f, 0.85f*additionalScaler, true, true, false, false);
             }
         }
         public override void Draw(SpriteBatch spriteBatch)

@@ -1,0 +1,53 @@
+using Microsoft.Xna.Framework;
+using ParticleSystem.ParticleSys;
+
+namespace GameTest.ParticleSys.MySystem.Chain_Profiles
+{
+    /// <summary>
+    /// Гибель игрока: серия взрывов, тряска и дым
+    /// </summary>
+    public class PlayerChain : BasicChain
+    {
+        public PlayerChain(Vector2 position, Vector2 speed)
+            : base(position, speed)
+        {
+            maxEffectNumber = 4;
+        }
+
+        protected override void EffectChooser()
+        {
+            posChangeble = false;
+            velChangable = false;
+            switch (effectNumber)
+            {
+                case 1:
+                    inPosition.X = Game1.Scaler1600 * 20;
+                    inPosition.Y = Game1.Scaler1600 * 20;
+                    RandomDamage.RandomExplosion2RobotsNoShake(position + inPosition, speed, 0.7f);
+                    Game1.PostEffect.shake.CreateShake(0.1f, 3, 0.25f, 0.65f, 4f);
+                    timeToNext = 100;
+                    break;
+                case 2:
+                    inPosition.X = Game1.Scaler1600 * 50;
+                    inPosition.Y = Game1.Scaler1600 * 10;
+                    RandomDamage.RandomExplosion2RobotsNoShake(position + inPosition, speed, 0.8f);
+                    timeToNext = 100;
+                    break;
+                case 3:
+                    inPosition.X = Game1.Scaler1600 * 35;
+                    inPosition.Y = Game1.Scaler1600 * 35;
+                    RandomDamage.RandomExplosion2RobotsNoShake(position + inPosition, speed, 1f);
+                    timeToNext = 100;
+                    break;
+                case 4:
+                    Game1.effectManager.CreateLight(1f, EffectManager.Effects.HardLight, inPosition + position, new Vector2(25, 25), new Color(255, 200, 150, 190), 0.12f, 0.5f);
+                    Game1.effectManager.CreateEffect(EffectManager.Effects.HardSmokeLong, inPosition + position, speed * 0.75f, 55, new Color(105, 105, 105) * 0.65f);
+                    Game1.effectManager.GetLastCreated().SetLayerDepth(1);
+                    break;
+                default:
+                    Game1.effectManager.SetLastEffect = new Empty();
+                    break;
+            }
+        }
+    }
+}

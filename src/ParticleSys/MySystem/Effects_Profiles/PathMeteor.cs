@@ -1,0 +1,19 @@
+using Microsoft.Xna.Framework;
+using ParticleSystem.ParticleSys;
+
+namespace GameTest.ParticleSys.MySystem.Effects_Profiles
+{
+    /// <summary>
+    /// След метеора (MediumSmokeMedium с другими настройками)
+    /// </summary>
+    class PathMeteor : MediumSmokeMedium
+    {
+        public override void InitConstants(int selector)
+        {
+            base.InitConstants(selector);
+            minSpeed *= 0.3f; maxSpeed *= 0.3f;
+            minLifeTime *= 0.5f; maxLifeTime *= 0.5f;
+            color = TempColor * 0.8f;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Microsoft.Xna.Framework;
+using ParticleSystem.ParticleSys;
+
+namespace GameTest.ParticleSys.MySystem.Effects_Profiles
+{
+    /// <summary>
+    /// Пар безумного робота (ShopSteam с другими настройками)
+    /// </summary>
+    class SteamMadnees : ShopSteam
+    {
+        public override void InitConstants(int selector)
+        {
+            base.InitConstants(selector);
+            minSpeed *= 1.5f; maxSpeed *= 1.5f;
+        }
+    }
+}
