@@ -545,7 +545,7 @@ namespace ParticleSystem.ParticleSys
         }
 
         public void CreateEmptyExplosion(Effects effect, Vector2 position, Vector2 scale,
-            Game1.Ownership owner, float damage, float delay, Vector2 vel)
+            Game1.Ownership owner, float damage, float delay = 0, Vector2 vel = default(Vector2))
         {
             eRotateAcceleration = 0;
             eAnimationSpeed = 5;

@@ -86,7 +86,7 @@ namespace GameTest.ParticleSys.MySystem
             }
         }
 
-        public static void RandomExplosion2Robots(Vector2 pos, Vector2 velocity, float scaler, bool shake, bool smokeSmall = true, bool smokeLong = false, bool fireParts = false)
+        public static void RandomExplosion2Robots(Vector2 pos, Vector2 velocity, float scaler, bool shake = true, bool smokeSmall = true, bool smokeLong = false, bool fireParts = false)
         {
             chooser = (int)Helper.Rand(1, 3);
             if (shake) Game1.PostEffect.shake.CreateShake(0.1f, 5f * scaler, 0f, 1, 7);
