@@ -405,6 +405,14 @@ namespace GameTest.Utlities
 
         }
 
+        /// <summary>
+        /// Переключение выбора: стиком или клавишей/крестовиной.
+        /// </summary>
+        public static bool Switch(this bool stick, bool key)
+        {
+            return stick || key;
+        }
+
         public static Rectangle InterfaceRect(Rectangle r)
         {
             if(Game1.hd) 
