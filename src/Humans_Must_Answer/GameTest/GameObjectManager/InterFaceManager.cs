@@ -873,6 +873,82 @@ namespace GameTest.GameObjectManager
             pictFader.Zerro();
             dialog.Y = (int) (dialogStandart.Y + dialogStandart.Height * 1.1f);
         }
+
+        /// <summary>
+        /// Ход диалога: выезд и уезд окна, печать текста по буквам, угасание текста и картинки.
+        /// </summary>
+        private void DialogUpdater(float miliseconds)
+        {
+            if (!isDialogDrawble)
+                return;
+
+            pictFader.Update(miliseconds);
+
+            if (dialogBirth)
+            {
+                dialog.Y -= Helper.TrueResolutionFixInt(dialogSpeedFader * miliseconds);
+                if (dialog.Y <= dialogStandart.Y)
+                {
+                    dialog.Y = dialogStandart.Y;
+                    dialogBirth = false;
+                    dialogActive = true;
+                }
+            }
+            else if (dialogOut)
+            {
+                dialog.Y += Helper.TrueResolutionFixInt(dialogSpeedFader * miliseconds);
+                if (dialog.Y >= dialogStandart.Y + dialogStandart.Height * 1.1f)
+                    HideAllMomental();
+            }
+
+            pict.Y = dialog.Y + pictStandart.Y - dialogStandart.Y;
+            for (int i = 0; i < textDialog.Length; i++)
+                textDialog[i].Y = dialog.Y + Helper.TrueResolutionFixInt(12) + Helper.TrueResolutionFixInt(18) * i;
+
+            if (typingText)
+            {
+                letterTimer += miliseconds;
+                while (typingText && letterTimer > 20)
+                {
+                    letterTimer -= 20;
+                    if (lettCounter < textTextDialogSource[rawCounter].Length)
+                    {
+                        textTextDialog[rawCounter] += textTextDialogSource[rawCounter][lettCounter];
+                        lettCounter++;
+                    }
+                    else
+                    {
+                        lettCounter = 0;
+                        rawCounter++;
+                        if (rawCounter >= textTextDialog.Length)
+                        {
+                            typingText = false;
+                            waitingText = true;
+                        }
+                    }
+                }
+            }
+            else if (hidingText)
+            {
+                textAlphaDialog -= fadeDialogSpeed * miliseconds;
+                if (textAlphaDialog <= 0)
+                {
+                    textAlphaDialog = 0;
+                    hidingText = false;
+                    waitingText = false;
+                }
+            }
+
+            if (hidingAll)
+            {
+                alltimer += miliseconds;
+                if (alltimer > 1f / fadeDialogSpeed)
+                {
+                    hidingAll = false;
+                    HideDialogRect();
+                }
+            }
+        }
         #endregion
 
         bool hidingAll = false, allHided = true, showAll = false;

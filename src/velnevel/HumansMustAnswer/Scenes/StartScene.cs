@@ -12,6 +12,7 @@ using GameTest.AudioPlayer;
 using GameTest.LevelManager;
 using GameTest.GameObject.Interface;
 using Microsoft.Xna.Framework.Media;
+using GlobalButtonType = GameTest.GameObject.Shop_Objects.animations.profiles.DefaultButton.GlobalButtonType;
 
 
 namespace GameTest

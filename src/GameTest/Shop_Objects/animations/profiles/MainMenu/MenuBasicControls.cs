@@ -4,6 +4,7 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.Utlities;
+using ActionType = GameTest.GameObject.Shop_Objects.animations.profiles.EkranMenu.ActionType;
 
 namespace GameTest.GameObject.Shop_Objects.animations.profiles.MainMenu
 {
