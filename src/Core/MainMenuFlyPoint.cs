@@ -29,6 +29,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
 
         public void Draw()
         {
+            Vector2 dot = new Vector2(Game1.whiteDot.Width, Game1.whiteDot.Height);
             // каждый отрезок вырастает в свою долю времени появления
             float part = 1f / (points.Count - 1);
             for (int i = 0; i < points.Count - 1; i++)
@@ -37,10 +38,10 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
                 if (grow <= 0) break;
                 Vector2 line = points[i + 1] - points[i];
                 Game1.spriteBatch.Draw(Game1.whiteDot, points[i], null, color * playInFader.Alpha, (float)System.Math.Atan2(line.Y, line.X),
-                    new Vector2(0, 0.5f), new Vector2(line.Length() * grow, width), SpriteEffects.None, 0);
+                    new Vector2(0, dot.Y / 2f), new Vector2(line.Length() * grow, width) / dot, SpriteEffects.None, 0);
             }
-            Game1.spriteBatch.Draw(Game1.whiteDot, points[0], null, color * playInFader.Alpha, 0, new Vector2(0.5f, 0.5f),
-                width * 3, SpriteEffects.None, 0);
+            Game1.spriteBatch.Draw(Game1.whiteDot, points[0], null, color * playInFader.Alpha, 0, dot / 2f,
+                new Vector2(width * 3) / dot, SpriteEffects.None, 0);
         }
 
         public void PlayIn(float pauseMiliseconds)
