@@ -27,7 +27,6 @@ namespace GameTest.GameObject.Shop_Objects
             upgradeCost[2] = 200;
             upgradeCost[3] = 300;
             upgradeCost[4] = 400;
-            upgradeCost[5] = 500;
 
             armor[1] = 40;
             armor[2] = 50;

@@ -123,13 +123,15 @@ namespace GameTest.GameObject.Shop_Objects
         public void DrawName(Vector2 position, ShopScene shopScene, Color color, Color costColor)
         {
             Game1.spriteBatch.DrawString(Game1.xScale21, name, position, color, 0, Vector2.Zero, Game1.Scaler1600, SpriteEffects.None, 0);
+            if (type == Game1.ItemType.None)
+                return;
             if (shopScene.CheckEquip(type))
             {
-                if (upGradable && lvl < 7)
+                if (lvl < 7 && GetUpgradeBuyCost() > 0)
                     Game1.spriteBatch.DrawString(Game1.xScale21, GetUpgradeBuyCost().ToString(), position + costOffset, costColor, 0, Vector2.Zero, Game1.Scaler1600, SpriteEffects.None, 0);
                 Game1.spriteBatch.DrawString(Game1.xScale21, "LVL " + lvl, position + lvlOffset, costColor, 0, Vector2.Zero, Game1.Scaler1600 * 0.8f, SpriteEffects.None, 0);
             }
-            else if (type != Game1.ItemType.None)
+            else
                 Game1.spriteBatch.DrawString(Game1.xScale21, cost.ToString(), position + costOffset, costColor, 0, Vector2.Zero, Game1.Scaler1600, SpriteEffects.None, 0);
             if (New)
                 Game1.spriteBatch.DrawString(Game1.xScale21, "NEW", position + newOffset, Color.Yellow * (color.A / 255f) * newFader.Alpha, 0, Vector2.Zero, Game1.Scaler1600 * 0.8f, SpriteEffects.None, 0);
