@@ -132,7 +132,7 @@ namespace GameTest.Utlities
         {
             return (int)(Y * Game1.FRY);
         }
-        public static float FixX(float X)
+        public static float FixX(this float X)
         {
             return (X * Game1.FRY);
         }

@@ -9,7 +9,6 @@ using Microsoft.Xna.Framework.Input;
 using copyFunct = GameTest.Utlities.Helper;
 
 using LvlUpVars = GameTest.Core.Level;
-using menuVars = GameTest.Menu.MainMenu;
 
 namespace GameTest.BackGroundManager.RandomDecorationsManager
 {

@@ -23,7 +23,7 @@ namespace GameTest.PostEfectSystem.PostEffects {
 
                 graphicDevice.SetRenderTarget(MotionBlurTarget);
                 spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.NonPremultiplied);
-                spriteBatch.Draw(finalRender, new Rectangle(0, 0, finalRenderTarget.Width, finalRenderTarget.Height), new Color(255, 255, 255, (byte)(255 * (1 - fader.Alpha))));
+                spriteBatch.Draw(finalRender, new Rectangle(0, 0, finalRenderTarget.Width, finalRenderTarget.Height), new Color(255, 255, 255, (int)(255 * (1 - fader.Alpha))));
                 spriteBatch.End();
 
                 finalRender = MotionBlurTarget;

@@ -144,7 +144,7 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
 
                 #region hardToBuilderGround
                 case "Back":
-                    Level.copyBackGroundManager.hardDecorations.Add(new BackDecDefault(Helper.LevelPositionFix(gposition), subtype));
+                    Level.copyBackGroundManager.hardDecorations.Add(new BackDec(Helper.LevelPositionFix(gposition), subtype));
                     break;
                 case "RobotEkran4":
                     Level.copyBackGroundManager.hardDecorations.Add(new EkranLevel4(Helper.LevelPositionFix(gposition)));

@@ -607,7 +607,7 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
 
                 case "FogAllTime":
 
-                    Core.Level.copyBackGroundManager.hardDecorations.Add(new FogAllTime(gposition, subtype));
+                    Core.Level.copyBackGroundManager.hardDecorations.Add(new CityFogAllTime(gposition, subtype));
 
                     break;
 
