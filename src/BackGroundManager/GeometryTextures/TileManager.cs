@@ -13,6 +13,15 @@ namespace GameTest.BackGroundManager
         {
         }
 
+        // по плитке каждого вида при загрузке игры, как EnemyManager.CreateAll
+        public static void CreateAll()
+        {
+            Level.GtextureManager = new GeometryTexturesManager(GeometryTexturesManager.GeometryTexturePack.Robots);
+            for (int i = 0; i < 10; i++)
+                Level.GtextureManager.tileManager.CreateTile(i, Vector2.Zero, Vector2.Zero, 1000, 1000, i, i, 1);
+            Level.GtextureManager.Update(5);
+        }
+
         public void CreateTile(int type, Vector2 position, Vector2 speed, int width, int height, int first, int last, int layer)
         {
             Vector2 pos = Helper.LevelPositionFix(position);

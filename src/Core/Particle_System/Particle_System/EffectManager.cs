@@ -12,6 +12,7 @@ using GameTest.ParticleSys;
 using GameTest.Utlities;
 using GameTest.GameObject.Geometries;
 using GameTest.GameObjectManager;
+using GameTest.BackGroundManager;
 #endregion
 
 namespace ParticleSystem.ParticleSys

@@ -6,7 +6,7 @@ using GameTest.PostEfectSystem.PostEffects;
 namespace GameTest.BackGroundManager.Sun
 {
     // Основа солнц: солнце рисуется в sunTarget вокруг center, на экране стоит в position,
-    // лучи (CrepuscularRays менеджера пост-эффектов) идут от position
+    // лучи идут от position: это лучи менеджера пост-эффектов (ResetAll ставит новые)
     class BasicSun
     {
         public Vector2 position;
@@ -16,7 +16,10 @@ namespace GameTest.BackGroundManager.Sun
         protected float alpha = 1f;
         protected float zSpeed;
 
-        protected CrepuscularRays rays;
+        protected CrepuscularRays rays
+        {
+            get { return Game1.PostEffect.rays; }
+        }
         protected List<SunDetail> details = new List<SunDetail>();
 
         public BasicSun(Vector2 position, Vector2 speed, int type, int subType, float scale)
@@ -25,7 +28,6 @@ namespace GameTest.BackGroundManager.Sun
             this.speed = speed;
             this.scale = scale;
             center = new Vector2(Game1.Height / 2, Game1.Height / 2);
-            rays = Game1.PostEffect.rays;
             rays.LightSource = position / new Vector2(Game1.Width, Game1.Height);
         }
 
