@@ -5,7 +5,7 @@ using GameTest.GameObject.Interface;
 using GameTest.GameObject.Geometries;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework.Graphics;
-using GameTest.Core;
+using static GameTest.Core.Level;
 using GameTest.GameObject.Geometries.Robots;
 using GameTest.Core;
 
