@@ -8,6 +8,7 @@ using Microsoft.Xna.Framework.Audio;
 using GameTest.AudioPlayer;
 using ParticleSystem;
 using ParticleSystem.ParticleSys;
+using GameTest.Core;
 using static GameTest.Core.Level;
 using GameTest.GameObject.Interface;
 
