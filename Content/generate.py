@@ -157,7 +157,7 @@ def spritefont(size, resx):
             '<!-- Заглушка шрифта: собирается mgcb из системного шрифта Debian -->\n'
             '<XnaContent xmlns:Graphics="Microsoft.Xna.Framework.Content.Pipeline.Graphics">\n'
             '<Asset Type="Graphics:LocalizedFontDescription">\n'
-            '<FontName>%s</FontName>\n<Size>%d</Size>\n<Spacing>0</Spacing>\n<UseKerning>false</UseKerning>\n'
+            '<FontName>%s</FontName>\n<Size>%d</Size>\n<Spacing>0</Spacing>\n<UseKerning>true</UseKerning>\n'
             '<Style>Regular</Style>\n<DefaultCharacter>?</DefaultCharacter>\n'
             '<CharacterRegions>\n%s</CharacterRegions>\n<ResourceFiles><Resx>%s</Resx></ResourceFiles>\n'
             '</Asset>\n</XnaContent>\n') % (FONT_NAME, size, lines, resx)
