@@ -12,6 +12,7 @@ using GameTest.ParticleSys;
 using GameTest.Utlities;
 using GameTest.GameObject.Geometries;
 using GameTest.GameObjectManager;
+using GameTest.BackGroundManager;
 #endregion
 
 namespace ParticleSystem.ParticleSys
@@ -190,9 +191,9 @@ namespace ParticleSystem.ParticleSys
         }
 
         public void CreateEffect(Effects effect, Vector2 position, Vector2 scale, float rotation,
-                    Vector2 velocity, Color color, Vector2 acceleration, float rotateSpeed, float rotateAcceleration,
-                    float animationSpeed, float detalisation, float visibility, Game1.Ownership owner,
-                    float dmg, bool resolutionFix, float delay, int level)
+                    Vector2 velocity, Color color, Vector2 acceleration = default(Vector2), float rotateSpeed = 0, float rotateAcceleration = 0,
+                    float animationSpeed = 5, float detalisation = 5, float visibility = 1, Game1.Ownership owner = Game1.Ownership.None,
+                    float dmg = 0, bool resolutionFix = false, float delay = 0, int level = 0)
         {
 
             Chooser(effect, position, scale, rotation, velocity, color, acceleration, rotateSpeed,
@@ -545,7 +546,7 @@ namespace ParticleSystem.ParticleSys
         }
 
         public void CreateEmptyExplosion(Effects effect, Vector2 position, Vector2 scale,
-            Game1.Ownership owner, float damage, float delay, Vector2 vel)
+            Game1.Ownership owner, float damage, float delay = 0, Vector2 vel = default(Vector2))
         {
             eRotateAcceleration = 0;
             eAnimationSpeed = 5;
