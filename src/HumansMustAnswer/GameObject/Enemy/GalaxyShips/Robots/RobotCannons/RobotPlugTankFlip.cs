@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using GameTest.Utlities;
 using GameTest.GameObject.Weapons;
 using GameTest.AudioPlayer;
-using GameTest.ParticleSys;
 using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Player;
 
