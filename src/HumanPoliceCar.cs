@@ -111,7 +111,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             version = setversion;
             if (version == 1 || version == 2 || version == 3 || version == 4) isBomb = true;
 
-            if (Game1.Difficulty == Game1.GameDifficulty.Casual || Game1.Difficulty == Game1.GameDifficulty.Normal) i = 1;
+            if (Game1.Difficulty == Game1.GameDifficulty.Easy || Game1.Difficulty == Game1.GameDifficulty.Normal) i = 1;
 
 
             Health = 20f;

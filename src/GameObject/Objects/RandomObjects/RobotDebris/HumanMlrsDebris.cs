@@ -13,6 +13,8 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
 {
     class HumanMlrsDebris : RandomObject
     {
+        public static class DebrisModule { public const int Part1 = 0, Part2 = 1, Part3 = 2; } // части обломков РСЗО
+
         private ParticleSystem.ParticleSys.BaseEf smoke;
         private ParticleSystem.ParticleSys.BaseEf bigSmoke1, bigSmoke2;
 

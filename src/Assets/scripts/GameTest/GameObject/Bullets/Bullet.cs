@@ -13,7 +13,7 @@ namespace GameTest.GameObject.Bullets
 
         public int weaponLvl;
         public Game1.BulletType bulletType = Game1.BulletType.Simple;
-        public Game1.BulletSubType bulletSubType = Game1.BulletSubType.Simple;
+        public Game1.BulletSubType bulletSubType = Game1.BulletSubType.None;
         protected Game1.Ownership owner;
 
         private bool isAlive;
@@ -22,7 +22,7 @@ namespace GameTest.GameObject.Bullets
         protected Vector2 ck;
         protected float scale;
         private float bulletDamage;
-        public Game1.DamageType damageType = Game1.DamageType.Normal;
+        public Game1.DamageType damageType = Game1.DamageType.Kinetic;
 
         protected float cl = 0;
 
