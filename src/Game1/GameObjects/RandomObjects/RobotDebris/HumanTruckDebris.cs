@@ -177,7 +177,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
             {
                 effects[i].SetParticlesPosition(Helper.RotateVector(position, position + effPos[i],
                     (-Helper.RadiansToDegree(rotation))));
-                effects[i].SetRotationEffect(-Helper.RadiansToDegree(rotation) - effRot[i]);
+                effects[i].SetRotationEffect((float)-Helper.RadiansToDegree(rotation) - effRot[i]);
             }
         }
 

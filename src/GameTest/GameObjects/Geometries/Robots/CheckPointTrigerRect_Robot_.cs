@@ -9,6 +9,7 @@ using GameTest.Utlities;
 using GameTest.GameObject.Player;
 using GameTest.GameObject.Interface;
 using GameTest.AudioPlayer;
+using GameTest.GameObjectManager;
 namespace GameTest.GameObject.Geometries.Robots {
     class CheckPointTrigerRect :  Geometry {
         Rectangle trigerRectangle;

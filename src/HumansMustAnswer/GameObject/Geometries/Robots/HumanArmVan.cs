@@ -7,6 +7,7 @@ using GameTest.GameObject.Geometries.Humans;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 using GameTest.GameObject.Interface;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Geometries.Robots
 {

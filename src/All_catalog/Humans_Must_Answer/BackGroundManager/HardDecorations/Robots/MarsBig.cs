@@ -5,6 +5,7 @@ using GameTest.Core;
 using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.BackGroundManager.HardDecorations.Humans.Mars;
 using GameTest.GameObject.Interface;
+using GameTest.Utlities;
 
 namespace GameTest.BackGroundManager.HardDecorations.Robots
 {

@@ -84,7 +84,7 @@ namespace GameTest.GameObject.Geometries.Robots
             
             if (rotationFader.Alpha > 0.1f && !gun)
             {
-                Core.Level.StaticEnemyManager.enemies.Add(new GalaxyShips.Humans.HumanCannons.HumanCannonGatling(Core.Level.StaticBulletManager,
+                Core.Level.StaticEnemyManager.enemies.Add(new Enemy.GalaxyShips.Humans.HumanCannons.HumanCannonGatling(Core.Level.StaticBulletManager,
                     position + gunpos,
                     Vector2.Zero,  false, 0, true, -0.1f, 0.7f,true));
                 gun = true;

@@ -75,7 +75,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             }
 
             speed += acceleration * dts;
-            rotation = (float)Math.Atan2(speed.Y, speed.X) + Helper.DegreeToRadians(180.0f);
+            rotation = (float)Math.Atan2(speed.Y, speed.X) + (float)Helper.DegreeToRadians(180.0f);
 
             engineFire.SetRotationEffect(270 -(float) Helper.RadiansToDegree(rotation));
             lights.SetParticlesPosition(GetRocketBack());

@@ -10,6 +10,7 @@ using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Objects;
 using GameTest.ParticleSys;
 using GameTest.ParticleSys.MySystem;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using GameTest.Utlities;
+using GameTest.Core;
 using static GameTest.Core.Level;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Geometries.Robots;

@@ -5,6 +5,7 @@ using Microsoft.Xna.Framework;
 using GameTest.Core;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework.Graphics;
+using GameTest.GameObjectManager;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 {

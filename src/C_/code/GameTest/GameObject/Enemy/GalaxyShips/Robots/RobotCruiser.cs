@@ -196,15 +196,15 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                     BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.minerDeb1);
                     Vector2 off = 1f * BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-                    manager.debrisObjects.Add(new RobotDebris.CruiserDebris(1, manager, off + gears[4].position, new Vector2(Helper.Rand(-200f, -220f), Helper.Rand(10f, -10f)), new Vector2(0f, 0f), 0f, Helper.Rand(-0.5f, 0.5f), 1f, speed * 0.5f));
+                    manager.debrisObjects.Add(new Objects.RandomObjects.RobotDebris.CruiserDebris(1, manager, off + gears[4].position, new Vector2(Helper.Rand(-200f, -220f), Helper.Rand(10f, -10f)), new Vector2(0f, 0f), 0f, Helper.Rand(-0.5f, 0.5f), 1f, speed * 0.5f));
 
                     BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.minerDeb2);
                     off = 1f * BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-                    manager.debrisObjects.Add(new RobotDebris.CruiserDebris(2, manager, off + gears[4].position, new Vector2(Helper.Rand(10f, -10f), Helper.Rand(10f, -10f)), new Vector2(0f, 0f), 0f, Helper.Rand(-0.5f, 0.5f), 1f, speed * 0.5f));
+                    manager.debrisObjects.Add(new Objects.RandomObjects.RobotDebris.CruiserDebris(2, manager, off + gears[4].position, new Vector2(Helper.Rand(10f, -10f), Helper.Rand(10f, -10f)), new Vector2(0f, 0f), 0f, Helper.Rand(-0.5f, 0.5f), 1f, speed * 0.5f));
 
                     BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.minerDeb3);
                     off = 1f * BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-                    manager.debrisObjects.Add(new RobotDebris.CruiserDebris(3, manager, off + gears[4].position, new Vector2(Helper.Rand(200f, 220f), Helper.Rand(10f, -10f)), new Vector2(0f, 0f), 0f, Helper.Rand(-0.5f, 0.5f), 1f, speed * 0.5f));
+                    manager.debrisObjects.Add(new Objects.RandomObjects.RobotDebris.CruiserDebris(3, manager, off + gears[4].position, new Vector2(Helper.Rand(200f, 220f), Helper.Rand(10f, -10f)), new Vector2(0f, 0f), 0f, Helper.Rand(-0.5f, 0.5f), 1f, speed * 0.5f));
                   
 
                     Die();

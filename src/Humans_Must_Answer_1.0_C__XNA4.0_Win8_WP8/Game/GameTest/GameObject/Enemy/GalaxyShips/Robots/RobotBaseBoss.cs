@@ -621,7 +621,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 case 1: 
                 return new GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons.RobotCannonMachineGun(bulletManager, position, this.speed, true);
                 case 2: 
-                return new GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons.RobotCannonLaser(bulletManager, position, this.speed, true);
+                return new GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannonLaser(bulletManager, position, this.speed, true);
                 case 3: 
                 return new GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons.RobotCannonPlasma(bulletManager, position, this.speed, true);
                 case 4:

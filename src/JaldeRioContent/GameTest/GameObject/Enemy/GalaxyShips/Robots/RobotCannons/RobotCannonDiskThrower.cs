@@ -8,6 +8,7 @@ using GameTest.Core;
 using GameTest.ParticleSys;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
+using GameTest.ParticleSys.MySystem;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 {

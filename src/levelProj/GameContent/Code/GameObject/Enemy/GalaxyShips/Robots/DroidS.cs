@@ -6,6 +6,7 @@ using ParticleSystem.ParticleSys;
 using GameTest.AudioPlayer;
 using GameTest.ParticleSys.MySystem;
 using GameTest.Utlities;
+using GameTest.GameObject.Objects;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 {

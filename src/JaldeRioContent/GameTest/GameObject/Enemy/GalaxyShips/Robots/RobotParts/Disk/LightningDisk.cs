@@ -8,6 +8,7 @@ using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
 using GameTest.GameObjectManager;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 {
