@@ -184,7 +184,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             glow11pos = glow1pos;
             glow11pos.X -= 4 * Game1.Scaler1600;
 
-            int a = (int)Utlities.BasicLevelTexture.Humans.magnetSawElec1;
+            int a = (int)Utlities.BasicLevelTexture.Humans.magnetSawL1;
             Shok1 = new List<ComplexEnemies.ShipGears>();
             for (int i = 0; i < 9; i++)
             {
@@ -194,7 +194,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                 Shok1[i].rotation = 0;
             }
 
-            a = (int)Utlities.BasicLevelTexture.Humans.magnetSawElec2;
+            a = (int)Utlities.BasicLevelTexture.Humans.magnetSawLb1;
             Shok2 = new List<ComplexEnemies.ShipGears>();
             for (int i = 0; i < 10; i++)
             {

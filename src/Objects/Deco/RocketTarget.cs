@@ -33,8 +33,8 @@ namespace GameTest.GameObject.Objects.Deco
             faders = new List<Fader>();
             this.Scale = Game1.Scaler1600 * 0.9f;
             gears = new List<ShipGears>();
-            int firstGear = (int)BasicLevelTexture.Humans.LockerThighLower1, index;
-            for (index = 0; index <= (int)BasicLevelTexture.Humans.LockerRocketEngineHold - firstGear; index++)
+            int firstGear = (int)BasicLevelTexture.Humans.TargetRocketMain, index;
+            for (index = 0; index <= (int)BasicLevelTexture.Humans.TargetRocketCircle2 - firstGear; index++)
             {
                 gears.Add(new ShipGears());
                 gears[index].source = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)(index + firstGear));

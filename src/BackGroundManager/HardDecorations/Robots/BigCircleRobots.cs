@@ -67,7 +67,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
 
             
 
-            int bgr = (int)BasicLevelTexture.Robots.TopCircle;
+            int bgr = (int)BasicLevelTexture.Robots.CicrcleBack;
 
             Gears = new List<ShipGearsHard>();
 

@@ -61,7 +61,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
 
             Gears = new List<ShipGearsHard>();
 
-            int start = (int)BasicLevelTexture.Humans.BOSSPOLICEPDGEAR1;
+            int start = (int)BasicLevelTexture.Humans.PoliceBoss_Deputy_SirenLights;
             Scale = Game1.Scaler1600;
             for (int i = 0; i < 4; i++)
             {

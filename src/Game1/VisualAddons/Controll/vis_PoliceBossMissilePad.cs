@@ -82,9 +82,9 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
 
             Gears = new List<ShipGearsHard>();
 
-            int start = (int)BasicLevelTexture.Humans.BOSSPOLICEPDGEAR6;
+            int start = (int)BasicLevelTexture.Humans.PoliceBoss_Rocket_Pad1;
             this.start = start;
-            end = (int)BasicLevelTexture.Humans.BOSSPOLICEPDGEAR21;
+            end = (int)BasicLevelTexture.Humans.PoliceBoss_Rocket_BtmBlueBtm;
             count = end - start;
             Scale = Game1.Scaler1600;
 
@@ -104,7 +104,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
 
             playInFader = new Fader();faders.Add(playInFader);
 
-            last = (int)BasicLevelTexture.Humans.BOSSPOLICEPDGEAR21 - start;
+            last = (int)BasicLevelTexture.Humans.PoliceBoss_Rocket_BtmBlueBtm - start;
 
             listDistance = new List<Vector2>(); 
 

@@ -71,7 +71,7 @@ namespace GameTest.GameObject.Geometries.Robots
             gears = new List<ShipGears>();
             mid = new Vector2(35, 35) * Game1.Scaler1600;
             //загрузка кусков
-            int temp = (int)BasicLevelTexture.Humans.OtkatLight;
+            int temp = (int)BasicLevelTexture.Humans.RotateTowerMain;
             for (int i = 0; i < 5; i++)
             {
                 gears.Add(new ShipGears());
@@ -86,7 +86,7 @@ namespace GameTest.GameObject.Geometries.Robots
             gears[2].origin.X = gears[2].source.Width;
             gears[2].origin.Y = gears[2].source.Height / 2;
             gears[2].position += gears[2].origin * Scale;
-            temp = (int)BasicLevelTexture.Humans.Shork1;
+            temp = (int)BasicLevelTexture.Humans.RotateTowerLight1;
             Shok = new List<ShipGears>();
             for (int i = 0; i < 5; i++)
             {

@@ -827,7 +827,13 @@ namespace GameTest.Utlities
             mars_back,
             mars_light,
             mars_top,
-            mars_topLight
+            mars_topLight,
+
+            //Пильный босс (Level.bossTexture)
+            SawBossLighting0, SawBossLighting1, SawBossLighting2, SawBossLighting3, SawBossLighting4,
+            SawBossRotor0, SawBossRotor1, SawBossRotor2, SawBossRotor3, SawBossRotor4, SawBossRotor5, SawBossRotor6, SawBossRotor7, SawBossRotor8,
+            MonsterBossGlass00, MonsterBossGlass01, MonsterBossGlass02, MonsterBossGlass03, MonsterBossGlass04, MonsterBossGlass05,
+            SawBossGlassDebris00, SawBossGlassDebris01, SawBossGlassDebris02, SawBossGlassDebris03
             
         }
         

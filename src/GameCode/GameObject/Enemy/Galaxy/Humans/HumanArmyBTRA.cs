@@ -91,7 +91,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             for (int i = 0; i < 2; i++)
             {
                 ship.Add(new ShipModule());
-                ship[i].boundRect = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.BronevikAboundRect1 + i);
+                ship[i].boundRect = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.BronevikARect1 + i);
                 ship[i].position.X = ship[i].boundRect.X = (int)(position.X + ship[i].boundRect.X * Scale);
                 ship[i].position.Y = ship[i].boundRect.Y = (int)(position.Y + ship[i].boundRect.Y * Scale);
                 ship[i].boundRect.Width = (int)(ship[i].boundRect.Width * Scale);

@@ -129,7 +129,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
                     break;
             }
 
-            source = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.human_robot_Element0064 + debris);
+            source = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TankTriDebris1 + debris);
 
             timeChange = Helper.Rand(4.1f, 6.0f);
 

@@ -43,7 +43,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
 
             Isdebris = true;
 
-            source = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.HumanBCPart1 + debris);
+            source = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.PoliceBoss_debris1 + debris);
             timeChange = Helper.Rand(4.1f, 6f);
 
             explosionScaler = 1;

@@ -80,8 +80,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             isGeometryCollisioned = false;
             
             #region Gears
-            starter = (int)BasicLevelTexture.Humans.Stab8;
-            ender = (int)BasicLevelTexture.Humans.Stab14;
+            starter = (int)BasicLevelTexture.Humans.PoliceBoss_Generator_DynamicLights;
+            ender = (int)BasicLevelTexture.Humans.PoliceBoss_Generator_Porshen;
             countD = ender - starter;
             gears = new List<ShipGears>();
             for (int i = 0; i <= countD; i++)
@@ -152,7 +152,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             #region Effect
             if (counter > 3)
                 counter = 0;
-            starter = (int)BasicLevelTexture.Humans.Red1;
+            starter = (int)BasicLevelTexture.Humans.PoliceBoss_Generator_Dead1;
             rectDamaged = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)starter + counter);
             posDamaged = BasicLevelTexture.GetLastPlacement * Scale;
             effectPos = BasicLevelTexture.additionalPos * Scale;

@@ -74,8 +74,8 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
             faders = new List<Fader>();
             // Common parts
             Gears = new List<ShipGearsHard>();
-            int ID = (int)BasicLevelTexture.Humans.PoliceMiniLauncher1;
-            if (btm) ID = (int)BasicLevelTexture.Humans.PoliceMiniLauncher1p2;
+            int ID = (int)BasicLevelTexture.Humans.PoliceBoss_Rocket_Pad1;
+            if (btm) ID = (int)BasicLevelTexture.Humans.PoliceBoss_Rocket_PadBtm1;
             Scale = Game1.Scaler1600;
             this.btm = btm;
             for (int i = 0; i < 3; ++i)

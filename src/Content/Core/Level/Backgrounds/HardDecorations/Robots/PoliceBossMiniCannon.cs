@@ -42,7 +42,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
             faders = new List<Fader>();
             // Common parts
             Gears = new List<ShipGearsHard>();
-            int ID = (int)BasicLevelTexture.Humans.PoliceMiniCannon1;
+            int ID = (int)BasicLevelTexture.Humans.PoliceBoss_SmallCannon_Lights;
             Scale = Game1.Scaler1600;
             for (int i = 0; i < 3; ++i)
             {

@@ -45,7 +45,7 @@ namespace GameTest.GameObject.Geometries.Robots
             rangeY = -200 * Game1.Scaler1600;
             distance.X = 15 * Game1.Scaler1600;
 
-            int last = (int)BasicLevelTexture.Humans.kleshIyan1;
+            int last = (int)BasicLevelTexture.Humans.kleshMain;
             
             Gears = new List<ShipGearsHard>();
             Scale = Game1.Scaler1600;

@@ -55,7 +55,7 @@ namespace GameTest.GameObject.Player
 
             for (int a = 0; a < s.Length; a++)
             {
-                s[a] = Utlities.BasicLevelTexture.GetPlayer(Utlities.BasicLevelTexture.Player.l11 + a);
+                s[a] = Utlities.BasicLevelTexture.GetPlayer(Utlities.BasicLevelTexture.Player.l1 + a);
 
                 o[a] = Utlities.BasicLevelTexture.GetLastOrigin;
                 p[a] = Utlities.BasicLevelTexture.GetLastPlacement * Game1.Scaler1600 * 0.9f;

@@ -31,7 +31,7 @@ namespace GameTest.GameObject.Geometries.Humans.Decoration
             this.position = position;
             this.rotation = rotation;
             Scale = Game1.Scaler1600 * addScalers;
-            int last = (int)BasicLevelTexture.Humans.vagonN1Hand1;
+            int last = (int)BasicLevelTexture.Humans.vanL1;
 
             Shok = new List<ShipGears>();
             for (int a = 0; a < 2 + 4; a++)

@@ -76,7 +76,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
                     break;
             }
 
-            source = Utlities.BasicLevelTexture.GetHumans(Utlities.BasicLevelTexture.Humans.fighter + debris);
+            source = Utlities.BasicLevelTexture.GetHumans(Utlities.BasicLevelTexture.Humans.IBBtmState1DebirsFly + debris);
             for (int i = 0; i < effects.Count; i++)
             {
                 effects[i].StopDrawCurrentParticles();

@@ -84,7 +84,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
                     break;
             }
 
-            source = Utlities.BasicLevelTexture.GetHumans(Utlities.BasicLevelTexture.Humans.board1+debris);
+            source = Utlities.BasicLevelTexture.GetHumans(Utlities.BasicLevelTexture.Humans.BigBoardDebris1+debris);
             timeChange = Helper.Rand(4.1f, 6f);
 
             explosionScaler = 1f;
