@@ -20,6 +20,7 @@ namespace GameTest.Utlities
         }
 
         const int atlasWidth = 4096;
+        static Regex position = new Regex("pos\\d*$");
         static Regex localRect = new Regex("rect|bound|^g\\d(top|mid|btm)floor[ab](left|mid|right)$");
 
         static AtlasPart[] BuildAtlas(Type enumType)
@@ -53,9 +54,15 @@ namespace GameTest.Utlities
                 rowHeight = Math.Max(rowHeight, size.Y);
                 atlas[root] = main;
 
-                int k = 0, locals = 0, localIndex = 0;
+                int k = 0, locals = 0, lefts = 0, mids = 0;
                 for (int i = start; i <= end; i++)
-                    if (names[i] != null && i != root && localRect.IsMatch(names[i])) locals++;
+                    if (names[i] != null && i != root && localRect.IsMatch(names[i]))
+                    {
+                        locals++;
+                        if (names[i].EndsWith("left")) lefts++;
+                        else if (!names[i].EndsWith("right")) mids++;
+                    }
+                int leftIndex = 0, midIndex = lefts, rightIndex = lefts + mids;
 
                 for (int i = start; i <= end; i++)
                 {
@@ -64,15 +71,19 @@ namespace GameTest.Utlities
                     AtlasPart part = new AtlasPart { root = root };
                     if (localRect.IsMatch(names[i]))
                     {
-                        //прямоугольник столкновений: доля корня по ширине
+                        //прямоугольник столкновений: доля корня по ширине, левые слева, правые справа
                         int w = main.rect.Width / locals;
+                        int slot = names[i].EndsWith("left") ? leftIndex++ : names[i].EndsWith("right") ? rightIndex++ : midIndex++;
                         part.local = true;
-                        part.rect = new Rectangle(w * localIndex++, main.rect.Height / 8, w, main.rect.Height * 3 / 4);
+                        part.rect = new Rectangle(w * slot, main.rect.Height / 8, w, main.rect.Height * 3 / 4);
                     }
                     else
                     {
                         Point p = PartSize(names[i], main.rect);
-                        int offX = k * 37 % Math.Max(1, main.rect.Width - p.X);
+                        int room = Math.Max(1, main.rect.Width - p.X);
+                        int offX = k * 37 % room;
+                        if (names[i].EndsWith("left")) offX /= 2;
+                        else if (names[i].EndsWith("right")) offX = room - offX / 2;
                         int offY = k * 23 % Math.Max(1, main.rect.Height - p.Y);
                         part.rect = new Rectangle(main.rect.X + offX, main.rect.Y + offY, p.X, p.Y);
                     }
@@ -103,7 +114,7 @@ namespace GameTest.Utlities
             int d = 2;
             if (IsDebris(name)) d = 3;
             else if (IsGlow(name)) d = 4;
-            else if (name.EndsWith("pos") || name.Contains("pos") && name.Contains("box")) return new Point(4, 4);
+            else if (position.IsMatch(name)) return new Point(4, 4);
             return new Point(Math.Max(4, main.Width / d), Math.Max(4, main.Height / d));
         }
 
