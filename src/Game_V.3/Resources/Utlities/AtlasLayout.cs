@@ -16,6 +16,7 @@ namespace GameTest.Utlities
             public int root;
             public Rectangle rect;
             public Vector2 placement;
+            public Vector2 slide;
             public bool local;
         }
 
@@ -41,55 +42,79 @@ namespace GameTest.Utlities
                 string key = Key(names[start]);
                 while (end + 1 <= max && (names[end + 1] == null || Key(names[end + 1]) == key)) end++;
 
-                int root = start;
+                //корни - элементы с "main"; часть принадлежит корню с самым длинным общим началом имени (до "main"),
+                //иначе самому короткому корню детали, а без корней - первому элементу
+                int first = start;
                 for (int i = start; i <= end; i++)
-                    if (names[i] != null && names[i].Contains("main") && (!names[root].Contains("main") || names[i].Length < names[root].Length))
-                        root = i;
-
-                //корень: ряд на атласе
-                Point size = RootSize(names[root]);
-                if (x + size.X > atlasWidth) { x = 0; y += rowHeight + 2; rowHeight = 0; }
-                AtlasPart main = new AtlasPart { root = root, rect = new Rectangle(x + 1, y + 1, size.X, size.Y) };
-                x += size.X + 2;
-                rowHeight = Math.Max(rowHeight, size.Y);
-                atlas[root] = main;
-
-                int k = 0, locals = 0, lefts = 0, mids = 0;
-                for (int i = start; i <= end; i++)
-                    if (names[i] != null && i != root && localRect.IsMatch(names[i]))
-                    {
-                        locals++;
-                        if (names[i].EndsWith("left")) lefts++;
-                        else if (!names[i].EndsWith("right")) mids++;
-                    }
-                int leftIndex = 0, midIndex = lefts, rightIndex = lefts + mids;
-
+                    if (names[i] != null && names[i].Contains("main") && (!names[first].Contains("main") || names[i].Length < names[first].Length))
+                        first = i;
+                int[] rootOf = new int[end - start + 1];
                 for (int i = start; i <= end; i++)
                 {
-                    if (names[i] == null || i == root) continue;
-                    k++;
-                    AtlasPart part = new AtlasPart { root = root };
-                    if (localRect.IsMatch(names[i]))
+                    int best = first, bestLength = -1;
+                    if (names[i] != null && names[i].Contains("main")) best = i;
+                    else if (names[i] != null)
+                        for (int j = start; j <= end; j++)
+                        {
+                            if (names[j] == null || !names[j].Contains("main")) continue;
+                            string prefix = names[j].Substring(0, names[j].IndexOf("main"));
+                            if (prefix.Length > bestLength && names[i].StartsWith(prefix)) { best = j; bestLength = prefix.Length; }
+                        }
+                    rootOf[i - start] = best;
+                }
+
+                for (int root = start; root <= end; root++)
+                {
+                    if (names[root] == null || rootOf[root - start] != root) continue;
+
+                    //корень: ряд на атласе
+                    Point size = RootSize(names[root]);
+                    if (x + size.X > atlasWidth) { x = 0; y += rowHeight + 2; rowHeight = 0; }
+                    AtlasPart main = new AtlasPart { root = root, rect = new Rectangle(x + 1, y + 1, size.X, size.Y) };
+                    x += size.X + 2;
+                    rowHeight = Math.Max(rowHeight, size.Y);
+                    atlas[root] = main;
+
+                    int k = 0, locals = 0, lefts = 0, mids = 0;
+                    for (int i = start; i <= end; i++)
+                        if (names[i] != null && i != root && rootOf[i - start] == root && localRect.IsMatch(names[i]))
+                        {
+                            locals++;
+                            if (names[i].EndsWith("left")) lefts++;
+                            else if (!names[i].EndsWith("right")) mids++;
+                        }
+                    int leftIndex = 0, midIndex = lefts, rightIndex = lefts + mids;
+
+                    for (int i = start; i <= end; i++)
                     {
-                        //прямоугольник столкновений: доля корня по ширине, левые слева, правые справа
-                        int w = main.rect.Width / locals;
-                        int slot = names[i].EndsWith("left") ? leftIndex++ : names[i].EndsWith("right") ? rightIndex++ : midIndex++;
-                        part.local = true;
-                        part.rect = new Rectangle(w * slot, main.rect.Height / 8, w, main.rect.Height * 3 / 4);
+                        if (names[i] == null || i == root || rootOf[i - start] != root) continue;
+                        k++;
+                        AtlasPart part = new AtlasPart { root = root };
+                        if (localRect.IsMatch(names[i]))
+                        {
+                            //прямоугольник столкновений: доля корня по ширине, левые слева, правые справа
+                            int w = main.rect.Width / locals;
+                            int slot = names[i].EndsWith("left") ? leftIndex++ : names[i].EndsWith("right") ? rightIndex++ : midIndex++;
+                            part.local = true;
+                            part.rect = new Rectangle(w * slot, main.rect.Height / 8, w, main.rect.Height * 3 / 4);
+                            part.placement = new Vector2(main.rect.X + part.rect.X, main.rect.Y + part.rect.Y);
+                        }
+                        else
+                        {
+                            //часть лежит внутри корня: левые в левой половине, правые в правой
+                            Point p = PartSize(names[i], main.rect);
+                            int room = Math.Max(1, main.rect.Width - p.X);
+                            int offX = k * 37 % room;
+                            if (names[i].EndsWith("left")) offX /= 2;
+                            else if (names[i].EndsWith("right")) offX = room - offX / 2;
+                            int offY = names[i].Contains("slider") ? 0 : k * 23 % Math.Max(1, main.rect.Height - p.Y);
+                            part.rect = new Rectangle(main.rect.X + offX, main.rect.Y + offY, p.X, p.Y);
+                            part.placement = new Vector2(part.rect.X, part.rect.Y);
+                            //ползунок ходит от верха корня до низа (GetMaxPosition)
+                            if (names[i].Contains("slider")) part.slide = new Vector2(0, main.rect.Height - p.Y);
+                        }
+                        atlas[i] = part;
                     }
-                    else
-                    {
-                        Point p = PartSize(names[i], main.rect);
-                        int room = Math.Max(1, main.rect.Width - p.X);
-                        int offX = k * 37 % room;
-                        if (names[i].EndsWith("left")) offX /= 2;
-                        else if (names[i].EndsWith("right")) offX = room - offX / 2;
-                        int offY = k * 23 % Math.Max(1, main.rect.Height - p.Y);
-                        part.rect = new Rectangle(main.rect.X + offX, main.rect.Y + offY, p.X, p.Y);
-                    }
-                    part.placement = part.local ? new Vector2(main.rect.X + part.rect.X, main.rect.Y + part.rect.Y)
-                                                : new Vector2(part.rect.X, part.rect.Y);
-                    atlas[i] = part;
                 }
                 start = end + 1;
             }
@@ -150,6 +175,7 @@ namespace GameTest.Utlities
             rectText.Y--;
             rectText.Width += 2;
             rectText.Height += 2;
+            if (part.slide != Vector2.Zero) maxPosition = placement + part.slide;
             return rectText;
         }
     }
