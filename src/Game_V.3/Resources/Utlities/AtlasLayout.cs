@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -126,8 +127,21 @@ namespace GameTest.Utlities
             return name.Length > 5 ? name.Substring(0, 5) : name;
         }
 
+        //размеры корней, которые показывают вызывающие: их прямоугольники столкновений и освещения должны лечь внутрь
+        static Dictionary<string, Point> callerSizes = new Dictionary<string, Point>
+        {
+            { "platfrom1", new Point(520, 72) },
+            { "repairplatfrom", new Point(540, 120) },
+            { "policeboss_main", new Point(630, 420) },
+            { "tubebuttonmain", new Point(160, 110) },
+            { "tubebuttonmainmirorred", new Point(160, 110) },
+            { "tubeplatfrom", new Point(480, 540) },
+            { "toplamplight", new Point(230, 250) },
+        };
+
         static Point RootSize(string name)
         {
+            if (callerSizes.ContainsKey(name)) return callerSizes[name];
             if (IsDebris(name)) return new Point(64, 48);
             if (IsGlow(name)) return new Point(48, 48);
             if (name.Contains("boss")) return new Point(320, 192);
