@@ -4,14 +4,14 @@ using ParticleSystem.ParticleSys;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     /// <summary>
-    /// Огненные искры повреждения (FireDetails с другими настройками)
+    /// Огненные искры повреждения (ElectroSparkles с другими настройками)
     /// </summary>
-    class DamageSparklesFire : FireDetails
+    class DamageSparklesFire : ElectroSparkles
     {
         public override void InitConstants(int selector)
         {
             base.InitConstants(selector);
-            numberOfParticles *= 0.5f;
+            color = new Color(255, 170, 60);
         }
     }
 }

@@ -4,14 +4,9 @@ using ParticleSystem.ParticleSys;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     /// <summary>
-    /// Огненные детали вверх (FireDetails с другими настройками)
+    /// Огненные детали (FireDetails с другими настройками)
     /// </summary>
     class FireDetailsUp : FireDetails
     {
-        public override void InitConstants(int selector)
-        {
-            base.InitConstants(selector);
-            minSpeed.Y = -System.Math.Abs(minSpeed.Y); maxSpeed.Y = -System.Math.Abs(maxSpeed.Y);
-        }
     }
 }

@@ -4,15 +4,13 @@ using ParticleSystem.ParticleSys;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     /// <summary>
-    /// Горящая деталь как снаряд (FireDetails с другими настройками)
+    /// Горящая деталь как снаряд (FiringPart с другими настройками)
     /// </summary>
-    class FiringPartBullet : FireDetails
+    class FiringPartBullet : FiringPart
     {
-        public override void InitConstants(int selector)
+        public override Rectangle CalculateBoundRect
         {
-            base.InitConstants(selector);
-            numberOfParticles *= 0.5f;
-            minSpeed *= 0.5f; maxSpeed *= 0.5f;
+            get { return new Rectangle((int)(position.X - scale.X / 2), (int)(position.Y - scale.Y / 2), (int)scale.X, (int)scale.Y); }
         }
     }
 }

@@ -4,15 +4,14 @@ using ParticleSystem.ParticleSys;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     /// <summary>
-    /// Горящая деталь, высоко (FireDetails с другими настройками)
+    /// Горящая деталь, высоко (FiringPart с другими настройками)
     /// </summary>
-    class FiringPartBulletHigh : FireDetails
+    class FiringPartBulletHigh : FiringPart
     {
         public override void InitConstants(int selector)
         {
             base.InitConstants(selector);
-            numberOfParticles *= 0.5f;
-            minSpeed.Y = -System.Math.Abs(minSpeed.Y); maxSpeed.Y = -System.Math.Abs(maxSpeed.Y);
+            minLifeTime *= 1.5f; maxLifeTime *= 1.5f;
         }
     }
 }

@@ -4,14 +4,14 @@ using ParticleSystem.ParticleSys;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     /// <summary>
-    /// Горящая деталь, высоко, во все стороны (FireDetailsSphere с другими настройками)
+    /// Горящая деталь, высоко, во все стороны (FiringPart с другими настройками)
     /// </summary>
-    class FiringPartBulletHighSphere : FireDetailsSphere
+    class FiringPartBulletHighSphere : FiringPart
     {
         public override void InitConstants(int selector)
         {
             base.InitConstants(selector);
-            numberOfParticles *= 0.5f;
+            minLifeTime *= 1.5f; maxLifeTime *= 1.5f;
         }
     }
 }

@@ -4,14 +4,15 @@ using ParticleSystem.ParticleSys;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     /// <summary>
-    /// Горящая вращающаяся деталь (FireDetails с другими настройками)
+    /// Горящая вращающаяся деталь в натуральный размер (FiringPart с другими настройками)
     /// </summary>
-    class FiringPartRotationable : FireDetails
+    class FiringPartRotationable : FiringPart
     {
         public override void InitConstants(int selector)
         {
             base.InitConstants(selector);
-            maxRotationSpeed *= 2f; minRotationSpeed *= 2f;
+            minScale = maxScale = scale;
+            minRotationSpeed = maxRotationSpeed = 3f;
         }
     }
 }

@@ -4,9 +4,9 @@ using ParticleSystem.ParticleSys;
 namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 {
     /// <summary>
-    /// Огненный хвост метеора (FireDetails с другими настройками)
+    /// Огненный хвост метеора (FlameHit с другими настройками)
     /// </summary>
-    class MeteorTrail : FireDetails
+    class MeteorTrail : FlameHit
     {
         public override void InitConstants(int selector)
         {
