@@ -65,7 +65,7 @@ namespace GameTest.GameObject.Geometries.Robots
         {
             zombieLeft = true;
             timerLeft = 300;
-            MySystem.RandomDamage.RandomExplosion2RobotsNoShake(position + sliderE, (speed + Level.additionalSpeedVect) * 1000f, 0.9f);
+            ParticleSys.MySystem.RandomDamage.RandomExplosion2RobotsNoShake(position + sliderE, (speed + Level.additionalSpeedVect) * 1000f, 0.9f);
             AudioManager.Play("sfx_explosion_generic_geometry_1");
         }
 

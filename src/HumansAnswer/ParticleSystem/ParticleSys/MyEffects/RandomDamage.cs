@@ -141,7 +141,7 @@ namespace GameTest.ParticleSys.MySystem
             }
         }
 
-        public static void RandomDamageRobots(List<BaseEf> EffectsList, Vector2 pos, Vector2 velocity, float scaler, float percent, int secondEffectLAyer = -1)
+        public static void RandomDamageRobots(List<BaseEf> EffectsList, Vector2 pos, Vector2 velocity, float scaler, float percent = 100, int secondEffectLAyer = -1)
         {
             rnd = Helper.Rand(0,101);
             if (percent - rnd < 0) return;
@@ -215,7 +215,7 @@ namespace GameTest.ParticleSys.MySystem
             
         }
 
-        public static void RandomDamageRobotsFlip(List<BaseEf> EffectsList, Vector2 pos, Vector2 velocity, float scaler, float percent, int secondEffectLAyer = -1)
+        public static void RandomDamageRobotsFlip(List<BaseEf> EffectsList, Vector2 pos, Vector2 velocity, float scaler, float percent = 100, int secondEffectLAyer = -1)
         {
             rnd = Helper.Rand(0, 101);
             if (percent - rnd < 0) return;

@@ -2,6 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 using GameTest.Utlities;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Geometries.Humans.Destructable.Train.van;
 using GameTest.GameObject.Geometries.Humans;
 using GameTest.GameObject.Objects.RandomObjects;

@@ -8,7 +8,7 @@ using GameTest.AudioPlayer;
 using GameTest.Utlities;
 using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Objects;
-using GameTest.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.ParticleSys.MySystem;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots

@@ -118,7 +118,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             isCollisioned= false;
             TurnIntoZombie = true;
-            MySystem.RandomDamage.RandomExplosion2Robots(posMain + slider, speed + Level.additionalSpeedVect * 1000f, 1, true, true, false, false);
+            ParticleSys.MySystem.RandomDamage.RandomExplosion2Robots(posMain + slider, speed + Level.additionalSpeedVect * 1000f, 1, true, true, false, false);
             Game1.scoreManager.CreatePoint(enemyScore, posMain);
             AudioPlayer.AudioManager.Play("sfx_explosion_generic_geometry_1");
         }

@@ -152,8 +152,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             isCollisioned = false;
             TurnIntoZombie = true;
 
-            MySystem.RandomDamage.RandomExplosion2Robots(posMain + slider, Level.additionalSpeedVect * 1000f, 1, true, true, false);
-            MySystem.RandomDamage.RandomExplosion2RobotsNoShakeFireParts(posMain + slider, Level.additionalSpeedVect * 1000f, 1.1f, (int)Helper.Rand(0, 3), false, 180, false);
+            ParticleSys.MySystem.RandomDamage.RandomExplosion2Robots(posMain + slider, Level.additionalSpeedVect * 1000f, 1, true, true, false);
+            ParticleSys.MySystem.RandomDamage.RandomExplosion2RobotsNoShakeFireParts(posMain + slider, Level.additionalSpeedVect * 1000f, 1.1f, (int)Helper.Rand(0, 3), false, 180, false);
 
             Game1.scoreManager.CreatePoint(enemyScore, posMain);
 

@@ -146,8 +146,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             TurnIntoZombie = true;
 
             Game1.PostEffect.shake.CreateShake(0.1f, 2, 0.1f, 1.5f, 4);
-            MySystem.RandomDamage.CreateSetExplosion(MySystem.RandomDamage.SetExsplosion.OrangeRed, posMain + slider, Vector2.Zero, 0.85f, EffectManager.EffectProfile.Robots, 0, true);
-            MySystem.RandomDamage.RandomExplosion2RobotsNoShakeFireParts(posMain + slider, actualSpeed, 1.1f, (int)Helper.Rand(0, 3), false, 0, false);
+            ParticleSys.MySystem.RandomDamage.CreateSetExplosion(ParticleSys.MySystem.RandomDamage.SetExsplosion.OrangeRed, posMain + slider, Vector2.Zero, 0.85f, EffectManager.EffectProfile.Robots, 0, true);
+            ParticleSys.MySystem.RandomDamage.RandomExplosion2RobotsNoShakeFireParts(posMain + slider, actualSpeed, 1.1f, (int)Helper.Rand(0, 3), false, 0, false);
 
             Game1.scoreManager.CreatePoint(enemyScore, posMain);
 

@@ -154,7 +154,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             isCollisioned = false;
             TurnIntoZombie = true;
 
-            MySystem.RandomDamage.RandomExplosion2Robots(posMain + slider, speed + Level.additionalSpeedVect * 1000f, 1, true, true, false);
+            ParticleSys.MySystem.RandomDamage.RandomExplosion2Robots(posMain + slider, speed + Level.additionalSpeedVect * 1000f, 1, true, true, false);
 
             Game1.scoreManager.CreatePoint(enemyScore, posMain);
 

@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Input;
 
 using GameTest.Utlities;
 using GameTest.Core;
-using GameTest.ParticleSys;
+using GameTest.ParticleSys.MySystem;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
 

@@ -7,6 +7,7 @@ using Microsoft.Xna.Framework.Input;
 using GameTest.Utlities;
 using GameTest.Core;
 using GameTest.ParticleSys.MySystem;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObjectManager;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
