@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using GameTest;
 using GameTest.GameObject.Player;
@@ -24,6 +25,11 @@ namespace HumansMustAnswer.Tests
         [Fact]
         public void BuyUpgradeSellAndRefuseWhatCannotBePaid()
         {
+            // как Program.Main: папка настроек с файлом настроек по умолчанию
+            Program.DocumentsPath = Path.Combine(Path.GetTempPath(), "hma_shop_test") + "/";
+            Directory.CreateDirectory(Program.DocumentsPath);
+            SaveLoad.DefaultSettings();
+            SaveLoad.SaveSettings();
             using (var game = new Game1())
             {
                 game.RunOneFrame();
