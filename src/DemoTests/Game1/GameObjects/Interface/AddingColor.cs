@@ -146,10 +146,6 @@ namespace GameTest.GameObject.Interface
                         waitPause -= miliseconds;
             }
         }
-        public void Start(float speed, bool cycle)
-        {
-            Start(speed, cycle, 0, 0);
-        }
         public void Start(float speed, bool cycle, float wait, float waitFaded)
         {
             if (!this.cycle)
