@@ -67,16 +67,16 @@ namespace GameTest.PostEfectSystem.PostEffects
                     {
                         if (this.maximal < this.Shakes[i].power)
                         {
-                            this.maximal = this.Shakes[i].power;
+                            this.maximal = (float)this.Shakes[i].power;
                         }
                         if (this.power <= this.maximumD)
                         {
-                            this.power += this.Shakes[i].power;
+                            this.power += (float)this.Shakes[i].power;
                             continue;
                         }
                         if (this.Shakes[i].power > this.maximumD)
                         {
-                            this.power += this.Shakes[i].power;
+                            this.power += (float)this.Shakes[i].power;
                         }
                     }
                 }
