@@ -62,7 +62,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
             faderSlider = new GameTest.GameObject.Interface.FaderS();
 
-            cd = Color.White;
+            color = Color.White;
 
             isTurnZombie = true;
             isGeometryCollisioned = false;
@@ -121,11 +121,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         {
             if (!DrawZombie)
             {
-                spriteBatch.Draw(texture, posPumper, sourcePumper, cd, 0, originMain, Scale, SpriteEffects.None, 0);
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posPumper, sourcePumper, color, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.None, 0);
             }
             else
-                spriteBatch.Draw(texture, posMain, sourceMain, cd, 0, originMain, Scale, SpriteEffects.None, 0);
+                spriteBatch.Draw(texture, posMain, sourceMain, color, 0, originMain, Scale, SpriteEffects.None, 0);
 
             Enemy.listOfDrawFlash[0].Init(texture, posPumper, sourcePumper, 0, Scale, originMain, SpriteEffects.None);
             Enemy.listOfDrawFlash[1].Init(texture, posMain, sourceMain, 0, Scale, originMain, SpriteEffects.None);
@@ -146,8 +146,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             TurnIntoZombie = true;
 
             Game1.PostEffect.shake.CreateShake(0.1f, 2, 0.1f, 1.5f, 4);
-            MySystem.RandomDamage.CreateSetExplosion(MySystem.RandomDamage.SetExsplosion.OrangeRed, posMain + slider, Vector2.Zero, 0.85f, EffectManager.EffectProfile.Robots, 0, true);
-            MySystem.RandomDamage.RandomExplosion2RobotsNoShakeFireParts(posMain + slider, actualSpeed, 1.1f, (int)Helper.Rand(0, 3), false, 0, false);
+            ParticleSys.MySystem.RandomDamage.CreateSetExplosion(ParticleSys.MySystem.RandomDamage.SetExsplosion.OrangeRed, posMain + slider, Vector2.Zero, 0.85f, EffectManager.EffectProfile.Robots, 0, true);
+            ParticleSys.MySystem.RandomDamage.RandomExplosion2RobotsNoShakeFireParts(posMain + slider, actualSpeed, 1.1f, (int)Helper.Rand(0, 3), false, 0, false);
 
             Game1.scoreManager.CreatePoint(enemyScore, posMain);
 

@@ -1,10 +1,12 @@
 using GameTest.AudioPlayer;
 using GameTest.Core;
 using GameTest.GameObject.Geometries.Humans.Destructable.Train.van;
+using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Interface;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 using ParticleSystem.ParticleSys;
+using GameTest.GameObject.Geometries.Robots;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
