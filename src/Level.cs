@@ -2757,13 +2757,13 @@ namespace GameTest.Core
 
 		public  void SeekInitialize()
 		{
-			for (int i = 0; i < bulletManager.SpiteBullets.Count; i++)
+			for (int i = 0; i < bulletManager.CBullets.Count; i++)
 			{
-				if (bulletManager.SpiteBullets[i].Owner == Game1.Ownership.Player)
+				if (bulletManager.CBullets[i].Owner == Game1.Ownership.Player)
 				{
-					if (bulletManager.SpiteBullets[i] is HomingMissile)
+					if (bulletManager.CBullets[i] is HomingMissile)
 					{
-						HomingMissile rocket = (HomingMissile)bulletManager.SpiteBullets[i];
+						HomingMissile rocket = (HomingMissile)bulletManager.CBullets[i];
 						if (!rocket.LockOn)
 						{
 							rocket.FindTarget( enemyManager.Enemies );

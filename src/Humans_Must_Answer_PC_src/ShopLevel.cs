@@ -501,13 +501,13 @@ namespace GameTest.Core
 
         public void SeekInitialize()
         {
-            for (int i = 0; i < bulletManager.SpiteBullets.Count; i++)
+            for (int i = 0; i < bulletManager.CBullets.Count; i++)
             {
-                if (bulletManager.SpiteBullets[i].Owner == Game1.Ownership.Player)
+                if (bulletManager.CBullets[i].Owner == Game1.Ownership.Player)
                 {
-                    if (bulletManager.SpiteBullets[i] is GameObject.Bullets.HomingMissile)
+                    if (bulletManager.CBullets[i] is GameObject.Bullets.HomingMissile)
                     {
-                        GameObject.Bullets.HomingMissile temp = (GameObject.Bullets.HomingMissile)bulletManager.SpiteBullets[i];
+                        GameObject.Bullets.HomingMissile temp = (GameObject.Bullets.HomingMissile)bulletManager.CBullets[i];
                         if (!temp.LockOn)
                         {
                             temp.FindTarget(enemyManager.Enemies);

@@ -109,7 +109,7 @@ namespace GameTest.Utlities
         {
             return value < max && value >= min;
         }
-        public static Rectangle FixRect1600(Rectangle rect)
+        public static Rectangle FixRect1600(this Rectangle rect)
         {
             return (new Rectangle((int)(rect.X * Game1.Scaler1600), (int)(rect.Y * Game1.Scaler1600), (int)(rect.Width * Game1.Scaler1600), (int)(rect.Height * Game1.Scaler1600)));
         }
@@ -132,7 +132,7 @@ namespace GameTest.Utlities
         {
             return (int)(Y * Game1.FRY);
         }
-        public static float FixX(float X)
+        public static float FixX(this float X)
         {
             return (X * Game1.FRY);
         }
@@ -251,11 +251,11 @@ namespace GameTest.Utlities
         {
             return (value*scalery);
         }
-        public static float TrueResolutionFix(float value) 
+        public static float TrueResolutionFix(this float value) 
         {
             return (value * scalerx);
         }
-        public static int TrueResolutionFixInt(float value) 
+        public static int TrueResolutionFixInt(this float value) 
         {
             return (int)(value * scalerx);
         }
@@ -264,7 +264,7 @@ namespace GameTest.Utlities
             return (value/scalerx);
         }
 
-        public static Vector2 TRueResolutionFixVect(Vector2 vect) 
+        public static Vector2 TRueResolutionFixVect(this Vector2 vect) 
         {
             return (new Vector2(vect.X * scalerx, vect.Y * scalery));
         }
@@ -302,7 +302,7 @@ namespace GameTest.Utlities
         /// </summary>
         /// <param name="vect"></param>
         /// <returns></returns>
-        public static Vector2 ResolutionFix(Vector2 vect)
+        public static Vector2 ResolutionFix(this Vector2 vect)
         {
             return new Vector2(vect.X * Game1.FRY, vect.Y * Game1.FRY);
         }
@@ -311,7 +311,7 @@ namespace GameTest.Utlities
         /// </summary>
         /// <param name="r"></param>
         /// <returns></returns>
-        public static Rectangle FixRectFlick(Rectangle r)
+        public static Rectangle FixRectFlick(this Rectangle r)
         {
             r.X = r.X - 1;
             r.Y = r.Y - 1;
@@ -324,7 +324,7 @@ namespace GameTest.Utlities
         /// </summary>
         /// <param name="r"></param>
         /// <returns></returns>
-        public static Rectangle FixFlickRect(Rectangle r)
+        public static Rectangle FixFlickRect(this Rectangle r)
         {
             r.X = r.X - 1;
             r.Y = r.Y - 1;
