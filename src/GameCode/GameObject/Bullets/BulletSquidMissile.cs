@@ -7,13 +7,13 @@ using GameTest.GameObject.Interface;
 
 namespace GameTest.GameObject.Bullets
 {
-    class SquidMissile : Bullet
+    class SimpleMissile : Bullet
     {
         private Texture2D texture;
 
         private float rotation;
 
-        public SquidMissile(ContentManager content, Vector2 position, Vector2 speed, Vector2 acceleration, float scale, Game1.Ownership owner, float damage, int weaponLvl) :
+        public SimpleMissile(ContentManager content, Vector2 position, Vector2 speed, Vector2 acceleration, float scale, Game1.Ownership owner, float damage, int weaponLvl) :
             base(position, speed, acceleration, scale, owner, damage, weaponLvl)
         {
             this.texture = content.Load<Texture2D>("Sprites/Bullets/squidmissile");
