@@ -354,8 +354,10 @@ def main():
 
     for n in LEVELS:
         for rel in ('Levels/RobotLevels/%d.txt', 'Levels/Decorations/%d.txt', 'Levels/LevelGeometry/%d_geom.txt'):
-            write(rel % n, '')
-    write('Levels/Dialogs/Dialogs.txt', '')
+            if not os.path.exists(os.path.join(ROOT, rel % n)):  # готовые уровни не затираются
+                write(rel % n, '')
+    if not os.path.exists(os.path.join(ROOT, 'Levels/Dialogs/Dialogs.txt')):
+        write('Levels/Dialogs/Dialogs.txt', '')
 
     write('Audio/endofspace.xgs', xgs())
     write('Audio/Sound Bank.xsb', xsb(cue_names(), 'Wave Bank'))
