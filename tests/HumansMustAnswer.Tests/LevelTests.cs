@@ -1,0 +1,110 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using GameTest;
+using GameTest.Core;
+using GameTest.GameObject.Enemy;
+using GameTest.GameObject.Enemy.GalaxyShips.Robots;
+using GameTest.GameObject.Enemy.SupportEnemy;
+using GameTest.GameObject.Player;
+using GameTest.GameObjectManager;
+using Xunit;
+
+namespace HumansMustAnswer.Tests
+{
+    // Уровень 0, как его грузит ActionScene: сценарий Content/Levels/RobotLevels/0.txt,
+    // декорации Decorations/0.txt, геометрия LevelGeometry/0_geom.txt
+    public class LevelTests
+    {
+        static readonly GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
+
+        static ActionScene Load(Game1 game)
+        {
+            game.RunOneFrame();
+            PlayerVariables.currentLvl = 0;
+            Level.invul = false;
+            var scene = new ActionScene(game);
+            scene.LoadLevel(0);
+            return scene;
+        }
+
+        static IList Loaded(string name)
+        {
+            return (IList)typeof(EnemyManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Level.StaticEnemyManager);
+        }
+
+        [Fact]
+        public void ScriptIsParsedIntoEnemiesAndGeometry()
+        {
+            using (var game = new Game1())
+            {
+                Load(game);
+                var enemies = Loaded("loadedEnemies").Cast<Enemy>().ToList();
+                Assert.Equal(6, enemies.OfType<DroidA>().Count());
+                Assert.Equal(3, enemies.OfType<DroidB>().Count());
+                Assert.IsType<InfoSystemShip>(enemies.Last());
+                Assert.Equal(2, Loaded("loadedGeometries").OfType<GeometryShip>().Count());
+            }
+        }
+
+        [Fact]
+        public void PlayerBulletTakesEnemyHealthAndKillsIt()
+        {
+            using (var game = new Game1())
+            {
+                var scene = Load(game);
+                var droid = new DroidA(Level.StaticBulletManager, new Vector2(700, 300), Vector2.Zero, 0, false, 1, 0, 0);
+                Level.StaticEnemyManager.enemies.Add(droid);
+                scene.Update(frame);
+                float health = droid.Health;
+
+                Level.StaticBulletManager.SimpleBullet(droid.Center, Vector2.Zero, Vector2.Zero, Game1.SCALE, Game1.Ownership.Player, 4f, 1);
+                scene.Update(frame);
+                Assert.True(droid.Health < health);
+
+                for (int i = 0; i < 10 && droid.IsAlive; i++)
+                {
+                    Level.StaticBulletManager.SimpleBullet(droid.Center, Vector2.Zero, Vector2.Zero, Game1.SCALE, Game1.Ownership.Player, 4f, 1);
+                    scene.Update(frame);
+                }
+                Assert.False(droid.IsAlive);
+                Assert.DoesNotContain(droid, Level.StaticEnemyManager.Enemies);
+            }
+        }
+
+        [Fact]
+        public void LevelIsWonWhenItsEnemiesAreGone()
+        {
+            using (var game = new Game1())
+            {
+                var scene = Load(game);
+                Level.invul = true; // столкновения с геометрией не мешают дойти до конца
+                for (int i = 0; i < 3000 && scene.LevelState == 0; i++)
+                {
+                    foreach (var e in Level.StaticEnemyManager.Enemies.ToList())
+                        if (e.GetType().Namespace != typeof(InfoSystemShip).Namespace) e.Die();
+                    scene.Update(frame);
+                }
+                Level.invul = false;
+                Assert.Equal(1, scene.LevelState);
+            }
+        }
+
+        [Fact]
+        public void LevelIsLostWhenThePlayerDies()
+        {
+            using (var game = new Game1())
+            {
+                var scene = Load(game);
+                for (int i = 0; i < 3000 && scene.LevelState == 0; i++)
+                {
+                    Level.playerCopy.Hit(1000f, Game1.DamageType.Kinetic);
+                    scene.Update(frame);
+                }
+                Assert.Equal(2, scene.LevelState);
+            }
+        }
+    }
+}
