@@ -127,6 +127,8 @@ namespace ParticleSystem.ParticleSys
                 switch ((EffectManager.Effects)(i))
                 {
                     //Bullets
+                    case (EffectManager.Effects.LaserScroll):
+                        break;
                     case (EffectManager.Effects.Hellfireball) :
                         break;
                     case (EffectManager.Effects.Mine):
