@@ -128,6 +128,8 @@ namespace ParticleSystem.ParticleSys
                 {
                     //Bullets
                     case (EffectManager.Effects.LaserScroll):
+                    case (EffectManager.Effects.LaserTransportation):
+                    case (EffectManager.Effects.MagnetLaser):
                         break;
                     case (EffectManager.Effects.Hellfireball) :
                         break;
