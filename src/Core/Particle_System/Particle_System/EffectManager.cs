@@ -128,7 +128,7 @@ namespace ParticleSystem.ParticleSys
                 {
                     //Bullets
                     case (EffectManager.Effects.LaserScroll):
-                    case (EffectManager.Effects.LaserTransportation):
+                    case (EffectManager.Effects.LaserTransportaion):
                     case (EffectManager.Effects.MagnetLaser):
                         break;
                     case (EffectManager.Effects.Hellfireball) :
