@@ -109,7 +109,7 @@ namespace GameTest.Utlities
         {
             return value < max && value >= min;
         }
-        public static Rectangle FixRect1600(Rectangle rect)
+        public static Rectangle FixRect1600(this Rectangle rect)
         {
             return (new Rectangle((int)(rect.X * Game1.Scaler1600), (int)(rect.Y * Game1.Scaler1600), (int)(rect.Width * Game1.Scaler1600), (int)(rect.Height * Game1.Scaler1600)));
         }
@@ -324,7 +324,7 @@ namespace GameTest.Utlities
         /// </summary>
         /// <param name="r"></param>
         /// <returns></returns>
-        public static Rectangle FixFlickRect(Rectangle r)
+        public static Rectangle FixFlickRect(this Rectangle r)
         {
             r.X = r.X - 1;
             r.Y = r.Y - 1;
