@@ -311,7 +311,7 @@ namespace GameTest.Utlities
         /// </summary>
         /// <param name="r"></param>
         /// <returns></returns>
-        public static Rectangle FixRectFlick(Rectangle r)
+        public static Rectangle FixRectFlick(this Rectangle r)
         {
             r.X = r.X - 1;
             r.Y = r.Y - 1;

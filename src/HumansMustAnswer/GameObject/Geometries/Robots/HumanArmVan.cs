@@ -2,11 +2,13 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using GameTest.Core;
 using GameTest.Utlities;
+using ParticleSystem.ParticleSys;
 using GameTest.GameObject.Geometries.Humans.Destructable.Train.van;
 using GameTest.GameObject.Geometries.Humans;
 using GameTest.GameObject.Objects.RandomObjects;
 using GameTest.GameObject.Objects.RandomObjects.RobotDebris;
 using GameTest.GameObject.Interface;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Geometries.Robots
 {

@@ -8,8 +8,9 @@ using GameTest.AudioPlayer;
 using GameTest.Utlities;
 using GameTest.GameObject.Weapons;
 using GameTest.GameObject.Objects;
-using GameTest.ParticleSys;
+using ParticleSystem.ParticleSys;
 using GameTest.ParticleSys.MySystem;
+using ParticleSystem.ParticleSys;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 {

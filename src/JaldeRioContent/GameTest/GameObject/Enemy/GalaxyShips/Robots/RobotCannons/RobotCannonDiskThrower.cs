@@ -5,9 +5,10 @@ using Microsoft.Xna.Framework.Input;
 
 using GameTest.Utlities;
 using GameTest.Core;
-using GameTest.ParticleSys;
+using GameTest.ParticleSys.MySystem;
 using GameTest.GameObjectManager;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
+using GameTest.ParticleSys.MySystem;
 
 namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 {
