@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
@@ -20,9 +21,21 @@ namespace HumansMustAnswer.Tests
     {
         static readonly GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
 
-        static ActionScene Load(Game1 game)
+        // одна игра на все тесты класса: звук OpenAL поднимается в процессе один раз
+        static Game1 game;
+
+        static ActionScene Load()
         {
-            game.RunOneFrame();
+            if (game == null)
+            {
+                // настройки, как их создаёт Program.Main при первом запуске
+                Program.DocumentsPath = Path.Combine(Path.GetTempPath(), "hma-level-tests") + "/";
+                Directory.CreateDirectory(Program.DocumentsPath);
+                SaveLoad.DefaultSettings();
+                SaveLoad.SaveSettings();
+                game = new Game1();
+                game.RunOneFrame();
+            }
             PlayerVariables.currentLvl = 0;
             Level.invul = false;
             var scene = new ActionScene(game);
@@ -38,73 +51,61 @@ namespace HumansMustAnswer.Tests
         [Fact]
         public void ScriptIsParsedIntoEnemiesAndGeometry()
         {
-            using (var game = new Game1())
-            {
-                Load(game);
-                var enemies = Loaded("loadedEnemies").Cast<Enemy>().ToList();
-                Assert.Equal(6, enemies.OfType<DroidA>().Count());
-                Assert.Equal(3, enemies.OfType<DroidB>().Count());
-                Assert.IsType<InfoSystemShip>(enemies.Last());
-                Assert.Equal(2, Loaded("loadedGeometries").OfType<GeometryShip>().Count());
-            }
+            Load();
+            var enemies = Loaded("loadedEnemies").Cast<Enemy>().ToList();
+            Assert.Equal(6, enemies.OfType<DroidA>().Count());
+            Assert.Equal(3, enemies.OfType<DroidB>().Count());
+            Assert.IsType<InfoSystemShip>(enemies.Last());
+            Assert.Equal(2, Loaded("loadedGeometries").OfType<GeometryShip>().Count());
         }
 
         [Fact]
         public void PlayerBulletTakesEnemyHealthAndKillsIt()
         {
-            using (var game = new Game1())
-            {
-                var scene = Load(game);
-                var droid = new DroidA(Level.StaticBulletManager, new Vector2(700, 300), Vector2.Zero, 0, false, 1, 0, 0);
-                Level.StaticEnemyManager.enemies.Add(droid);
-                scene.Update(frame);
-                float health = droid.Health;
+            var scene = Load();
+            var droid = new DroidA(Level.StaticBulletManager, new Vector2(700, 300), Vector2.Zero, 0, false, 1, 0, 0);
+            Level.StaticEnemyManager.enemies.Add(droid);
+            scene.Update(frame);
+            float health = droid.Health;
 
+            Level.StaticBulletManager.SimpleBullet(droid.Center, Vector2.Zero, Vector2.Zero, Game1.SCALE, Game1.Ownership.Player, 4f, 1);
+            scene.Update(frame);
+            Assert.True(droid.Health < health);
+
+            for (int i = 0; i < 10 && droid.IsAlive; i++)
+            {
                 Level.StaticBulletManager.SimpleBullet(droid.Center, Vector2.Zero, Vector2.Zero, Game1.SCALE, Game1.Ownership.Player, 4f, 1);
                 scene.Update(frame);
-                Assert.True(droid.Health < health);
-
-                for (int i = 0; i < 10 && droid.IsAlive; i++)
-                {
-                    Level.StaticBulletManager.SimpleBullet(droid.Center, Vector2.Zero, Vector2.Zero, Game1.SCALE, Game1.Ownership.Player, 4f, 1);
-                    scene.Update(frame);
-                }
-                Assert.False(droid.IsAlive);
-                Assert.DoesNotContain(droid, Level.StaticEnemyManager.Enemies);
             }
+            Assert.False(droid.IsAlive);
+            Assert.DoesNotContain(droid, Level.StaticEnemyManager.Enemies);
         }
 
         [Fact]
         public void LevelIsWonWhenItsEnemiesAreGone()
         {
-            using (var game = new Game1())
+            var scene = Load();
+            Level.invul = true; // столкновения с геометрией не мешают дойти до конца
+            for (int i = 0; i < 3000 && scene.LevelState == 0; i++)
             {
-                var scene = Load(game);
-                Level.invul = true; // столкновения с геометрией не мешают дойти до конца
-                for (int i = 0; i < 3000 && scene.LevelState == 0; i++)
-                {
-                    foreach (var e in Level.StaticEnemyManager.Enemies.ToList())
-                        if (e.GetType().Namespace != typeof(InfoSystemShip).Namespace) e.Die();
-                    scene.Update(frame);
-                }
-                Level.invul = false;
-                Assert.Equal(1, scene.LevelState);
+                foreach (var e in Level.StaticEnemyManager.Enemies.ToList())
+                    if (e.GetType().Namespace != typeof(InfoSystemShip).Namespace) e.Die();
+                scene.Update(frame);
             }
+            Level.invul = false;
+            Assert.Equal(1, scene.LevelState);
         }
 
         [Fact]
         public void LevelIsLostWhenThePlayerDies()
         {
-            using (var game = new Game1())
+            var scene = Load();
+            for (int i = 0; i < 3000 && scene.LevelState == 0; i++)
             {
-                var scene = Load(game);
-                for (int i = 0; i < 3000 && scene.LevelState == 0; i++)
-                {
-                    Level.playerCopy.Hit(1000f, Game1.DamageType.Kinetic);
-                    scene.Update(frame);
-                }
-                Assert.Equal(2, scene.LevelState);
+                Level.playerCopy.Hit(1000f, Game1.DamageType.Kinetic);
+                scene.Update(frame);
             }
+            Assert.Equal(2, scene.LevelState);
         }
     }
 }
