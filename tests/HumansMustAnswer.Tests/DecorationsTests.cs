@@ -15,9 +15,8 @@ namespace HumansMustAnswer.Tests
         [Fact]
         public void DecorationsLinesCreateTheirFieldsAndTheSun()
         {
-            using (var game = new Game1())
+            var game = TestGame.Get();
             {
-                game.RunOneFrame();
                 string file = "R 0 Stars 0 0 0 0 0 100 White 20 60 1\n" +
                               "R 1 StoneMeteorField 0 0 0 0 0 100 White 5 60 1\n" +
                               "S SunRed 5 800 300 0 0 300\n";

@@ -21,21 +21,9 @@ namespace HumansMustAnswer.Tests
     {
         static readonly GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
 
-        // одна игра на все тесты класса: звук OpenAL поднимается в процессе один раз
-        static Game1 game;
-
         static ActionScene Load()
         {
-            if (game == null)
-            {
-                // настройки, как их создаёт Program.Main при первом запуске
-                Program.DocumentsPath = Path.Combine(Path.GetTempPath(), "hma-level-tests") + "/";
-                Directory.CreateDirectory(Program.DocumentsPath);
-                SaveLoad.DefaultSettings();
-                SaveLoad.SaveSettings();
-                game = new Game1();
-                game.RunOneFrame();
-            }
+            var game = TestGame.Get();
             PlayerVariables.currentLvl = 0;
             Level.invul = false;
             var scene = new ActionScene(game);

@@ -25,14 +25,8 @@ namespace HumansMustAnswer.Tests
         [Fact]
         public void BuyUpgradeSellAndRefuseWhatCannotBePaid()
         {
-            // как Program.Main: папка настроек с файлом настроек по умолчанию
-            Program.DocumentsPath = Path.Combine(Path.GetTempPath(), "hma_shop_test") + "/";
-            Directory.CreateDirectory(Program.DocumentsPath);
-            SaveLoad.DefaultSettings();
-            SaveLoad.SaveSettings();
-            using (var game = new Game1())
+            TestGame.Get();
             {
-                game.RunOneFrame();
                 PlayerVariables.money = 1000;
                 PlayerVariables.goldEggs = 30;
                 PlayerVariables.weapon1 = Game1.ItemType.EnergyGun; PlayerVariables.weapon1Lvl = 1;
