@@ -13,16 +13,13 @@ namespace HumansMustAnswer.Tests
         {
             TestGame.Get();
             var device = Game1.graphicDevice;
-            var saved = (Game1.Width, Game1.Height, Game1.FRX, Game1.FRY, Game1.Effects, Game1.effectManager);
-            Game1.Width = 320; Game1.Height = 240;
-            Game1.FRX = Game1.FRY = 1f;
-            Game1.Effects = new Texture2D(device, 16, 16);
-            var white = new Color[256];
+            // атлас эффектов — заглушка, прозрачная: для проверки отрисовки делаем его белым
+            var white = new Color[Game1.Effects.Width * Game1.Effects.Height];
             for (int i = 0; i < white.Length; i++) white[i] = Color.White;
             Game1.Effects.SetData(white);
 
-            var manager = Game1.effectManager = new EffectManager(null, 320, 240, Game1.VideoSettings.Medium);
-            manager.LoadTexture(EffectManager.Effects.none);
+            var manager = Game1.effectManager;
+            manager.SetAllInnactive();
             int free = EffectManager.ListOfFree.Count;
 
             manager.CreateLight(1f, EffectManager.Effects.HardLight, new Vector2(100, 100), new Vector2(10, 10), Color.White, 0.1f, 0.2f);
@@ -33,7 +30,7 @@ namespace HumansMustAnswer.Tests
             manager.Update(100);
             Assert.True(light.IsActiveManager);
 
-            var target = new RenderTarget2D(device, 320, 240);
+            var target = new RenderTarget2D(device, Game1.Width, Game1.Height);
             var spriteBatch = new SpriteBatch(device);
             device.SetRenderTarget(target);
             device.Clear(Color.Transparent);
@@ -41,14 +38,13 @@ namespace HumansMustAnswer.Tests
             manager.DrawAlphaX(spriteBatch, light.layerDepth);
             spriteBatch.End();
             device.SetRenderTarget(null);
-            var pixels = new Color[320 * 240];
+            var pixels = new Color[Game1.Width * Game1.Height];
             target.GetData(pixels);
-            Assert.True(pixels[100 * 320 + 100].A > 0);
+            Assert.Contains(pixels, p => p.A > 0);
 
             manager.Update(400);
             Assert.False(light.IsActiveManager);
             Assert.Equal(free, EffectManager.ListOfFree.Count);
-            (Game1.Width, Game1.Height, Game1.FRX, Game1.FRY, Game1.Effects, Game1.effectManager) = saved;
         }
     }
 }

@@ -24,6 +24,7 @@ namespace HumansMustAnswer.Tests
         static ActionScene Load()
         {
             var game = TestGame.Get();
+            PlayerVariables.Reset();
             PlayerVariables.currentLvl = 0;
             Level.invul = false;
             var scene = new ActionScene(game);
