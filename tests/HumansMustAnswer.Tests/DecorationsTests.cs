@@ -15,6 +15,11 @@ namespace HumansMustAnswer.Tests
         [Fact]
         public void DecorationsLinesCreateTheirFieldsAndTheSun()
         {
+            // как Program.Main: папка настроек с файлом настроек по умолчанию
+            Program.DocumentsPath = Path.Combine(Path.GetTempPath(), "hma_decorations_test") + "/";
+            Directory.CreateDirectory(Program.DocumentsPath);
+            SaveLoad.DefaultSettings();
+            SaveLoad.SaveSettings();
             using (var game = new Game1())
             {
                 game.RunOneFrame();
