@@ -127,6 +127,10 @@ namespace ParticleSystem.ParticleSys
                 switch ((EffectManager.Effects)(i))
                 {
                     //Bullets
+                    case (EffectManager.Effects.LaserScroll):
+                    case (EffectManager.Effects.LaserTransportaion):
+                    case (EffectManager.Effects.MagnetLaser):
+                        break;
                     case (EffectManager.Effects.Hellfireball) :
                         break;
                     case (EffectManager.Effects.Mine):
