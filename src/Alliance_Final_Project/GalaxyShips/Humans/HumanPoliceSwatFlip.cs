@@ -190,7 +190,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, ColorSpeciment, 0.0f, origin, Scale, SpriteEffects.FlipHorizontally, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0.0f, origin, Scale, SpriteEffects.FlipHorizontally, 0);
         }
 
         public override void Die()

@@ -64,19 +64,19 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                 startState = false;
             }
             if (engine!=null)engine.SetParticlesPosition(engineOffset + position);
-            shootTimer += dts;
+            cb += dts;
             offset = speed * dts;
             position += offset;
             boundRect.X = (int)position.X;
             boundRect.Y = (int)position.Y;
             if (IsOnScreen)
             {
-                shootTimer += dts;
-                if (shootTimer > 1.5f)
+                cb += dts;
+                if (cb > 1.5f)
                 {
                     Game1.effectManager.CreateBullet(ParticleSystem.ParticleSys.EffectManager.Effects.PlasmaGunBullet, position + upBulletPos, upBulletSpeed, accelBullet, Game1.Ownership.Enemy, 50f, 10f, 1, Color.CornflowerBlue, 0);
                     Game1.effectManager.CreateBullet(ParticleSystem.ParticleSys.EffectManager.Effects.PlasmaGunBullet, position + downBulletPos, downBulletSpeed, accelBullet, Game1.Ownership.Enemy, 50f, 10f, 1, Color.CornflowerBlue, 0);
-                    shootTimer -= 1.5f;
+                    cb -= 1.5f;
                 }
             }
         }
@@ -107,7 +107,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
         }
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(texture, position, sourceMain, colorr, 0, origin, Scale, SpriteEffects.None, 0);
+            spriteBatch.Draw(texture, position, sourceMain, color, 0, origin, Scale, SpriteEffects.None, 0);
             listOfDrawFlash[0].Init(texture, position, sourceMain, 0, Scale, origin, SpriteEffects.None);
             DrawFlash(1, 0.8f);
         }

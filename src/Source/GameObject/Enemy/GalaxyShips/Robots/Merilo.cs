@@ -46,7 +46,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         }
         public override void Update(float dts, Vector2 playerPosition, Vector2 playerSpeed)
         {
-            countdown += dts;
+            cb += dts;
             Position += Speed * dts;
 
             if (isShielded) shield.Update(Center, dts);

@@ -145,8 +145,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             if (IsOnScreen)
             {
-                countdown += dts;
-                if (countdown > 2.5f && (shootAngle < 0.6f || shootAngle > 5.68f))
+                cb += dts;
+                if (cb > 2.5f && (shootAngle < 0.6f || shootAngle > 5.68f))
                     weapon.Update(dts, GetGunPosition(), gunrotation, playerPosition, true);
                 else
                     weapon.Update(dts, GetGunPosition(), gunrotation, playerPosition, false);

@@ -45,6 +45,7 @@ namespace GameTest.GameObject.Geometries
         public Game1.EnemyScore enemyScore;
         public Game1.BonusType bonustype = Game1.BonusType.None;
         protected float crashDamageKoef = 1f;
+        protected float faderSpeed = 0.0005f, appearTimeVisual = 2000f; // скорость и пауза мигания огней геометрии
 
         protected List<BasicGeometryDecoration> decorationList = new List<BasicGeometryDecoration>();
 

@@ -37,7 +37,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         #endregion
 
         public RobotPlugTank(Vector2 setposition, Vector2 setspeed, bool fixposition, Color tankColor)
-            : base(null, setposition, setspeed, 0f, false)
+            : base(null, setposition, setspeed, 0, false)
         {
             texture = Level.levelShips;
 
