@@ -20,6 +20,7 @@ namespace HumansMustAnswer.Tests
 
             var manager = Game1.effectManager;
             manager.SetAllInnactive();
+            manager.Update(16);
             int free = EffectManager.ListOfFree.Count;
 
             manager.CreateLight(1f, EffectManager.Effects.HardLight, new Vector2(100, 100), new Vector2(10, 10), Color.White, 0.1f, 0.2f);
