@@ -1,4 +1,3 @@
-using System.IO;
 using System.Reflection;
 using GameTest;
 using GameTest.GameObject.Player;
@@ -26,37 +25,35 @@ namespace HumansMustAnswer.Tests
         public void BuyUpgradeSellAndRefuseWhatCannotBePaid()
         {
             TestGame.Get();
-            {
-                PlayerVariables.money = 1000;
-                PlayerVariables.goldEggs = 30;
-                PlayerVariables.weapon1 = Game1.ItemType.EnergyGun; PlayerVariables.weapon1Lvl = 1;
-                PlayerVariables.weapon2 = Game1.ItemType.MachineGun; PlayerVariables.weapon2Lvl = 1;
-                var shop = Game1.shopScene;
-                shop.Show();
+            PlayerVariables.money = 1000;
+            PlayerVariables.goldEggs = 30;
+            PlayerVariables.weapon1 = Game1.ItemType.EnergyGun; PlayerVariables.weapon1Lvl = 1;
+            PlayerVariables.weapon2 = Game1.ItemType.MachineGun; PlayerVariables.weapon2Lvl = 1;
+            var shop = Game1.shopScene;
+            shop.Show();
 
-                Choose(shop, Game1.ItemType.CannonGun);
-                var cannon = ShopScene.CurentList.Find(i => i.type == Game1.ItemType.CannonGun);
-                Press(shop, "Buy");
-                Assert.Equal(Game1.ItemType.CannonGun, PlayerVariables.weapon2);
-                Assert.Equal(1000 - cannon.cost, PlayerVariables.money);
+            Choose(shop, Game1.ItemType.CannonGun);
+            var cannon = ShopScene.CurentList.Find(i => i.type == Game1.ItemType.CannonGun);
+            Press(shop, "Buy");
+            Assert.Equal(Game1.ItemType.CannonGun, PlayerVariables.weapon2);
+            Assert.Equal(1000 - cannon.cost, PlayerVariables.money);
 
-                Press(shop, "Upgrade");
-                Assert.Equal(2, PlayerVariables.weapon2Lvl);
-                Assert.Equal(1000 - cannon.cost - cannon.upgradeCost[1], PlayerVariables.money);
+            Press(shop, "Upgrade");
+            Assert.Equal(2, PlayerVariables.weapon2Lvl);
+            Assert.Equal(1000 - cannon.cost - cannon.upgradeCost[1], PlayerVariables.money);
 
-                Press(shop, "Sell");
-                Assert.Equal(1, PlayerVariables.weapon2Lvl);
-                Press(shop, "Sell");
-                Assert.Equal(Game1.ItemType.None, PlayerVariables.weapon2);
-                Assert.Equal(1000, PlayerVariables.money);
-                Assert.Equal(30, PlayerVariables.goldEggs);
+            Press(shop, "Sell");
+            Assert.Equal(1, PlayerVariables.weapon2Lvl);
+            Press(shop, "Sell");
+            Assert.Equal(Game1.ItemType.None, PlayerVariables.weapon2);
+            Assert.Equal(1000, PlayerVariables.money);
+            Assert.Equal(30, PlayerVariables.goldEggs);
 
-                PlayerVariables.money = 100;
-                Choose(shop, Game1.ItemType.Laser);
-                Press(shop, "Buy");
-                Assert.Equal(Game1.ItemType.EnergyGun, PlayerVariables.weapon1);
-                Assert.Equal(100, PlayerVariables.money);
-            }
+            PlayerVariables.money = 100;
+            Choose(shop, Game1.ItemType.Laser);
+            Press(shop, "Buy");
+            Assert.Equal(Game1.ItemType.EnergyGun, PlayerVariables.weapon1);
+            Assert.Equal(100, PlayerVariables.money);
         }
     }
 }
