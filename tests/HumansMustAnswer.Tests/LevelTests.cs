@@ -25,6 +25,8 @@ namespace HumansMustAnswer.Tests
         {
             var game = TestGame.Get();
             PlayerVariables.currentLvl = 0;
+            PlayerVariables.weapon1 = Game1.ItemType.EnergyGun; PlayerVariables.weapon1Lvl = 1; // оружие новой игры (PlayerVariables.Reset)
+            PlayerVariables.weapon2 = Game1.ItemType.MachineGun; PlayerVariables.weapon2Lvl = 1;
             Level.invul = false;
             var scene = new ActionScene(game);
             scene.LoadLevel(0);
