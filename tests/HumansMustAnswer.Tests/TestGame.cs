@@ -21,6 +21,7 @@ namespace HumansMustAnswer.Tests
                 Directory.CreateDirectory(Program.DocumentsPath);
                 SaveLoad.DefaultSettings();
                 SaveLoad.SaveSettings();
+                Program.SteamObj = ManagedSteam.Steam.Initialize();
                 game = new Game1();
                 game.RunOneFrame();
             }
