@@ -1053,7 +1053,7 @@ namespace GameTest.GameObjectManager
                     
 
                     rotate = Convert.ToByte(enemy[10]);
-                    loadedGeometries.Add(new DroidD(bulletManager, _textureSize, _speed, _spawnCount, false, _timeEmitAfter, _timeEmitPrepare, rotate));
+                    loadedGeometries.Add(new DroidE(bulletManager, _textureSize, _speed, _spawnCount, false, _timeEmitAfter, _timeEmitPrepare, rotate));
                     break;
                 case "DF":
                     _timeEmitAfter = Convert.ToByte(enemy[8]);
