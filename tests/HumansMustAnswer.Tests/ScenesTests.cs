@@ -1,5 +1,6 @@
-using System.IO;
+using System;
 using System.Linq;
+using System.Reflection;
 using GameTest;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -11,13 +12,9 @@ namespace HumansMustAnswer.Tests
     // (DeathScene.Hide запускает угасание, base.Hide — в его Update), потом засыпает
     public class ScenesTests
     {
-        class TestGame : Game1
+        static void Call(Game1 game, string method, params object[] args)
         {
-            public void Show(GameScene scene) { ShowScene(scene); }
-            public void PauseOn() { SceneOnPause(); }
-            public void PauseOff() { SceneOffPause(); }
-            public void DeathOn() { DeathSceneOn(); }
-            public void DeathOff() { DeathSceneOff(); }
+            typeof(Game1).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, args);
         }
 
         static GameScene[] Updating(Game game)
@@ -28,36 +25,32 @@ namespace HumansMustAnswer.Tests
         [Fact]
         public void OnlyTheActiveSceneUpdates()
         {
-            // как Program.Main: папка настроек с файлом настроек по умолчанию
-            Program.DocumentsPath = Path.Combine(Path.GetTempPath(), "hma_scenes_test") + "/";
-            Directory.CreateDirectory(Program.DocumentsPath);
-            SaveLoad.DefaultSettings();
-            SaveLoad.SaveSettings();
-            using (var game = new TestGame())
-            {
-                game.RunOneFrame();
-                var action = game.Components.OfType<ActionScene>().Single();
-                Assert.Equal(new GameScene[] { Game1.startScene }, Updating(game));
+            var game = TestGame.Get();
+            foreach (var scene in game.Components.OfType<GameScene>())
+                scene.Enabled = scene == Game1.activeScene; // сцены, что другие тесты показали мимо Game1
+            var action = game.Components.OfType<ActionScene>().Single();
 
-                game.Show(action);
-                Assert.Equal(new GameScene[] { action }, Updating(game));
+            Call(game, "ShowScene", Game1.startScene);
+            Assert.Equal(new GameScene[] { Game1.startScene }, Updating(game));
 
-                game.PauseOn();
-                Assert.Equal(new GameScene[] { Game1.pauseScene }, Updating(game));
-                game.PauseOff();
-                Assert.Equal(new GameScene[] { action }, Updating(game));
+            Call(game, "ShowScene", action);
+            Assert.Equal(new GameScene[] { action }, Updating(game));
 
-                game.DeathOn();
-                Assert.Equal(new GameScene[] { Game1.deathScene }, Updating(game));
-                game.DeathOff();
-                var frame = new GameTime(System.TimeSpan.Zero, System.TimeSpan.FromMilliseconds(16));
-                for (int i = 0; i < 200 && Game1.deathScene.Enabled; i++)
-                    Game1.deathScene.Update(frame);
-                Assert.Equal(new GameScene[] { action }, Updating(game));
+            Call(game, "SceneOnPause");
+            Assert.Equal(new GameScene[] { Game1.pauseScene }, Updating(game));
+            Call(game, "SceneOffPause");
+            Assert.Equal(new GameScene[] { action }, Updating(game));
 
-                game.Show(Game1.globalMapScene);
-                Assert.Equal(new GameScene[] { Game1.globalMapScene }, Updating(game));
-            }
+            Call(game, "DeathSceneOn");
+            Assert.Equal(new GameScene[] { Game1.deathScene }, Updating(game));
+            Call(game, "DeathSceneOff");
+            var frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
+            for (int i = 0; i < 200 && Game1.deathScene.Enabled; i++)
+                Game1.deathScene.Update(frame);
+            Assert.Equal(new GameScene[] { action }, Updating(game));
+
+            Call(game, "ShowScene", Game1.globalMapScene);
+            Assert.Equal(new GameScene[] { Game1.globalMapScene }, Updating(game));
         }
     }
 }
