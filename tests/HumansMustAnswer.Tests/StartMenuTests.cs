@@ -28,6 +28,8 @@ namespace HumansMustAnswer.Tests
             var game = TestGame.Get();
             if (SaveLoad.isSaveFileExist())
                 File.Delete(Program.DocumentsPath + "/Data/Save.txt");
+            foreach (var scene in game.Components.OfType<GameScene>())
+                scene.Enabled = scene == Game1.activeScene; // сцены, что другие тесты показали мимо Game1
             typeof(Game1).GetMethod("ShowScene", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { Game1.startScene });
             Run(5000);
             return game;
