@@ -26,6 +26,7 @@ namespace HumansMustAnswer.Tests
         static Game1 Start()
         {
             var game = TestGame.Get();
+            Defaults();
             if (SaveLoad.isSaveFileExist())
                 File.Delete(Program.DocumentsPath + "/Data/Save.txt");
             foreach (var scene in game.Components.OfType<GameScene>())
