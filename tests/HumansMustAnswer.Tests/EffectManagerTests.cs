@@ -13,7 +13,7 @@ namespace HumansMustAnswer.Tests
         {
             TestGame.Get();
             var device = Game1.graphicDevice;
-            var saved = (Game1.Width, Game1.Height, Game1.FRX, Game1.FRY, Game1.Effects, Game1.effectManager);
+            var saved = (Game1.Width, Game1.Height, Game1.FRX, Game1.FRY, Game1.Effects, Game1.effectManager, EffectManager.particles, EffectManager.ListOfFree);
             Game1.Width = 320; Game1.Height = 240;
             Game1.FRX = Game1.FRY = 1f;
             Game1.Effects = new Texture2D(device, 16, 16);
@@ -48,7 +48,7 @@ namespace HumansMustAnswer.Tests
             manager.Update(400);
             Assert.False(light.IsActiveManager);
             Assert.Equal(free, EffectManager.ListOfFree.Count);
-            (Game1.Width, Game1.Height, Game1.FRX, Game1.FRY, Game1.Effects, Game1.effectManager) = saved;
+            (Game1.Width, Game1.Height, Game1.FRX, Game1.FRY, Game1.Effects, Game1.effectManager, EffectManager.particles, EffectManager.ListOfFree) = saved;
         }
     }
 }

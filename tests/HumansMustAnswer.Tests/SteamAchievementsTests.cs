@@ -1,26 +1,27 @@
+using GameTest;
+using GameTest.GameObject.Player;
 using Xunit;
 
 namespace HumansMustAnswer.Tests
 {
-    // Пока Achievements не в сборке (ждёт Program и Game1), проверка идёт теми же вызовами,
-    // что делают Achievements.AddAchToSteam, LoadSteamAch и ClearAllAch.
+    // Достижение, как его даёт игра: конец уровня 0 (Achievements.LevelEnd из табло очков) уходит в Steam,
+    // а при следующем запуске (Achievements.LoadSteamAch из Program.Main) возвращается из Steam в список
     public class SteamAchievementsTests
     {
         [Fact]
-        public void AwardedAchievementIsReportedSetUntilCleared()
+        public void LevelEndAwardReachesSteamAndComesBackOnLoad()
         {
-            var steam = ManagedSteam.Steam.Initialize();
-            Assert.False(steam.Stats.GetAchievement("ACH_001_EndLevel0").sender);
+            Program.SteamObj ??= ManagedSteam.Steam.Initialize();
+            Achievements.ClearAllAch();
+            PlayerVariables.currentLvl = 0;
 
-            steam.Stats.SetAchievement("ACH_001_EndLevel0");
-            steam.Stats.StoreStats();
-            Assert.True(steam.Stats.GetAchievement("ACH_001_EndLevel0").sender);
-            Assert.False(steam.Stats.GetAchievement("ACH_011_Sheriff").sender);
+            Achievements.LevelEnd();
+            Assert.True(Program.SteamObj.Stats.GetAchievement("ACH_001_EndLevel0").sender);
+            Assert.False(Program.SteamObj.Stats.GetAchievement("ACH_011_Sheriff").sender);
 
-            steam.Stats.ClearAchievement("ACH_001_EndLevel0");
-            steam.Stats.StoreStats();
-            Assert.False(steam.Stats.GetAchievement("ACH_001_EndLevel0").sender);
-            steam.ReleaseManagedResources();
+            Achievements.LoadSteamAch();
+            Assert.Contains(Achievements.achList, a => a.type == Achievements.AchType.ACH_001_EndLevel0);
+            Assert.False(Achievements.Achive(Achievements.AchType.ACH_001_EndLevel0)); // второй раз не даётся
         }
     }
 }

@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using GameTest;
+using GameTest.Core;
+using GameTest.GameObject.Player;
+using GameTest.LevelManager;
+using Xunit;
+
+namespace HumansMustAnswer.Tests
+{
+    // Карта, магазин, уровень, пауза, смерть и конец уровня — как их проходит игрок: кадры Game1.Update
+    // (его переключение сцен и Update самих сцен), клавиши — в список нажатых клавиш MonoGame, как их кладёт окно SDL
+    public class PlayJobsTests
+    {
+        static readonly GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
+        static readonly MethodInfo update = typeof(Game1).GetMethod("Update", BindingFlags.NonPublic | BindingFlags.Instance);
+        static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        static Game1 game;
+
+        static ActionScene Action => (ActionScene)typeof(Game1).GetField("actionScene", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        // как Program.Main и новая кампания: Steam, список достижений, уровни карты
+        static void Start(int level)
+        {
+            game = TestGame.Get();
+            foreach (var component in game.Components) // сцены, которые другие тесты оставили включёнными
+                if (component is GameScene scene) scene.Enabled = scene.Visible = false;
+            keys.Clear();
+            Mouse.SetPosition(0, 0); // мышь не над пунктами меню
+            Program.SteamObj ??= ManagedSteam.Steam.Initialize();
+            Achievements.LoadSteamAch();
+            LevelInterfaceManager.Init();
+            PlayerVariables.currentLvl = level;
+            PlayerVariables.CheckPoint = 0;
+            Game1.EnableShop = true;
+            Level.invul = false;
+        }
+
+        static void Show(GameScene scene) => typeof(Game1).GetMethod("ShowScene", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { scene });
+
+        static void Run(int frames, Func<bool> until = null)
+        {
+            for (int i = 0; i < frames && (until == null || !until()); i++)
+                update.Invoke(game, new object[] { frame });
+        }
+
+        static void Press(Keys key, int hold = 1)
+        {
+            keys.Add(key);
+            Run(hold);
+            keys.Remove(key);
+            Run(2);
+        }
+
+        // уровень, как его начинает карта для уровня без магазина: загрузка, затем ActionScene
+        static void Play(int level, bool tutorial = false)
+        {
+            Start(level);
+            Level.help1 = !tutorial; // подсказка уровня 2 показывается один раз
+            Show((GameScene)typeof(Game1).GetField("loadingScene", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game));
+            Run(3);
+            Assert.Same(Action, Game1.activeScene);
+        }
+
+        [Fact]
+        public void MapMovesBetweenOpenLevelsOpensThePanelAndTheLogAndGoesBackToTheMenu()
+        {
+            Start(0);
+            LevelInterfaceManager.FindLevel(0).isLevelDone = true;
+            LevelInterfaceManager.FindLevel(0).goldenEggsTakenBonus = 2; // два золотых яйца открывают уровень 2
+            var map = Game1.globalMapScene;
+            Show(map);
+            Run(150);
+
+            Press(Keys.Right);
+            Assert.Equal(2, PlayerVariables.currentLvl);
+            Press(Keys.Enter);
+            Run(60);
+            Assert.Equal(1f, map.Levels[map.choosedLevel].big.playinFader.Alpha);
+
+            Press(Keys.Enter); // уровень ещё не игран: сначала космический журнал
+            Assert.True(map.brif);
+            var buttons = (List<GameTest.GameObject.Shop_Objects.animations.profiles.DefaultButton>)typeof(GlobalMapScene).GetField("Buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(map);
+            buttons[1].Click(); // «太空地图»: назад к карте
+            Assert.False(map.brif);
+
+            Press(Keys.Escape); // закрыть панель уровня
+            Run(30);
+            Press(Keys.Escape); // выйти в главное меню
+            Run(150, () => Game1.activeScene != map);
+            Assert.Same(Game1.startScene, Game1.activeScene);
+        }
+
+        [Fact]
+        public void ShopOpensFromTheMapAndStartsTheLevel()
+        {
+            Start(2);
+            LevelInterfaceManager.FindLevel(0).isLevelDone = true;
+            LevelInterfaceManager.FindLevel(0).goldenEggsTakenBonus = 2;
+            LevelInterfaceManager.FindLevel(2).isLevelPlayed = true; // журнал уже читан
+            Show(Game1.globalMapScene);
+            Run(150);
+            Press(Keys.Enter);
+            Run(60);
+            Press(Keys.Enter); // «开始关卡»
+            Run(300, () => Game1.activeScene == Game1.shopScene);
+            Assert.Same(Game1.shopScene, Game1.activeScene);
+
+            Run(300); // двери магазина открываются
+            Press(Keys.Enter);
+            Run(400, () => Game1.activeScene == Action);
+            Assert.Same(Action, Game1.activeScene);
+            Assert.Equal(2, PlayerVariables.currentLvl);
+        }
+
+        [Fact]
+        public void PlayerMovesFiresScoresOnTheHudAndTheTutorialPausesTheLevel()
+        {
+            Play(2, true);
+            Run(30);
+            var player = Level.playerCopy;
+            float y = player.position.Y;
+            keys.Add(Controls.UP);
+            Run(20);
+            keys.Remove(Controls.UP);
+            Assert.True(player.position.Y < y);
+
+            var droid = new GameTest.GameObject.Enemy.GalaxyShips.Robots.DroidA(Level.StaticBulletManager, Vector2.Zero, Vector2.Zero, 0, false, 1, 0, 0);
+            droid = new GameTest.GameObject.Enemy.GalaxyShips.Robots.DroidA(Level.StaticBulletManager, player.GetCannonPos() + new Vector2(250, 0) - droid.Center, Vector2.Zero, 0, false, 1, 0, 0);
+            Level.StaticEnemyManager.enemies.Add(droid);
+            float score = Game1.interFaceManager.GlobalScore;
+            for (int i = 0; i < 10 && droid.IsAlive; i++)
+            {
+                Press(Controls.EWeapon, 20);
+                Run(40);
+            }
+            Assert.False(droid.IsAlive);
+            Run(60);
+            Assert.True(Game1.interFaceManager.GlobalScore > score);
+
+            Run(400, () => Game1.PostEffect.help.Birth); // подсказка обучения ставит уровень на паузу
+            Run(2);
+            Assert.False(Level.IsUpdatable);
+            Run(70);
+            Press(Keys.Space);
+            Assert.True(Level.IsUpdatable);
+        }
+
+        [Fact]
+        public void PauseResumesChangesTheMusicSliderAndLeavesForTheMapAfterConfirming()
+        {
+            Play(2);
+            Run(30);
+            Press(Keys.Escape);
+            Assert.Same(Game1.pauseScene, Game1.activeScene);
+            Run(10);
+            Press(Keys.Enter); // «继续»
+            Run(100, () => Game1.activeScene == Action);
+            Assert.Same(Action, Game1.activeScene);
+
+            Press(Keys.Escape);
+            Run(10);
+            for (int i = 0; i < 4; i++) Press(Keys.Down);
+            Press(Keys.Enter); // «选项»
+            int music = Game1.MusicVolume;
+            Press(Keys.Right);
+            Assert.Equal(music + 1, Game1.MusicVolume);
+            Press(Keys.Escape);
+
+            for (int i = 0; i < 3; i++) Press(Keys.Down);
+            Press(Keys.Enter); // «返回地图», потом подтверждение
+            Assert.Same(Game1.pauseScene, Game1.activeScene);
+            Press(Keys.Up);
+            Press(Keys.Enter); // «是»
+            Run(200, () => Game1.activeScene != Game1.pauseScene);
+            Assert.Same(Game1.globalMapScene, Game1.activeScene);
+        }
+
+        [Fact]
+        public void DeathRestartsTheLevelFromTheCheckpoint()
+        {
+            Play(2);
+            Run(30);
+            Level.lastLevel.SaveCP(); // так контрольная точка запоминает уровень, когда игрок её пересекает
+            PlayerVariables.CheckPoint = 1;
+            var before = Level.lastLevel;
+            Run(600, () =>
+            {
+                if (Game1.activeScene == Action) Level.playerCopy.Hit(1000f, Game1.DamageType.Kinetic);
+                return Game1.activeScene == Game1.deathScene;
+            });
+            Assert.Same(Game1.deathScene, Game1.activeScene);
+            Run(10);
+            Press(Keys.Enter); // «重新开始»
+            Run(100, () => Game1.activeScene == Action);
+            Assert.Same(Action, Game1.activeScene);
+            Assert.NotSame(before, Level.lastLevel);
+            Assert.Equal(1, PlayerVariables.CheckPoint);
+        }
+
+        [Fact]
+        public void WonLevelTalliesTheScoreBoardPaysOpensTheNextLevelAndSaves()
+        {
+            Play(0);
+            var level0 = LevelInterfaceManager.FindLevel(0);
+            Game1.globalMapScene.choosedLevel = LevelInterfaceManager.UILevels.IndexOf(level0);
+            string save = Program.DocumentsPath + "/Data/Save.txt";
+            File.Delete(save);
+            int money = PlayerVariables.money;
+            GameTest.GameObjectManager.ScoreSpellManager.levelScore = 3000; // очки, набранные за уровень
+            Action.LevelState = 1; // уровень выигран (путь к этому — LevelTests)
+            Run(1);
+            Assert.Same(Game1.shopScene, Game1.activeScene);
+
+            Run(2000, () => File.Exists(save));
+            Assert.True(level0.isLevelDone);
+            Assert.Equal(3000, level0.levelScore);
+            Assert.True(PlayerVariables.money > money);
+            Assert.True(PlayerVariables.goldEggs >= 2);
+            Assert.True(LevelInterfaceManager.FindLevel(2).isOpen);
+            Assert.Equal(PlayerVariables.money.ToString(), File.ReadAllLines(save)[1]);
+        }
+    }
+}
