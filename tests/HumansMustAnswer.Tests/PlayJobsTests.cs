@@ -29,6 +29,7 @@ namespace HumansMustAnswer.Tests
             game = TestGame.Get();
             foreach (var component in game.Components) // сцены, которые другие тесты оставили включёнными
                 if (component is GameScene scene) scene.Enabled = scene.Visible = false;
+            Game1.interFaceManager.isUpdatable = false; // HUD, как после старта игры: его включает уровень
             keys.Clear();
             Mouse.SetPosition(0, 0); // мышь не над пунктами меню
             Program.SteamObj ??= ManagedSteam.Steam.Initialize();
@@ -41,6 +42,14 @@ namespace HumansMustAnswer.Tests
         }
 
         static void Show(GameScene scene) => typeof(Game1).GetMethod("ShowScene", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { scene });
+
+        // карта, как её открывает Game1; пока идёт вступительная история, карта ждёт
+        static void ShowMap()
+        {
+            Show(Game1.globalMapScene);
+            Run(1000, () => Game1.storyScene.storyType == GameTest.BackGroundManager.HardDecorations.Robots.StoryScene.StoryType.None);
+            Run(150);
+        }
 
         static void Run(int frames, Func<bool> until = null)
         {
@@ -73,8 +82,7 @@ namespace HumansMustAnswer.Tests
             LevelInterfaceManager.FindLevel(0).isLevelDone = true;
             LevelInterfaceManager.FindLevel(0).goldenEggsTakenBonus = 2; // два золотых яйца открывают уровень 2
             var map = Game1.globalMapScene;
-            Show(map);
-            Run(150);
+            ShowMap();
 
             Press(Keys.Right);
             Assert.Equal(2, PlayerVariables.currentLvl);
@@ -102,8 +110,7 @@ namespace HumansMustAnswer.Tests
             LevelInterfaceManager.FindLevel(0).isLevelDone = true;
             LevelInterfaceManager.FindLevel(0).goldenEggsTakenBonus = 2;
             LevelInterfaceManager.FindLevel(2).isLevelPlayed = true; // журнал уже читан
-            Show(Game1.globalMapScene);
-            Run(150);
+            ShowMap();
             Press(Keys.Enter);
             Run(60);
             Press(Keys.Enter); // «开始关卡»
@@ -169,7 +176,9 @@ namespace HumansMustAnswer.Tests
             int music = Game1.MusicVolume;
             Press(Keys.Right);
             Assert.Equal(music + 1, Game1.MusicVolume);
-            Press(Keys.Escape);
+            Press(Keys.Left);
+            Assert.Equal(music, Game1.MusicVolume);
+            Press(Keys.Escape); // Settings.txt
 
             for (int i = 0; i < 3; i++) Press(Keys.Down);
             Press(Keys.Enter); // «返回地图», потом подтверждение

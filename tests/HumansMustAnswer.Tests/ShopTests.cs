@@ -54,6 +54,7 @@ namespace HumansMustAnswer.Tests
             Press(shop, "Buy");
             Assert.Equal(Game1.ItemType.EnergyGun, PlayerVariables.weapon1);
             Assert.Equal(100, PlayerVariables.money);
+            shop.Enabled = shop.Visible = false; // Game1 не открывает магазин без уровня-витрины: другие тесты его не застают
         }
     }
 }
