@@ -31,6 +31,7 @@ namespace HumansMustAnswer.Tests
                 File.Delete(Program.DocumentsPath + "/Data/Save.txt");
             foreach (var scene in game.Components.OfType<GameScene>())
                 scene.Enabled = scene == Game1.activeScene; // сцены, что другие тесты показали мимо Game1
+            Game1.interFaceManager.isUpdatable = false; // HUD, как после старта игры: его включает уровень
             typeof(Game1).GetMethod("ShowScene", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { Game1.startScene });
             Run(5000);
             return game;
