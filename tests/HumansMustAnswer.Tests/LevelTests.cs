@@ -44,8 +44,8 @@ namespace HumansMustAnswer.Tests
         {
             Load();
             var enemies = Loaded("loadedEnemies").Cast<Enemy>().ToList();
-            Assert.Equal(6, enemies.OfType<DroidA>().Count());
-            Assert.Equal(3, enemies.OfType<DroidB>().Count());
+            Assert.Equal(12, enemies.OfType<DroidA>().Count());
+            Assert.Equal(12, enemies.OfType<DroidB>().Count());
             Assert.IsType<InfoSystemShip>(enemies.Last());
             Assert.Equal(2, Loaded("loadedGeometries").OfType<GeometryShip>().Count());
         }
@@ -77,7 +77,7 @@ namespace HumansMustAnswer.Tests
         {
             var scene = Load();
             Level.invul = true; // столкновения с геометрией не мешают дойти до конца
-            for (int i = 0; i < 3000 && scene.LevelState == 0; i++)
+            for (int i = 0; i < 12000 && scene.LevelState == 0; i++)
             {
                 foreach (var e in Level.StaticEnemyManager.Enemies.ToList())
                     if (e.GetType().Namespace != typeof(InfoSystemShip).Namespace) e.Die();
