@@ -98,6 +98,8 @@ EFFECTS = {
     'Shaders/MaskTexture': {},
 }
 TECHNIQUES = {'Shaders/GaussianBlur2': 'GaussianBlur'}
+# эффекты, которые рисуют маску, а картинку берут из другого параметра: заглушка пропускает ту картинку
+SAMPLED = {'Shaders/Distort': 'LastTexture'}
 
 # Уровни: Level читает Levels/Decorations/{n}.txt, Levels/LevelGeometry/{n}_geom.txt, Levels/Dialogs/Dialogs.txt,
 # сценарий уровня — Levels/RobotLevels/{n}.txt (так грузит ShopScene). n — номер уровня (случаи switch в Level.cs),
@@ -247,12 +249,14 @@ def declare(name, kind):
                      [element] * count)
 
 
-def mgfx(params, technique):
-    shader = PIXEL_SHADER.encode('ascii')
-    # один пиксельный шейдер: сэмплер ps_s0 в слоте 0 привязан к параметру 0 (текстура спрайта)
+def mgfx(params, technique, sampled=None):
+    # одинаковый текст шейдера — одна программа GL с одним блоком текстуры у сэмплера: у заглушки со своим слотом свой текст
+    shader = (PIXEL_SHADER + ('// ' + sampled + '\n' if sampled else '')).encode('ascii')
+    # один пиксельный шейдер: сэмплер ps_s0 в слоте 0 привязан к параметру 0 (текстура спрайта) или к sampled
     body = struct.pack('<i', 0)                                   # константных буферов нет
     body += struct.pack('<i', 1) + b'\x00' + struct.pack('<i', len(shader)) + shader
-    body += bytes([1, 0, 0, 0, 0]) + dotnet_string('ps_s0') + bytes([0])
+    slot = 1 if sampled else 0                                    # слот 0 SpriteBatch занимает текстурой спрайта
+    body += bytes([1, 0, slot, slot, 0]) + dotnet_string('ps_s0') + bytes([1 + list(params).index(sampled) if sampled else 0])
     body += bytes([0, 0])                                         # ни буферов, ни атрибутов
     decl = [declare('SpriteTexture', 'texture')] + [declare(n, k) for n, k in params.items()]
     body += struct.pack('<i', len(decl)) + b''.join(decl)
@@ -348,7 +352,7 @@ def main():
                                  struct.pack('<iii', VIDEO_MS, *VIDEO_SIZE)))
 
     for name, params in EFFECTS.items():
-        code = mgfx(params, TECHNIQUES.get(name, 'Technique1'))
+        code = mgfx(params, TECHNIQUES.get(name, 'Technique1'), SAMPLED.get(name))
         write(name + '.xnb', xnb('Microsoft.Xna.Framework.Content.EffectReader, MonoGame.Framework',
                                  struct.pack('<i', len(code)) + code))
 

@@ -4,11 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using GameTest;
 using GameTest.GameObject.Player;
 using GameTest.GameObject.Shop_Objects.animations.profiles;
 using GameTest.LevelManager;
+using GameTest.PostEfectSystem.Settings;
 using GameTest.BackGroundManager.HardDecorations.Robots;
 using Xunit;
 
@@ -84,6 +86,12 @@ namespace HumansMustAnswer.Tests
             typeof(Game1).GetField("timerMusic", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(game, 1500f);
             game.RunOneFrame();
             Assert.Equal("Music_Menu_1", Game1.music1.rpcCue.Name);
+
+            // кадр после всех пост-эффектов несёт синий текст кнопок
+            var screen = (RenderTarget2D)typeof(MethodClass).GetField("all2", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var pixels = new Color[screen.Width * screen.Height];
+            screen.GetData(pixels);
+            Assert.Contains(pixels, p => p.B > 100 && p.R < p.B / 2);
         }
 
         [Fact]
