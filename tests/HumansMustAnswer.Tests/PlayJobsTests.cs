@@ -18,7 +18,7 @@ namespace HumansMustAnswer.Tests
     {
         static readonly GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
         static readonly MethodInfo update = typeof(Game1).GetMethod("Update", BindingFlags.NonPublic | BindingFlags.Instance);
-        static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        static List<Keys> keys => TestGame.Keys;
         static Game1 game;
 
         static ActionScene Action => (ActionScene)typeof(Game1).GetField("actionScene", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -41,7 +41,7 @@ namespace HumansMustAnswer.Tests
             Level.invul = false;
         }
 
-        static void Show(GameScene scene) => typeof(Game1).GetMethod("ShowScene", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { scene });
+        static void Show(GameScene scene) => TestGame.ShowScene(scene);
 
         // карта, как её открывает Game1; пока идёт вступительная история, карта ждёт
         static void ShowMap()

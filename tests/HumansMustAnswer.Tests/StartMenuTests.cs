@@ -22,8 +22,7 @@ namespace HumansMustAnswer.Tests
     {
         static readonly GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
 
-        // нажатые клавиши, которые SDL передаёт Keyboard.GetState
-        static readonly List<Keys> keys = (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        static List<Keys> keys => TestGame.Keys;
 
         static Game1 Start()
         {
@@ -34,7 +33,7 @@ namespace HumansMustAnswer.Tests
             foreach (var scene in game.Components.OfType<GameScene>())
                 scene.Enabled = scene == Game1.activeScene; // сцены, что другие тесты показали мимо Game1
             Game1.interFaceManager.isUpdatable = false; // HUD, как после старта игры: его включает уровень
-            typeof(Game1).GetMethod("ShowScene", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(game, new object[] { Game1.startScene });
+            TestGame.ShowScene(Game1.startScene);
             Run(5000);
             return game;
         }

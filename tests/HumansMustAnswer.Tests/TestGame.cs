@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using Microsoft.Xna.Framework.Input;
 using GameTest;
 using GameTest.GameObject.Player;
 using Xunit;
@@ -11,6 +14,13 @@ namespace HumansMustAnswer.Tests
     static class TestGame
     {
         static Game1 game;
+
+        // нажатые клавиши, которые SDL передаёт Keyboard.GetState
+        public static List<Keys> Keys => (List<Keys>)typeof(Keyboard).GetField("_keys", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        // смена сцены, как её делает сама Game1
+        public static void ShowScene(GameScene scene) =>
+            typeof(Game1).GetMethod("ShowScene", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get(), new object[] { scene });
 
         public static Game1 Get()
         {
