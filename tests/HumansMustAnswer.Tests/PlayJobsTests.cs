@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -190,13 +191,20 @@ namespace HumansMustAnswer.Tests
         }
 
         [Fact]
-        public void DeathRestartsTheLevelFromTheCheckpoint()
+        public void DeathAfterTheCheckpointRestartsTheLevelFromIt()
         {
             Play(2);
-            Run(30);
-            Level.lastLevel.SaveCP(); // так контрольная точка запоминает уровень, когда игрок её пересекает
-            PlayerVariables.CheckPoint = 1;
-            var before = Level.lastLevel;
+            Level.invul = true; // до контрольной точки игрок не гибнет
+            Run(3000, () =>
+            {
+                foreach (var e in Level.StaticEnemyManager.Enemies.ToList()) // игрок сбивает дроидов, сценарий идёт дальше
+                    if (e.GetType().Namespace != typeof(GameTest.GameObject.Enemy.SupportEnemy.CheckPointSheep).Namespace) e.Die();
+                return PlayerVariables.CheckPoint == 1 && !GameTest.GameObjectManager.ScoreSpellManager.addenemy;
+            });
+            Assert.Equal(1, PlayerVariables.CheckPoint); // игрок прошёл ворота точки, строка CheckPoint уровня прошла
+            int atCheckpoint = GameTest.GameObjectManager.ScoreSpellManager.levelScore;
+            GameTest.GameObjectManager.ScoreSpellManager.AddPoints(Game1.EnemyScore.s25, Game1.EnemyScoreMult.X1, GameTest.GameObjectManager.ScoreSpellManager.ScoreType.Enemy, true); // враг, сбитый после точки
+            Level.invul = false;
             Run(600, () =>
             {
                 if (Game1.activeScene == Action) Level.playerCopy.Hit(1000f, Game1.DamageType.Kinetic);
@@ -207,8 +215,9 @@ namespace HumansMustAnswer.Tests
             Press(Keys.Enter); // «重新开始»
             Run(100, () => Game1.activeScene == Action);
             Assert.Same(Action, Game1.activeScene);
-            Assert.NotSame(before, Level.lastLevel);
-            Assert.Equal(1, PlayerVariables.CheckPoint);
+            Assert.Equal(1002, PlayerVariables.currentLvl); // сценарий уровня с контрольной точки
+            Assert.True(Level.CheckPointLevel);
+            Assert.Equal(atCheckpoint, GameTest.GameObjectManager.ScoreSpellManager.levelScore);
         }
 
         [Fact]

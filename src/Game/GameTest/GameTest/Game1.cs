@@ -1021,6 +1021,9 @@ namespace GameTest
             DecoManager.Reset();
 
             PlayerVariables.levelSilverEgz = PlayerVariables.levelGoldEgz = 0;
+            // после контрольной точки уровень начинается с неё: её вариант уровня n + 1000 (Level вычитает CheckPoint * 1000)
+            if (PlayerVariables.CheckPoint != 0 && PlayerVariables.currentLvl < 1000)
+                PlayerVariables.currentLvl += PlayerVariables.CheckPoint * 1000;
             ShowScene(loadingScene);
 
             effectManager.DeleteAll();
