@@ -23,10 +23,7 @@ namespace GameTest.GameObject.Shop_Objects
             egzUpgrade[9] = 0;
             egzUpgrade[10] = 0;
 
-            upgradeCost[1] = 100;
-            upgradeCost[2] = 200;
-            upgradeCost[3] = 300;
-            upgradeCost[4] = 400;
+            UpgradeCosts(4);
 
             armor[1] = 40;
             armor[2] = 50;

@@ -23,16 +23,7 @@ namespace GameTest.GameObject.Shop_Objects
             egzUpgrade[9] = 0;
             egzUpgrade[10] = 0;
 
-            upgradeCost[1] = 100;
-            upgradeCost[2] = 200;
-            upgradeCost[3] = 300;
-            upgradeCost[4] = 400;
-            upgradeCost[5] = 500;
-            upgradeCost[6] = 600;
-            upgradeCost[7] = 700;
-            upgradeCost[8] = 800;
-            upgradeCost[9] = 900;
-            upgradeCost[10] = 1000;
+            UpgradeCosts(10);
 
             matter[1] = 100;
             matter[2] = 150;

@@ -30,12 +30,7 @@ namespace GameTest.GameObject.Shop_Objects
             cooldown[4] = 1;
             cooldown[5] = 1;
 
-            upgradeCost[1] = 100;
-            upgradeCost[2] = 200;
-            upgradeCost[3] = 300;
-            upgradeCost[4] = 400;
-            upgradeCost[5] = 500;
-            upgradeCost[6] = 600;
+            UpgradeCosts(6);
 
             // текст описания утерян
             desc = new string[25];

@@ -71,6 +71,24 @@ namespace GameTest.GameObject.Shop_Objects
             if (New) newFader.Start(0.004f, true, 0);
         }
 
+        /// <summary>
+        /// Цены улучшения: 100 за каждый уровень до levels, как у PlasmaGun
+        /// </summary>
+        protected void UpgradeCosts(int levels)
+        {
+            for (int i = 1; i <= levels; i++)
+                upgradeCost[i] = 100 * i;
+        }
+
+        /// <summary>
+        /// Урон, энергия, боезапас и скорострельность оружия по уровням 1..10 — номер уровня, как у PlasmaGun
+        /// </summary>
+        protected void WeaponTables()
+        {
+            for (int i = 1; i <= 10; i++)
+                damage[i] = energy[i] = ammo[i] = rate[i] = i;
+        }
+
         public static void SetDigits()
         {
             costOffset = new Vector2(250, 0) * Game1.Scaler1600;
