@@ -6,32 +6,31 @@ namespace GameTest.BackGroundManager.RandomDecorationsManager
     // Случайные поля фона, которые создаёт BackGroundManagers по строке "R" файла декораций.
     // Каждое задаёт свои пределы в CreateField и выбор спрайта в ovverideRnd, как StoneMeteorFieldFar
 
-    // Пыль перед игровым полем
-    class Dust : RandomDecorations
+    // Поле из одного спрайта, появляется у правого края: пределы скорости, размера и прозрачности
+    class PlainField : RandomDecorations
     {
-        public Dust(BackGroundManagers backGroundManager)
+        public PlainField(BackGroundManagers backGroundManager)
             : base(backGroundManager)
         {
         }
 
-        protected override void CreateField()
+        protected void CreateField(Decorations.DecType type, float minSpeedX, float maxSpeedX, float speedY, float minScale, float maxScale, float minAlpha, float maxAlpha, int layer)
         {
             Dusts = intencity;
-            decType = Decorations.DecType.Dust;
-            dRectangle = backGroundManager.smallStar;
-            minSpeed.X = -700;
-            minSpeed.Y = -10;
-            maxSpeed.X = -500;
-            maxSpeed.Y = 10;
+            decType = type;
+            minSpeed.X = minSpeedX;
+            minSpeed.Y = -speedY;
+            maxSpeed.X = maxSpeedX;
+            maxSpeed.Y = speedY;
             maxPosition.X = 1380;
             maxPosition.Y = 720;
             minPosition.X = 1285;
             minPosition.Y = 0;
             minAcelleration = maxAcelleration = Vector2.Zero;
-            minscale.X = minscale.Y = 0.3f; maxscale.X = maxscale.Y = 1f;
-            minAlpha = 0.2f;
-            maxAlpha = 0.6f;
-            layer = 8;
+            minscale.X = minscale.Y = minScale; maxscale.X = maxscale.Y = maxScale;
+            this.minAlpha = minAlpha;
+            this.maxAlpha = maxAlpha;
+            this.layer = layer;
         }
 
         protected override void ovverideRnd()
@@ -40,8 +39,23 @@ namespace GameTest.BackGroundManager.RandomDecorationsManager
         }
     }
 
+    // Пыль перед игровым полем
+    class Dust : PlainField
+    {
+        public Dust(BackGroundManagers backGroundManager)
+            : base(backGroundManager)
+        {
+        }
+
+        protected override void CreateField()
+        {
+            dRectangle = backGroundManager.smallStar;
+            CreateField(Decorations.DecType.Dust, -700, -500, 10, 0.3f, 1f, 0.2f, 0.6f, 8);
+        }
+    }
+
     // Звёзды
-    class Stars : RandomDecorations
+    class Stars : PlainField
     {
         Rectangle[] stars;
 
@@ -53,32 +67,18 @@ namespace GameTest.BackGroundManager.RandomDecorationsManager
 
         protected override void CreateField()
         {
-            Dusts = intencity;
-            decType = Decorations.DecType.Normal;
-            minSpeed.X = -20;
-            minSpeed.Y = 0;
-            maxSpeed.X = -10;
-            maxSpeed.Y = 0;
-            maxPosition.X = 1380;
-            maxPosition.Y = 720;
-            minPosition.X = 1285;
-            minPosition.Y = 0;
-            minAcelleration = maxAcelleration = Vector2.Zero;
-            minscale.X = minscale.Y = 0.1f; maxscale.X = maxscale.Y = 0.4f;
-            minAlpha = 0.5f;
-            maxAlpha = 1f;
-            layer = 0;
+            CreateField(Decorations.DecType.Normal, -20, -10, 0, 0.1f, 0.4f, 0.5f, 1f, 0);
         }
 
         protected override void ovverideRnd()
         {
-            dScale.X = dScale.Y;
+            base.ovverideRnd();
             dRectangle = stars[(int)Helper.Rand(0, 4.99f)];
         }
     }
 
     // Дальние мерцающие звёзды
-    class FarStars : RandomDecorations
+    class FarStars : PlainField
     {
         public FarStars(BackGroundManagers backGroundManager)
             : base(backGroundManager)
@@ -87,32 +87,13 @@ namespace GameTest.BackGroundManager.RandomDecorationsManager
 
         protected override void CreateField()
         {
-            Dusts = intencity;
-            decType = Decorations.DecType.FarStarsFlick;
             dRectangle = backGroundManager.smallStar;
-            minSpeed.X = -5;
-            minSpeed.Y = 0;
-            maxSpeed.X = -2;
-            maxSpeed.Y = 0;
-            maxPosition.X = 1380;
-            maxPosition.Y = 720;
-            minPosition.X = 1285;
-            minPosition.Y = 0;
-            minAcelleration = maxAcelleration = Vector2.Zero;
-            minscale.X = minscale.Y = 0.2f; maxscale.X = maxscale.Y = 0.6f;
-            minAlpha = 0.3f;
-            maxAlpha = 1f;
-            layer = 0;
-        }
-
-        protected override void ovverideRnd()
-        {
-            dScale.X = dScale.Y;
+            CreateField(Decorations.DecType.FarStarsFlick, -5, -2, 0, 0.2f, 0.6f, 0.3f, 1f, 0);
         }
     }
 
     // Быстрые частицы-царапины
-    class DustParticles : RandomDecorations
+    class DustParticles : PlainField
     {
         public DustParticles(BackGroundManagers backGroundManager)
             : base(backGroundManager)
@@ -121,27 +102,8 @@ namespace GameTest.BackGroundManager.RandomDecorationsManager
 
         protected override void CreateField()
         {
-            Dusts = intencity;
-            decType = Decorations.DecType.Dust;
             dRectangle = backGroundManager.Scrathes1;
-            minSpeed.X = -1000;
-            minSpeed.Y = 0;
-            maxSpeed.X = -800;
-            maxSpeed.Y = 0;
-            maxPosition.X = 1380;
-            maxPosition.Y = 720;
-            minPosition.X = 1285;
-            minPosition.Y = 0;
-            minAcelleration = maxAcelleration = Vector2.Zero;
-            minscale.X = minscale.Y = 0.5f; maxscale.X = maxscale.Y = 1f;
-            minAlpha = 0.1f;
-            maxAlpha = 0.4f;
-            layer = 8;
-        }
-
-        protected override void ovverideRnd()
-        {
-            dScale.X = dScale.Y;
+            CreateField(Decorations.DecType.Dust, -1000, -800, 0, 0.5f, 1f, 0.1f, 0.4f, 8);
         }
     }
 
