@@ -6,7 +6,7 @@ using Microsoft.Xna.Framework.Graphics;
 namespace GameTest.GameObject.Bullets
 {
     /// <summary>
-    /// Пуля пулемёта игрока, уровни 1-2
+    /// Пуля пулемёта игрока, уровни 1-2; SimpleBullet2 — та же пуля со своим спрайтом и вспышкой попадания
     /// </summary>
     class SimpleBullet : Bullet
     {
@@ -18,12 +18,19 @@ namespace GameTest.GameObject.Bullets
 
         private Vector2 offsetBound;
         private float offsetHit;
+        private float hitSize;
 
         public SimpleBullet(ContentManager content, Vector2 position, Vector2 speed, Vector2 acceleration, float scale, Game1.Ownership owner, float damage, int weaponLvl)
+            : this(Utlities.BasicLevelTexture.Bullets.MasgineGun1, 40f, position, speed, acceleration, scale, owner, damage, weaponLvl)
+        {
+        }
+
+        protected SimpleBullet(Utlities.BasicLevelTexture.Bullets sprite, float hitSize, Vector2 position, Vector2 speed, Vector2 acceleration, float scale, Game1.Ownership owner, float damage, int weaponLvl)
             :
             base(position, speed, acceleration, scale, owner, damage, weaponLvl)
         {
-            source = Utlities.BasicLevelTexture.GetBullets(Utlities.BasicLevelTexture.Bullets.MasgineGun1);
+            this.hitSize = hitSize;
+            source = Utlities.BasicLevelTexture.GetBullets(sprite);
             origin = new Vector2(source.Width / 2, source.Height / 2);
 
             this.scale = 1.0f * scale;
@@ -66,7 +73,7 @@ namespace GameTest.GameObject.Bullets
             else
                 this.hitposition = new Vector2(position.X, position.Y);
             Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.MetalHit,
-                                         hitposition, speed, 40f, Color.White);
+                                         hitposition, speed, hitSize, Color.White);
 
             AudioPlayer.AudioManager.Play("sfx_player_weapon_machinegun_hit_1");
         }
