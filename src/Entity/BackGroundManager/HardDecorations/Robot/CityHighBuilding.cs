@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using GameTest.Core;
-using GameTest.GameObject.Enemy.ComplexEnemies;
 using GameTest.GameObject.Interface;
 using GameTest.Utlities;
 using Microsoft.Xna.Framework;
@@ -8,33 +6,16 @@ using Microsoft.Xna.Framework;
 namespace GameTest.BackGroundManager.HardDecorations.Robots
 {
     // Высотка мегаполиса с мигающими окнами (как CityAntena)
-    class CityHighBuilding : HardDecoration
+    class CityHighBuilding : CityBuilding
     {
-        List<ShipGearsHard> Gears;
         List<Fader> faders;
 
         public CityHighBuilding(Vector2 pos, int layer, int zsd, int lights)
-            : base(pos, Vector2.Zero, 0)
+            : base(pos, layer, zsd, BasicLevelTexture.Humans.megapoliceBuilding, 6)
         {
-            position += CityMid.offsetOut1;
-            zSpeed = 0.05f * zsd;
-            width = (int)(400 * Game1.Scaler1600);
-            this.layer = layer;
-            Scale = Game1.Scaler1600;
-            Gears = new List<ShipGearsHard>();
+            for (int i = 1; i < Gears.Count; i++)
+                Gears[i].isDrawable = lights != 0;
             faders = new List<Fader>();
-
-            for (int i = 0; i < 6; i++)
-            {
-                Gears.Add(new ShipGearsHard());
-                Gears[i].source = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)(i + (int)BasicLevelTexture.Humans.megapoliceBuilding));
-                Gears[i].DefaultPosition = Gears[i].position = BasicLevelTexture.GetLastPlacement * Scale;
-                Gears[i].origin = BasicLevelTexture.GetLastOrigin;
-                Gears[i].rotation = BasicLevelTexture.GetLastRotation;
-                Gears[i].isDrawable = i == 0 || lights != 0;
-                Gears[i].color = Color.White;
-                Gears[i].Scale = Scale;
-            }
             // окна: 5 огней мигают вразнобой
             for (int i = 0; i < 5; i++)
             {
@@ -50,27 +31,6 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
             {
                 faders[i].Update(miliseconds);
                 Gears[i + 1].color = Color.White * faders[i].Alpha;
-            }
-        }
-
-        public override void DrawSunMask()
-        {
-            DrawMid();
-            base.DrawSunMask();
-        }
-
-        public override void DrawShadowsMask()
-        {
-            DrawMid();
-            base.DrawShadowsMask();
-        }
-
-        public override void DrawMid()
-        {
-            for (int i = 0; i < Gears.Count; i++)
-            {
-                if (Gears[i].isDrawable)
-                    Game1.spriteBatch.Draw(Level.CityTexture, Gears[i].position + position, Gears[i].source, Gears[i].color, Gears[i].rotation, Gears[i].origin, Gears[i].Scale, Gears[i].spriteEffects, 0);
             }
         }
     }
