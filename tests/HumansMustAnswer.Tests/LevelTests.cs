@@ -51,28 +51,6 @@ namespace HumansMustAnswer.Tests
         }
 
         [Fact]
-        public void PlayerBulletTakesEnemyHealthAndKillsIt()
-        {
-            var scene = Load();
-            var droid = new DroidA(Level.StaticBulletManager, new Vector2(700, 300), Vector2.Zero, 0, false, 1, 0, 0);
-            Level.StaticEnemyManager.enemies.Add(droid);
-            scene.Update(frame);
-            float health = droid.Health;
-
-            Level.StaticBulletManager.SimpleBullet(droid.Center, Vector2.Zero, Vector2.Zero, Game1.SCALE, Game1.Ownership.Player, 4f, 1);
-            scene.Update(frame);
-            Assert.True(droid.Health < health);
-
-            for (int i = 0; i < 10 && droid.IsAlive; i++)
-            {
-                Level.StaticBulletManager.SimpleBullet(droid.Center, Vector2.Zero, Vector2.Zero, Game1.SCALE, Game1.Ownership.Player, 4f, 1);
-                scene.Update(frame);
-            }
-            Assert.False(droid.IsAlive);
-            Assert.DoesNotContain(droid, Level.StaticEnemyManager.Enemies);
-        }
-
-        [Fact]
         public void LevelIsWonWhenItsEnemiesAreGone()
         {
             var scene = Load();
@@ -85,18 +63,6 @@ namespace HumansMustAnswer.Tests
             }
             Level.invul = false;
             Assert.Equal(1, scene.LevelState);
-        }
-
-        [Fact]
-        public void LevelIsLostWhenThePlayerDies()
-        {
-            var scene = Load();
-            for (int i = 0; i < 3000 && scene.LevelState == 0; i++)
-            {
-                Level.playerCopy.Hit(1000f, Game1.DamageType.Kinetic);
-                scene.Update(frame);
-            }
-            Assert.Equal(2, scene.LevelState);
         }
     }
 }

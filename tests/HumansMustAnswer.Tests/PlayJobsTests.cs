@@ -221,9 +221,10 @@ namespace HumansMustAnswer.Tests
         }
 
         [Fact]
-        public void WonLevelTalliesTheScoreBoardPaysOpensTheNextLevelAndSaves()
+        public void WonLevelTalliesTheScoreBoardAwardsTheAchievementPaysOpensTheNextLevelAndSaves()
         {
             Play(0);
+            Achievements.ClearAllAch(); // достижение даёт вызов Achievements.LevelEnd из табло очков
             var level0 = LevelInterfaceManager.FindLevel(0);
             Game1.globalMapScene.choosedLevel = LevelInterfaceManager.UILevels.IndexOf(level0);
             string save = Program.DocumentsPath + "/Data/Save.txt";
@@ -241,6 +242,7 @@ namespace HumansMustAnswer.Tests
             Assert.True(PlayerVariables.goldEggs >= 2);
             Assert.True(LevelInterfaceManager.FindLevel(2).isOpen);
             Assert.Equal(PlayerVariables.money.ToString(), File.ReadAllLines(save)[1]);
+            Assert.True(Program.SteamObj.Stats.GetAchievement("ACH_001_EndLevel0").sender);
         }
     }
 }

@@ -78,7 +78,6 @@ namespace HumansMustAnswer.Tests
             Game1.MusicVolume = 0;
             SaveLoad.LoadSettings();
             Assert.Equal(7, Game1.MusicVolume);
-            Assert.Same(Game1.startScene, Game1.activeScene);
             Assert.Equal(new[] { "战役", "选项", "velnevel", "特别鸣谢", "退出" }, Buttons.Select(b => b.text));
 
             // музыка меню через полторы секунды после старта

@@ -4,24 +4,21 @@ using Xunit;
 
 namespace HumansMustAnswer.Tests
 {
-    // Достижение, как его даёт игра: конец уровня 0 (Achievements.LevelEnd из табло очков) уходит в Steam,
-    // а при следующем запуске (Achievements.LoadSteamAch из Program.Main) возвращается из Steam в список
+    // Достижение, полученное в прошлый раз, при следующем запуске (Achievements.LoadSteamAch из Program.Main)
+    // возвращается из Steam в список и второй раз не даётся; как его даёт конец уровня — PlayJobsTests
     public class SteamAchievementsTests
     {
         [Fact]
-        public void LevelEndAwardReachesSteamAndComesBackOnLoad()
+        public void AwardFromSteamComesBackOnLoadAndIsNotGivenTwice()
         {
             Program.SteamObj ??= ManagedSteam.Steam.Initialize();
             Achievements.ClearAllAch();
-            PlayerVariables.currentLvl = 0;
-
-            Achievements.LevelEnd();
-            Assert.True(Program.SteamObj.Stats.GetAchievement("ACH_001_EndLevel0").sender);
-            Assert.False(Program.SteamObj.Stats.GetAchievement("ACH_011_Sheriff").sender);
+            Program.SteamObj.Stats.SetAchievement("ACH_001_EndLevel0");
 
             Achievements.LoadSteamAch();
             Assert.Contains(Achievements.achList, a => a.type == Achievements.AchType.ACH_001_EndLevel0);
-            Assert.False(Achievements.Achive(Achievements.AchType.ACH_001_EndLevel0)); // второй раз не даётся
+            Assert.DoesNotContain(Achievements.achList, a => a.type == Achievements.AchType.ACH_011_Sheriff);
+            Assert.False(Achievements.Achive(Achievements.AchType.ACH_001_EndLevel0));
         }
     }
 }

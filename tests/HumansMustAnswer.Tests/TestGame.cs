@@ -26,11 +26,13 @@ namespace HumansMustAnswer.Tests
         {
             if (game == null)
             {
-                // настройки, как их создаёт Program.Main при первом запуске
+                // настройки, как их создаёт Program.Main при первом запуске: с пустой папки, без следов прошлых прогонов
                 Program.DocumentsPath = Path.Combine(Path.GetTempPath(), "hma-tests") + "/";
+                if (Directory.Exists(Program.DocumentsPath)) Directory.Delete(Program.DocumentsPath, true);
                 Directory.CreateDirectory(Program.DocumentsPath);
                 SaveLoad.DefaultSettings();
                 SaveLoad.SaveSettings();
+                SaveLoad.isSaveFileExist(); // стартовый экран делает папку Data/ до первого сохранения кампании
                 Program.SteamObj = ManagedSteam.Steam.Initialize();
                 game = new Game1();
                 game.RunOneFrame();
