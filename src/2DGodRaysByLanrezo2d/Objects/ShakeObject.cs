@@ -33,7 +33,8 @@ namespace GameTest.PostEfectSystem.Objects
             this.endTime = endTime;
             maxPower = power;
             this.maxiPower = maxiPower;
-            birthSpeed = maxPower / startTime;
+            birthSpeed = startTime > 0 ? maxPower / startTime : 0;
+            if (startTime <= 0) this.power = maxPower;
             dieSpeed = maxPower / endTime;
             birth = true;
             wait = die = false;
