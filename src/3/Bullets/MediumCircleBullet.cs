@@ -26,6 +26,7 @@ namespace GameTest.GameObject.Bullets
             : base(position, speed, acceleration, scale, owner, damage, weaponLvl)
         {
             texture = Game1.objectsTexture;
+            this.acceleration = acceleration;
             this.scale *= Game1.Scaler1600;
 
             gears = new List<ShipGears>();
