@@ -199,8 +199,9 @@ namespace GameTest.AudioPlayer
 
         public static void Stop(string name)
         {
-            Cue cue = soundBank.GetCue(name);
-            cue.Stop(AudioStopOptions.Immediate);
+            foreach (Cue cue in listCue)
+                if (cue.Name == name)
+                    cue.Stop(AudioStopOptions.Immediate);
         }
 
         private static Cue[] music;
@@ -438,7 +439,7 @@ namespace GameTest.AudioPlayer
 
             if (singleMusic != null)
                 singleMusic.SetVariable("VolumeCue", MathHelper.Clamp(singleMusicFader.Alpha * 100, 1, 99));
-            if (singleMusicFader.Alpha == 0 && nextSingleMusic != null)
+            if (singleMusicFader.Alpha == 0 && (nextSingleMusic != null || dontPlayMoreSigle))
             {
                 singleMusicFader.Start(0.001f);
                 if (singleMusic != null)
