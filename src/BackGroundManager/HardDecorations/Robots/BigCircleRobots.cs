@@ -114,7 +114,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
                 subType -= 20;
                 glassTop = true;
             }
-            switch (type)
+            switch (subType)
             {
                 case 0://no circles
                     break;
