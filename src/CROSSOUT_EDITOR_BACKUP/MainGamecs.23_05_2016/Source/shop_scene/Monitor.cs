@@ -336,7 +336,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
 
                 if (antiCrashMonitorTimer <= 0)
                 {
-                    ThreadPool.QueueUserWorkItem(DrawPlayer);
+                    DrawPlayer(null);
 
                     televisionRect.X = (int)(televisionPos.X + distance.X * (1 - distanceFader.Alpha));
                     televisionRect.Y = (int)(televisionPos.Y + distance.Y * (1 - distanceFader.Alpha));
