@@ -128,6 +128,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
             launchRockets = new List<PoliceBossMiniRocket>();
             for (int i = 0; i < 3; ++i)
             {
+                launchRockets.Add(new PoliceBossMiniRocket(Core.Level.StaticBulletManager, GetSpeed(), GetAcceleration(), GetRocketPos(i), Gears[1].rotation, (firstZalp || secondZalp) ? Helper.Rand(500f, 2000f) : 7500));
                 launchRockets[i].rotation = Gears[1].rotation;
                 
                 rockets.Add(launchRockets[i]);
