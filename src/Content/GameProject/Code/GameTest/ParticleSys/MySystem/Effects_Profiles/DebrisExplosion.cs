@@ -30,7 +30,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     maxPosition = minPosition = position;
 
                     maxScale.X = GameTest.Utlities.Helper.FixX(10);
-                    minScale.Y = GameTest.Utlities.Helper.FixX(7);
+                    minScale.X = GameTest.Utlities.Helper.FixX(7);
                     if (rotationAcceleration != 0)
                     {
                         maxScale *= rotationAcceleration;
@@ -62,7 +62,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     numberOfParticles = rotation/10;
                     if (rotation == 0) numberOfParticles = 3f;
                     maxScale.X = GameTest.Utlities.Helper.FixX(13);
-                    minScale.Y = GameTest.Utlities.Helper.FixX(22);
+                    minScale.X = GameTest.Utlities.Helper.FixX(22);
                     if (rotationSpeed != 0)
                     {
                         maxScale *= rotationSpeed;
