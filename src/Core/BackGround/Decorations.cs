@@ -107,6 +107,7 @@ namespace GameTest.BackGroundManager
             this.type = type;
             this.Timer = Timer;
             this.position = position;
+            this.speed = speed;
             RectTexture = new Rectangle(0, 0, 2048, 1024);
             this.rotation = rotation;
             this.rotationSpeed = rotationSpeed;
@@ -380,12 +381,12 @@ namespace GameTest.BackGroundManager
             Scrathes1 = new Rectangle(347, 3, 35, 3);
             for (int i = 0; i < 10; i++)
             {
-                stoneMeteors[i] = GetTextureRect(i, 2, size);
-                ironMeteors[i] = GetTextureRect(i, 3, size);
+                stoneMeteors[i] = GetTextureRect(i + 1, 2, size);
+                ironMeteors[i] = GetTextureRect(i + 1, 3, size);
             }
             for (int i = 0; i < 10; i++)
             {
-                RobotTrashFar[i] = GetTextureRect(i, 4, size);
+                RobotTrashFar[i] = GetTextureRect(i + 1, 4, size);
                 RobotTrash[i] = GameTest.Utlities.BasicLevelTexture.GetRobots((GameTest.Utlities.BasicLevelTexture.Robots)(542 + i));
             }
             size = 32;
