@@ -46,7 +46,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
 
         public void Draw()
         {
-            for (int i = 1; i < Gears.Count; i++)
+            for (int i = 0; i < Gears.Count; i++)
             {
                     if (Gears[i].isDrawable)
                         Game1.spriteBatch.Draw(Level.decotationTexture1, ((Gears[i].DefaultPosition)) + position + Gears[i].position,
