@@ -62,6 +62,7 @@ namespace GameTest.GameObject.Interface
                     if (workTime < 0)
                         {
                         FadeOut(timeFadeAfterWork);
+                        stopAfeterWork = false;
                             if (minAlphaWorks)
                                 minAlpha = afterWorksMinAlpha;
                             }                         
