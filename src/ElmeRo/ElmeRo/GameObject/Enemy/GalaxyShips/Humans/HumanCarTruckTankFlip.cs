@@ -244,7 +244,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             for (int i = 0; i < ship.Count; i++)
             {
                 ship[i].position += offset;
-                ship[i].boundRect.X = (int) (ship[i].position.X + shipboundrectoffset[i]);
+                ship[i].boundRect.X = (int) (ship[i].position.X);
                 ship[i].boundRect.Y = (int) (ship[i].position.Y);
             }
         }
