@@ -154,6 +154,8 @@ namespace GameTest.GameObjectManager
 
                 for (int i = 0; i < levelDialogs.Count; i++)
                 {
+                    file.BaseStream.Seek(0, SeekOrigin.Begin);
+                    file.DiscardBufferedData();
                     line = file.ReadLine();
 
                     while (line != null)
