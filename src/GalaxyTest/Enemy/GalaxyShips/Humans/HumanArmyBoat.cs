@@ -64,7 +64,6 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                 startState = false;
             }
             if (engine!=null)engine.SetParticlesPosition(engineOffset + position);
-            cb += dts;
             offset = speed * dts;
             position += offset;
             boundRect.X = (int)position.X;
