@@ -64,5 +64,14 @@ namespace HumansMustAnswer.Tests
             Level.invul = false;
             Assert.Equal(1, scene.LevelState);
         }
+
+        [Fact]
+        public void CheckPointLineBeforeAnyDecorIsQueuedWithTheEnemies()
+        {
+            var scene = Load(); // в сценарии уровня 0 нет строк Decor
+            var level = (Level)typeof(ActionScene).GetField("level", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene);
+            level.ReadLevel(new MemoryStream(System.Text.Encoding.ASCII.GetBytes("CheckPoint 8000\n")));
+            Assert.IsType<CheckPointSheep>(Loaded("loadedEnemies").Cast<Enemy>().Last());
+        }
     }
 }

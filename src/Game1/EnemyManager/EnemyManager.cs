@@ -1333,7 +1333,7 @@ namespace GameTest.GameObjectManager
                 _spawnCount = Convert.ToInt32(enemy[1]);
 
             loadedEnemies.Add(new CheckPointSheep( _spawnCount));
-            timeSpawnd = loadedDecorations[0].TimeSpawn;
+            timeSpawn = loadedEnemies[0].TimeSpawn;
         }
         public void LoadCheckPointSheepG(string[] enemy)
         {
@@ -1343,7 +1343,7 @@ namespace GameTest.GameObjectManager
             CheckPointSheep cip = new CheckPointSheep(_spawnCount);
             cip.geom=true;
             loadedEnemies.Add(cip);
-            timeSpawnd = loadedDecorations[0].TimeSpawn;
+            timeSpawn = loadedEnemies[0].TimeSpawn;
         }
         public void LoadDecorEnemy(string[] enemy)
         {
