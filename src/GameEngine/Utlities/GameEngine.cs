@@ -132,6 +132,9 @@ namespace GameTest.Utlities
                 // 移動距離累積
                 distMove += Math.Abs(speed) * dts;
 
+                // 以目前速度計算減速距離
+                distTormoz = speed * speed / (2 * Math.Abs(accel));
+
                 // 檢查現在 移動的位置是否在減速的距離內
                 if (distAll - distMove <= distTormoz)
                 {
