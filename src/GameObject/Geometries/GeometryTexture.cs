@@ -27,6 +27,7 @@ namespace GameTest.BackGroundManager.GeometryTextures
         public GeometryTexture(int type, Vector2 position, Vector2 speed, float scale, float rotationRad, float alpha, int layer, bool vert, bool horizont, float chance = 0)
         {
             this.position = position;
+            this.speed = speed;
             GeometryTexturesManager.velocit[layer] = speed;
             this.scale = scale;
             this.rotationRad = rotationRad;
