@@ -63,6 +63,11 @@ namespace GameTest.GameObject.Weapons
 
         public override void WeaponDestroy()
         {
+            if (!isSoundReady)
+            {
+                AudioManager.StopLoop(cue);
+                isSoundReady = true;
+            }
             if (shoot != null)
             {
 
