@@ -45,7 +45,7 @@ namespace GameTest.GameObject.Geometries.Robots
         public override void GoDamageLeft()
         {
             sourceMain = new Rectangle(235, 61, 79, 83);
-            origin = new Vector2(272, 77);
+            origin = new Vector2(36, 14);
             rotFader.Start(0.001f, true);
             rotFader.slowSoft = true;
             base.GoDamageLeft();
