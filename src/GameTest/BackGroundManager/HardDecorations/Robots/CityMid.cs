@@ -413,7 +413,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
                         {
                             int tmp = i - 11;
                             timers[i] = Rand(0,1000);
-                            darknees = (100 + 155 * (float)tmp / 3) * Rand(0.8f, 1f);
+                            darknees = (100 + 155 * (float)tmp / 3) * Rand(0.8f, 1f) / 255f;
                             speeder = (0.25f + 0.035f * tmp);
                             scaler = 0.4f + 0.3f * tmp;
                             
@@ -429,7 +429,7 @@ namespace GameTest.BackGroundManager.HardDecorations.Robots
                         {
                             int tmp = i-14;
                             timers[i] = Rand(0, 500);
-                            darknees = (100 + 155 * (float)tmp / 4)* Rand(0.8f,1f);
+                            darknees = (100 + 155 * (float)tmp / 4)* Rand(0.8f,1f) / 255f;
                             speeder = (0.35f + 0.025f * tmp);
                             scaler = 0.5f + 0.2f * tmp;
                             int rand = (int)Rand(0, 3);
