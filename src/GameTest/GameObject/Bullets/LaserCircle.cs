@@ -32,6 +32,8 @@ namespace GameTest.GameObject.Bullets
         {
             Width = (int)(6 * Game1.Scaler1600);
             Height = (int)(6 * Game1.Scaler1600);
+            tmp.Width = Width / 2;
+            tmp.Height = Height / 2;
             big = true;
             owner = Game1.Ownership.Player;
         }
