@@ -33,7 +33,7 @@ namespace GameTest.GameObject.Enemy.ComplexEnemies
         {
             if (!shieldOn)
             {
-                pauseShieldOn -= dts;
+                pauseShieldOn -= 1000 * dts;
                 if(pauseShieldOn<0)
                 {
                     if(shield!=null)
