@@ -486,7 +486,7 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
                 //triger
                 case "RobotTriger":
                     bool b;
-                    if (words.Length < 11)
+                    if (words.Length < 11 || words[10] == "")
                          b = false;
                     else
                      b = !(words[10][0] == 'O');
