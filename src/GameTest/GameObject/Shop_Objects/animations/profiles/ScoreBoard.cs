@@ -110,8 +110,6 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
             score100 = LevelInterfaceManager.UILevels[Game1.globalMapScene.choosedLevel].score100;
             highScore = LevelInterfaceManager.UILevels[Game1.globalMapScene.choosedLevel].maxScore;
 
-            highScore = 9999999;
-
             hiddenGold = PlayerVariables.levelGoldEgz;
             hiddenSilver = PlayerVariables.levelSilverEgz;
 
@@ -127,7 +125,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
                 PlayerVariables.levelSilverEgz = maxHiddenSilver;
             }
 
-            if (highScore < allScore) newHigh = true;
+            newHigh = highScore < allScore;
             if (onLineScore < allScore) newOnline = true;
 
             moneyPerEgg = money * silverEggsPercent / 100;
@@ -239,7 +237,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
 
 
             allScoreC = (int)(allScore * scoreFader.Alpha);
-            bonusGoldC = (int)(sumHiddenEgs * (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100));
+            bonusGoldC = (int)(maxPointGold * (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100));
             bonusSilverC = (int)(sumPointEgs * (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100));
 
             float scoreCSilverPerc = (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100) * 100;
@@ -260,7 +258,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
                 bonusGoldC = 0;
             }
 
-            if (scoreCSilverPerc == 100) bonusSilverC = maxPointGold;
+            if (scoreCSilverPerc == 100) bonusSilverC = maxPointSilver;
             hiddenGoldC = (int)(hiddenGold * hiddenFader.Alpha);
             hiddenSilverC = (int)(hiddenSilver * hiddenFader.Alpha);
 
