@@ -193,8 +193,9 @@ namespace GameTest.GameObject.Geometries.Robots
             BoundRectLeft.Width = (int)(Game1.Scaler1600 * 56);
             BoundRectLeft.Height = (int)(Game1.Scaler1600 * 27);
 
-            Utlities.BasicLevelTexture.GetRobots(Utlities.BasicLevelTexture.Robots.GSlotSingleSideTower);
+            Rectangle tower = Utlities.BasicLevelTexture.GetRobots(Utlities.BasicLevelTexture.Robots.GSlotSingleSideTower);
             CannonPos1 = Utlities.BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
+            CannonPos1.X = main.Width * Game1.Scaler1600 - CannonPos1.X - tower.Width * Game1.Scaler1600;
 
             GameTest.GameObject.Geometries.Robots.Slots.SlotHelper.CreateCannon(typeNumber1, CannonPos1 + this.position, speed * 1000, true);
 
