@@ -201,7 +201,7 @@ namespace GameTest.GameObject.Geometries.Robots
                     }
                     else
                     {
-                        if (vagonType > 600 && vagonType >= 1000)
+                        if (vagonType >= 500)
                         {
                            tmpVan = new HumanSawVan(this.position + this.startPos, this.speed, vagonType, null);
                         }
