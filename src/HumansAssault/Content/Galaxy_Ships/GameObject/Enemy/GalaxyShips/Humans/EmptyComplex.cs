@@ -36,7 +36,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
                 gears[init2].source = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)(i + i2));
                 BasicLevelTexture.newSystem = true;
-                gears[init2].position = BasicLevelTexture.GetLastPlacement * Scale;
+                gears[init2].position = BasicLevelTexture.GetLastPlacement * (Scale * Game1.windowWidth / 1600f);
                 gears[init2].origin = BasicLevelTexture.GetLastOrigin;
                 init2++;
             }
