@@ -33,7 +33,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             
             texture = Level.levelShips;
             Scale = Scale * Game1.windowWidth / 1600.0f;
-            tankColor = new Color(0, 0, 0);
+            this.tankColor = tankColor;
             sourceMain = BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.CannonBottle1Main);
             drawLevel = 3;
 
