@@ -303,7 +303,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
         {
             if (br)
             {
-                currentRangeX += miliseconds/1000;
+                currentRangeX += laserSpeed * miliseconds/1000;
                 if (currentRangeX >= range.X)
                 {
                     currentRangeX = range.X;
