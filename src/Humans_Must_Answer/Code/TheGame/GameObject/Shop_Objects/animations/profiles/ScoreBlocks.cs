@@ -368,10 +368,10 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
             highDist.waitPause = 300;
             onlineDist.FadeOut(650);
             onlineDist.waitPause = 300;
-            silverEgg1.Die(150);
-            silverEgg2.Die(150);
-            goldEgg1.Die(150);
-            goldEgg2.Die(150);
+            if (silverEgg1 != null) silverEgg1.Die(150);
+            if (silverEgg2 != null) silverEgg2.Die(150);
+            if (goldEgg1 != null) goldEgg1.Die(150);
+            if (goldEgg2 != null) goldEgg2.Die(150);
             faderHighText.FadeOut(150);
             faderOnlineText.FadeOut(150);
             faderPlus.FadeOut(150);
