@@ -219,7 +219,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                     if(abulletrest)
                     {
                         timeabullet+=dts;
-                        if (!atoms && timeabullet > 2.7f)
+                        if (!atoms && timeabullet > 1)
                         {
                             Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.BigRedBullet, position + bulletspawnOff, speed, 170, Color.White);
                             nakoplenieEf = Game1.effectManager.GetLastCreated();
