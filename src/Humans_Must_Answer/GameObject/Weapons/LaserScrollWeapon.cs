@@ -117,7 +117,7 @@ namespace GameTest.GameObject.Weapons
 
         public override void WeaponDestroy()
         {
-            Laser.Destroy();
+            if (Laser != null) Laser.Destroy();
             base.WeaponDestroy();
         }
 
