@@ -108,7 +108,7 @@ namespace GameTest.GameObject.Weapons.PlayerWeapons
                     if (stype == 2)
                     {
                         if (!isStart) { absorbShield.ShieldOn(); isStart = true; }
-                        else absorbShield.Update(dts, playerCenter);
+                        else absorbShield.Update(dts, Core.Level.playerCopy.Center);
                     }
 
                     time = 0;
