@@ -244,5 +244,21 @@ namespace HumansMustAnswer.Tests
             Assert.Equal(PlayerVariables.money.ToString(), File.ReadAllLines(save)[1]);
             Assert.True(Program.SteamObj.Stats.GetAchievement("ACH_001_EndLevel0").sender);
         }
+
+        [Fact]
+        public void DialogShowsAgainAfterTheLevelIsLeftWhileItsWindowSlidesIn()
+        {
+            Play(2);
+            Run(30);
+            var hud = Game1.interFaceManager;
+            var drawable = typeof(GameTest.GameObjectManager.InterFaceManager).GetField("isDialogDrawble", BindingFlags.NonPublic | BindingFlags.Instance);
+            string[] phrase = { "a", "b", "c" };
+            hud.ShowAll(0, phrase); // окно реплики выезжает
+            Run(2);
+            GameTest.GameObjectManager.DialogManager.DialogManagerReset(); // уровень покинут (пауза: заново / на карту)
+            Assert.False((bool)drawable.GetValue(hud));
+            hud.ShowAll(0, phrase); // первая реплика следующего уровня
+            Assert.True((bool)drawable.GetValue(hud));
+        }
     }
 }

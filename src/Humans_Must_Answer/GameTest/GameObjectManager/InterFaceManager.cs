@@ -818,9 +818,9 @@ namespace GameTest.GameObjectManager
         {
             if (!typingText && !waitingText)
             {
-                for (int i = 0; i < 3 && newText[i] != null; i++)
+                for (int i = 0; i < 3; i++)
                 {
-                    textTextDialogSource[i] = newText[i];
+                    textTextDialogSource[i] = i < newText.Length && newText[i] != null ? newText[i] : "";
                     textTextDialog[i] = "";
                 }
                 typingText = true;
@@ -866,6 +866,8 @@ namespace GameTest.GameObjectManager
             dialogOut = false;
             isDialogDrawble = false;
             dialogActive = false;
+            dialogBirth = false;
+            hidingAll = false;
             showAll = false;
             typingText = false;
             waitingText = false;
