@@ -281,7 +281,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                 if (missiles == 0)
                 {
                     ClosePads();
-                    reloadTimer = 1000 * reloadingTime;
+                    reloadTimer = reloadingTime;
                 }
             }
             #endregion
