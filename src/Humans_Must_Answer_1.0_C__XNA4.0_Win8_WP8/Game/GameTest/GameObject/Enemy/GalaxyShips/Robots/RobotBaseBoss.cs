@@ -265,7 +265,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
                     if (moverY.isMoveEnd)
                     {
-                        State = BossState.STATE1;
+                        State = BossState.STATE2;
                         preState = true;
                     }
                 }
@@ -396,6 +396,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
         {
             offset = speed * dts;
             position += offset;
+            posCannon1 += offset;
             for (int i = 0; i < gears.Count; i++)
             {
                 gears[i].position += offset;
