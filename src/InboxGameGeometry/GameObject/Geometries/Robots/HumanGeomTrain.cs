@@ -150,7 +150,7 @@ namespace GameTest.GameObject.Geometries.Robots
                     {
                         tmpVan = new HumanCargoVan(position + pos, speed, vans[i], vansArms[i], lastVan); 
                     }
-                    else if (vans[i] > 600 && vans[i] >= 1000)
+                    else if (vans[i] >= 500)
                     {
                         tmpVan = new HumanSawVan(position + pos, speed, vans[i], lastVan);
                     }
