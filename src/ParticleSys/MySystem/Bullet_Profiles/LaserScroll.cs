@@ -380,7 +380,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
             {
                 range.X = 0;
                 bo = true;
-                ThirdEf.Die();
+                if (ThirdEf != null) ThirdEf.Die();
                 Destroy();
             }
         }
