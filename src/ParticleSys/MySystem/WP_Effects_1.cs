@@ -148,6 +148,12 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
             }
         }
 
+        public override void Destroy()
+        {
+            onWait = false;
+            base.Destroy();
+        }
+
         public override void SetPower(float power)
         {
             willFlick = true;
