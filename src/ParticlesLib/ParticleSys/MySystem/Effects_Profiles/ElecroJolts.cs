@@ -223,6 +223,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                 case 1:
                 case 2:
                 case 3:
+                case 4:
                 case 5:
                 case 6:
                 case 7:
