@@ -775,9 +775,9 @@ namespace GameTest.GameObject.Player
 
             laserPointer.SetParticlesPosition(this.GetCannonPos());
 
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < towers.Count; i++)
             {
-                if (!towers[i].isDeploy)
+                if (towers[i] != null && !towers[i].isDeploy)
                     if (deployButton[i] == true)
                         if (deployedTower.Count < MaxTowerPerLevel)
                             if (towers[i].ammoEatType == Game1.AmmoEatType.Energy && tempEnergy >= towers[i].energyEat && overheat == false)
@@ -2472,7 +2472,7 @@ namespace GameTest.GameObject.Player
 
 
             CP_isSpecialReady = isSpecialReady;
-            CP_isSpecialCoolDown = isSpecialCoolDown;
+            CP_isSpecialCoolDown = isSpecialCoolDown || isSpecialInUse;
             CP_specialcooldowntimer = specialcooldowntimer;
        
         }

@@ -260,5 +260,19 @@ namespace HumansMustAnswer.Tests
             hud.ShowAll(0, phrase); // первая реплика следующего уровня
             Assert.True((bool)drawable.GetValue(hud));
         }
+
+        [Fact]
+        public void LevelRunsWithASecondWeaponThatHasNoTower()
+        {
+            Start(2);
+            Level.help1 = true;
+            PlayerVariables.weapon2 = Game1.ItemType.PlasmaThrower; // у огнемёта нет башни: CreateTower даёт null
+            Show((GameScene)typeof(Game1).GetField("loadingScene", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game));
+            Run(3);
+            Assert.Same(Action, Game1.activeScene);
+            Run(30); // PlayerWeaponHandler каждый кадр проходит по башням
+            Assert.True(Level.playerCopy.controlOfShip);
+            PlayerVariables.Reset();
+        }
     }
 }
