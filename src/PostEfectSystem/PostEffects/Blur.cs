@@ -92,8 +92,8 @@ namespace GameTest.PostEfectSystem.PostEffects {
             if (isUpdatable) {
                 if (birth) {
                     BlurAmount += SpeedBirth * miliseconds/ 1000;
-                    if (BlurAmount > maxBlurAmount) {
-                        BlurAmount = maxBlurAmount;
+                    if (BlurAmount > Math.Min(maxBlurAmount, 10 - minBlurAmount)) {
+                        BlurAmount = Math.Min(maxBlurAmount, 10 - minBlurAmount);
                         birth = false;
                         wait = true;
                     }
