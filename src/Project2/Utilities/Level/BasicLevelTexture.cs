@@ -2892,8 +2892,8 @@ namespace GameTest.Utlities
                 case InterFace.menuOBigSelect:
                     zeroPlacement = GetInterFace(InterFace.menu02main);
                     rotation = 0f;
-                    placement.X = 1611f;
-                    placement.Y = 782f;
+                    placement.X = 1514f;
+                    placement.Y = 1560f;
                     origin.X = 0;
                     origin.Y = 0;
                     middleOrigined = false;
