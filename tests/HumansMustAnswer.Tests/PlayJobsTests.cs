@@ -105,6 +105,23 @@ namespace HumansMustAnswer.Tests
         }
 
         [Fact]
+        public void KeysMoveFromALockedLevelToAnOpenOneAndStartIt()
+        {
+            Start(2); // уровень 2 ещё закрыт: карта открывается на нём
+            LevelInterfaceManager.FindLevel(0).isLevelPlayed = true; // журнал уже читан
+            var map = Game1.globalMapScene;
+            ShowMap();
+
+            Press(Keys.Left);
+            Assert.Equal(0, PlayerVariables.currentLvl);
+            Press(Keys.Enter);
+            Run(60);
+            Press(Keys.Enter); // «开始关卡»
+            Run(300, () => Game1.activeScene != map);
+            Assert.NotSame(map, Game1.activeScene);
+        }
+
+        [Fact]
         public void ShopOpensFromTheMapAndStartsTheLevel()
         {
             Start(2);

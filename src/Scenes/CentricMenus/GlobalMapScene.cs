@@ -242,6 +242,7 @@ namespace GameTest
                         if (Levels[choosedLevel].isOpen)
                         {
                             PlayerVariables.currentLvl = Levels[choosedLevel].numberLevel;
+                            Buttons[2].On();
                             if (!Levels[choosedLevel].skipLog)
                                 briefButton.On();
                             else
