@@ -222,7 +222,7 @@ namespace ParticleSystem.ParticleSys
         public override void SetParticlesPosition(Vector2 pos)
         {
             base.SetParticlesPosition(pos);
-            
+            ThirdEf.SetParticlesPosition(pos);
         }
         protected override void UpdateAddon(float miliseconds)
         {
