@@ -207,6 +207,28 @@ namespace HumansMustAnswer.Tests
         }
 
         [Fact]
+        public void ControlsTabOpensWithMouseInputInSettings()
+        {
+            Start();
+            Game1.inputType = Game1.InputType.Mouse; // строка «Mouse» в Settings.txt
+            SaveLoad.SaveSettings();
+            SaveLoad.LoadSettings();
+            var ekran = Game1.startScene.ekran;
+            Game1.startScene.ekran = new EkranMenu(Vector2.Zero); // меню, как его строит Game1.LoadContent после чтения настроек
+            try
+            {
+                Press(Keys.Down, Keys.Enter);
+                Press(Keys.Right, Keys.Right, Keys.Right, Keys.Enter);
+                Assert.Equal("options_controls", Window);
+            }
+            finally
+            {
+                Game1.startScene.ekran = ekran;
+                Defaults();
+            }
+        }
+
+        [Fact]
         public void CreditsAndSpecialThanksOpenAndClose()
         {
             Start();

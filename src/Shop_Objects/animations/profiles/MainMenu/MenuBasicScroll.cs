@@ -326,7 +326,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles.MainMenu
                     break;
                 case EkranMenu.ActionType.ControlsPlus:
                 case EkranMenu.ActionType.ControlsMinus: currentMax = ControlsListStr.Count - 1;
-                    choosed = (int)Game1.inputType;
+                    choosed = System.Math.Min((int)Game1.inputType, currentMax);
                     rightTextPos.X += 60 * Game1.Scaler1600;
                     break;
                 case EkranMenu.ActionType.VideoMinus:
