@@ -70,8 +70,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             faderSlider = new FaderS();
 
             boundRect = BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.BigDecBigPlataBound);
-            posRect.X = posMain.X + boundRect.X;
-            posRect.Y = posMain.Y + boundRect.Y;
+            posRect.X = posMain.X + boundRect.X * Scale;
+            posRect.Y = posMain.Y + boundRect.Y * Scale;
             boundRect.Width = (int)(boundRect.Width * Scale);
             boundRect.Height = (int)(boundRect.Height * Scale);
 
