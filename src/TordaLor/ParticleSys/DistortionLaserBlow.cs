@@ -60,7 +60,12 @@ namespace ParticleSystem.ParticleSys
                     fliper = SpriteEffects.None;
                     break;
                 case 2:
+                    maxPosition = minPosition = position;
+                    maxPosition.X = position.X+scale.X/2 + Helper.ResolutionFixPosX(5);
+                    minPosition.X = position.X- scale.X/2 - Helper.ResolutionFixPosX(5);
+                    maxSpeed.X = 0;
                     maxSpeed.Y = 2500;
+                    minSpeed.X = 0;
                     minSpeed.Y = 4500;
                     break;
                 case 3:
