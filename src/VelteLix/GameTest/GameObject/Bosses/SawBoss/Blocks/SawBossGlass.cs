@@ -164,7 +164,7 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
                         Game1.effectManager.CreateLight(1f, EffectManager.Effects.SoftLight, position + effPoses[cc], 15 * ScaleAll, blueColor * 0.75f, 0.01f, 0.05f);
                         Game1.effectManager.GetLastCreated().SetLayerDepth(255);
 
-                        Game1.effectManager.CreateEmptyExplosion(EffectManager.Effects.EmptyExplosionScaled, position + defpos + rectPos, rectScale * Game1.Scaler1600, Game1.Ownership.Enemy, 4f * power);
+                        Game1.effectManager.CreateEmptyExplosion(EffectManager.Effects.EmptyExplosionScaled, position + defpos + rectPos, rectScale, Game1.Ownership.Enemy, 4f * power);
                         Game1.effectManager.GetLastCreated().SpeedDelayed = false;
                     }
 
