@@ -226,7 +226,7 @@ namespace GameTest.GameObject.Geometries
             }
             if (zombieRight)
             {
-                timerRight -= 0;
+                timerRight -= miliseconds;
                 if (timerRight < 0)
                 {
                     zombieRight = false;
