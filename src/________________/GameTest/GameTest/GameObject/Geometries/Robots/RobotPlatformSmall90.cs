@@ -31,7 +31,7 @@ namespace GameTest.GameObject.Geometries.Robots
         }        
         public override void Draw(SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(GameTest.Core.Level.levelShips, position, main, Color.White, 0, Vector2.Zero, Game1.Scaler1600, SpriteEffects.None, 0);
+            spriteBatch.Draw(GameTest.Core.Level.levelShips, position, main, Color.White, r, origin, Game1.Scaler1600, SpriteEffects.None, 0);
             base.Draw(spriteBatch);
         }
     }
