@@ -44,8 +44,8 @@ namespace GameTest.GameObject.Geometries.Robots
               position,
                main,
                 Microsoft.Xna.Framework.Color.White,
-                0f,
-                Microsoft.Xna.Framework.Vector2.Zero,
+                r,
+                origin,
                 Game1.Scaler1600,
                 SpriteEffects.None,
                 0);
