@@ -395,7 +395,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
                 buy = true;
                 allowBuy.Start(0.05f);
             }
-            else if ((buy || upgrade) && (PlayerVariables.goldEggs < ShopScene.CurentList[choosed].eggsNeed || !ShopScene.CurentList[choosed].upGradable))
+            else if ((buy || upgrade) && (PlayerVariables.goldEggs < ShopScene.CurentList[choosed].eggsNeed || (upgrade && !ShopScene.CurentList[choosed].upGradable)))
                 {
                     buy = false;
                     upgrade = false;
