@@ -57,6 +57,11 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
         public override void DieByCrash()
         {
             IsAlive = false;
+            if (!isSoundReady)
+            {
+                AudioManager.StopLoop(cue);
+                isSoundReady = true;
+            }
         }
     }
 }
