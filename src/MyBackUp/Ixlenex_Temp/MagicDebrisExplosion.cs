@@ -25,7 +25,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                         numberOfParticles = 125;
                         minPosition = maxPosition = position;
                         maxScale.X = Utlities.Helper.FixX(7);
-                        minScale.Y = Utlities.Helper.FixX(1);
+                        minScale.X = Utlities.Helper.FixX(1);
                         if (rotationAcceleration != 0)
                         {
                             maxScale *= rotationAcceleration;
@@ -57,7 +57,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                         if (rotation == 0)
                             numberOfParticles = 3;
                         maxScale.X = Utlities.Helper.FixX(28);
-                        minScale.Y = Utlities.Helper.FixX(21);
+                        minScale.X = Utlities.Helper.FixX(21);
                         if (rotationAcceleration != 0)
                         {
                             maxScale *= rotationAcceleration;
