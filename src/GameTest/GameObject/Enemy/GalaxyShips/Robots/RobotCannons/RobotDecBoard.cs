@@ -79,8 +79,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
             boundRect = BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.BigDecBigBoardBound);
 
-            posRect.X = posMain.X + boundRect.X;
-            posRect.Y = posMain.Y + boundRect.Y;
+            posRect.X = posMain.X + boundRect.X * Scale;
+            posRect.Y = posMain.Y + boundRect.Y * Scale;
 
             boundRect.Width = (int)(boundRect.Width * Scale);
             boundRect.Height = (int)(boundRect.Height * Scale);
