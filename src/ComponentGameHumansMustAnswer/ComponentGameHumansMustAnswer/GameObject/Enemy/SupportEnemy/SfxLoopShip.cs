@@ -67,6 +67,7 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
         public override void DieByCrash()
         {
             IsAlive = false;
+            AudioManager.StopLoop(cue);
         }
     }
 }
