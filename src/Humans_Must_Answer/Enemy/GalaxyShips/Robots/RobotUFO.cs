@@ -232,7 +232,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                     bulletSpeed.X = -maxspeed * (float)Math.Cos(k);
                     bulletSpeed.Y = -maxspeed * (float)Math.Sin(k);
 
-                    timerBullet -= startShootingTime;
+                    timerBullet = 0f;
                     startShootingTime = timeBullet;
                     bulletManager.BlueCircleBullet(posBullet, bulletSpeed, Vector2.Zero, 1f, Game1.Ownership.Enemy, 15f, 1);
                 }
