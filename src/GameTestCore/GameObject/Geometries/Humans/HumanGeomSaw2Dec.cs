@@ -73,7 +73,7 @@ namespace GameTest.GameObject.Geometries.Humans
 
 
             Gears[5].position = Helper.RotateVector((double)rotation, Vector2.Zero, Gears[5].position);
-            Gears[6].position = Helper.RotateVector((double)rotation, Vector2.Zero, Gears[5].position);
+            Gears[6].position = Helper.RotateVector((double)rotation, Vector2.Zero, Gears[6].position);
             Gears[0].source = new Rectangle(473, 416, 31, 31);
             Gears[0].position.X = 0;
             Gears[0].position.Y = 0;

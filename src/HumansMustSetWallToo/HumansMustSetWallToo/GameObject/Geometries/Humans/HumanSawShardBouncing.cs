@@ -86,7 +86,7 @@ namespace GameTest.GameObject.Geometries.Humans
             mainOriginScaled.X = 29 * Scale / 2f; mainOriginScaled.Y = 29 * Scale / 2f;
 
             Gears[5].position = Helper.RotateVector(rotation, Vector2.Zero, Gears[5].position);
-            Gears[6].position =  Helper.RotateVector(rotation, Vector2.Zero, Gears[5].position);
+            Gears[6].position =  Helper.RotateVector(rotation, Vector2.Zero, Gears[6].position);
 
             Gears[0].source = new Rectangle(473, 416, 31, 31);
             Gears[0].position.X = 0;
