@@ -5,7 +5,7 @@ using Xunit;
 namespace HumansMustAnswer.Tests
 {
     // Достижение, полученное в прошлый раз, при следующем запуске (Achievements.LoadSteamAch из Program.Main)
-    // возвращается из Steam в список и второй раз не даётся; как его даёт конец уровня — PlayJobsTests
+    // возвращается из Steam в список и второй раз не даётся; как его даёт конец уровня — PlayTests
     public class SteamAchievementsTests
     {
         [Fact]

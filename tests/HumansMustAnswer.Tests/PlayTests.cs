@@ -15,7 +15,7 @@ namespace HumansMustAnswer.Tests
 {
     // Карта, магазин, уровень, пауза, смерть и конец уровня — как их проходит игрок: кадры Game1.Update
     // (его переключение сцен и Update самих сцен), клавиши — в список нажатых клавиш MonoGame, как их кладёт окно SDL
-    public class PlayJobsTests
+    public class PlayTests
     {
         static readonly GameTime frame = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
         static readonly MethodInfo update = typeof(Game1).GetMethod("Update", BindingFlags.NonPublic | BindingFlags.Instance);
