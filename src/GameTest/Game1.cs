@@ -612,12 +612,12 @@ namespace GameTest
             else
                 hd = false;
 
-            Game1.Scaler1600 = (float)Game1.windowWidth / 1600f;
+            Game1.Scaler1600 = Game1.windowWidth / 1600f;
 
-            Game1.windowWidth05 = (float)Game1.windowWidth / 20f;
-            Game1.windowHeight05 = (float)Game1.windowHeight / 20f;
+            Game1.windowWidth05 = Game1.windowWidth / 20f;
+            Game1.windowHeight05 = Game1.windowHeight / 20f;
 
-            Game1.FRX = Game1.FRY = (float)Game1.windowWidth / 1280f;
+            Game1.FRX = Game1.FRY = Game1.windowWidth / 1280f;
             Game1.SCALE *= Game1.FRX;
 
             Game1.Left = Game1.windowWidth05;
@@ -1112,7 +1112,7 @@ namespace GameTest
 
 
                 Game1.ELASPEDMILISECONDS = 16;
-                int time = (int)gameTime.ElapsedGameTime.Milliseconds;
+                int time = gameTime.ElapsedGameTime.Milliseconds;
                 timerMusic += ELASPEDMILISECONDS;
 
                 if (timerMusic >= 1500 && ! musicOnStart)

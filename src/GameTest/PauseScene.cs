@@ -641,7 +641,7 @@ namespace GameTest
             }
             if (yesNo)
             {
-                selectIndex = (int)MathHelper.Clamp(selectIndex, 3, 4);
+                selectIndex = MathHelper.Clamp(selectIndex, 3, 4);
             }
             base.Update(gameTime);
         }

@@ -127,9 +127,9 @@ namespace GameTest.AudioPlayer
             catDefault = audioEngine.GetCategory("Default");
             catInterface = audioEngine.GetCategory("Interface");
 
-            catMusic.SetVolume(((float)Game1.MusicVolume / 10f) * 4);
-            catDefault.SetVolume(((float)Game1.EffectVolume / 10f) * 4);
-            catInterface.SetVolume(((float)Game1.EffectVolume / 10f) * 4);
+            catMusic.SetVolume((Game1.MusicVolume / 10f) * 4);
+            catDefault.SetVolume((Game1.EffectVolume / 10f) * 4);
+            catInterface.SetVolume((Game1.EffectVolume / 10f) * 4);
 
             SmallInit();
 
@@ -141,9 +141,9 @@ namespace GameTest.AudioPlayer
 
         public static void SoundVolumeChange()
         {
-            catMusic.SetVolume(((float)Game1.MusicVolume / 10f) * 4);
-            catDefault.SetVolume(((float)Game1.EffectVolume / 10f) * 4);
-            catInterface.SetVolume(((float)Game1.EffectVolume / 10f) * 4);
+            catMusic.SetVolume((Game1.MusicVolume / 10f) * 4);
+            catDefault.SetVolume((Game1.EffectVolume / 10f) * 4);
+            catInterface.SetVolume((Game1.EffectVolume / 10f) * 4);
             
         }
 

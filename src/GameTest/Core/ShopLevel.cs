@@ -128,7 +128,7 @@ namespace GameTest.Core
                 isChanged = true;
                 if (weapon != null)
                 {
-                    weapon.Update((float)dts, Vector2.Zero, Vector2.Zero, false);
+                    weapon.Update(dts, Vector2.Zero, Vector2.Zero, false);
                     weapon.WeaponDestroy();
                     weapon = null;
                 }

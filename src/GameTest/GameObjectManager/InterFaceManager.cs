@@ -700,7 +700,7 @@ namespace GameTest.GameObjectManager
                 if (matterGlowFader.Alpha <0.45f)
                 {
                     Game1.spriteBatch.Draw(atlas, mainGlowPos + tenVector, mainGlowS, Color.White * (lightFlashFader.Alpha * 0.25f * dieFader.Alpha), 0, Vector2.Zero, Game1.Scaler1600, SpriteEffects.None, 0);
-                    Game1.spriteBatch.Draw((Texture2D)PostEffectManager.gameIcons, specialPosC + tenVector, specialRectangle, Color.White * (lightFlashFader.Alpha * 0.65f * specialFader.Alpha * dieFader.Alpha), 0f, specialOrigin, 1f, SpriteEffects.None, 0f);
+                    Game1.spriteBatch.Draw(PostEffectManager.gameIcons, specialPosC + tenVector, specialRectangle, Color.White * (lightFlashFader.Alpha * 0.65f * specialFader.Alpha * dieFader.Alpha), 0f, specialOrigin, 1f, SpriteEffects.None, 0f);
 
                     Game1.spriteBatch.Draw(atlas, specialPosC + tenVector + specialOffset, specialGlow, Color.White * (1 * specialFader.Alpha * lightFlashFader.Alpha * dieFader.Alpha), 0f, specialGlowOrigin, Game1.Scaler1600, SpriteEffects.None, 0f);
                     Game1.spriteBatch.Draw(atlas, specialPos + tenVector + specialOffset, specialRectangle, Color.White * (1 * specialFader.Alpha * lightFlashFader.Alpha * dieFader.Alpha), 0f, specialOrigin, Game1.Scaler1600, SpriteEffects.None, 0f);

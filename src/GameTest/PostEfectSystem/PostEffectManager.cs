@@ -113,7 +113,7 @@ namespace GameTest.PostEfectSystem
 
         #endregion
 
-        Rectangle AllWindow = new Rectangle(0, 0, (int)Game1.windowWidth, (int)Game1.windowHeight);
+        Rectangle AllWindow = new Rectangle(0, 0, Game1.windowWidth, Game1.windowHeight);
         //---------------------------------------------------------------------------------
         public PostEffectManager(GraphicsDevice graphicDevice, SpriteBatch spriteBatch, Game1.VideoSettings videoSettings, Texture2D noiseText)
         {
@@ -350,7 +350,7 @@ namespace GameTest.PostEfectSystem
                 
                 if (PlayerVariables.currentLvl == 0)
                     if (Game1.IsAction())
-                        spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 79 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                        spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 79 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
 
 
                 Level.copyBackGroundManager.DrawTop();
@@ -366,7 +366,7 @@ namespace GameTest.PostEfectSystem
                         if (Game1.activeScene != Game1.shopScene)
                         {
                             if (Game1.IsAction())
-                                spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 79 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                                spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 79 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
                            
                         }
 
@@ -402,7 +402,7 @@ namespace GameTest.PostEfectSystem
                     if (Game1.activeScene != Game1.shopScene)
                     {
                         if (Game1.IsAction())
-                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X), (int)(interfacePos.Y), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X), (int)(interfacePos.Y), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
                     }
                      if (allDark.Alpha > 0) spriteBatch.Draw(Game1.blackDot, AllWindow, Color.White * allDark.Alpha);
                      if (allDark2.Alpha > 0) spriteBatch.Draw(Game1.blackDot, AllWindow, Color.White * allDark2.Alpha);
@@ -442,7 +442,7 @@ namespace GameTest.PostEfectSystem
 
                 if (PlayerVariables.currentLvl == 0 || PlayerVariables.currentLvl == 1000)
                     if (Game1.IsAction())
-                        spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 79 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                        spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 79 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
 
 
                 Level.copyBackGroundManager.DrawTop();
@@ -457,7 +457,7 @@ namespace GameTest.PostEfectSystem
                         if (Game1.activeScene != Game1.shopScene)
                         {
                             if (Game1.IsAction())
-                                spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 79 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                                spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 79 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
                         }
 
                 if (blur.BlurAmount >= 1 && blur.BlurAmount != 9)
@@ -494,7 +494,7 @@ namespace GameTest.PostEfectSystem
                     if (Game1.activeScene != Game1.shopScene)
                     {
                         if (Game1.IsAction())
-                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X), (int)(interfacePos.Y), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X), (int)(interfacePos.Y), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
                     }
                 if (allDark.Alpha > 0) spriteBatch.Draw(Game1.blackDot, AllWindow, Color.White * allDark.Alpha);
                 if (allDark2.Alpha > 0) spriteBatch.Draw(Game1.blackDot, AllWindow, Color.White * allDark2.Alpha);
@@ -549,7 +549,7 @@ namespace GameTest.PostEfectSystem
                     if (Game1.activeScene != Game1.shopScene)
                     {
                         if (Game1.IsAction())
-                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 80 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 80 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
                         
                     }
 
@@ -597,7 +597,7 @@ namespace GameTest.PostEfectSystem
                     if (Game1.activeScene != Game1.shopScene)
                     {
                         if (Game1.IsAction())
-                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X), (int)(interfacePos.Y), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X), (int)(interfacePos.Y), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
 
                     }
                 if (allDark.Alpha > 0) spriteBatch.Draw(Game1.blackDot, AllWindow, Color.White * allDark.Alpha);
@@ -683,7 +683,7 @@ namespace GameTest.PostEfectSystem
                     if (Game1.activeScene != Game1.shopScene)
                     {
                         if (Game1.IsAction())
-                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 80 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X + 80 * Game1.Scaler1600), (int)(interfacePos.Y + 44 * Game1.Scaler1600 - Game1.offsetY), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
                         
                     }
 
@@ -726,7 +726,7 @@ namespace GameTest.PostEfectSystem
                     if (Game1.activeScene != Game1.shopScene)
                     {
                         if (Game1.IsAction())
-                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X), (int)(interfacePos.Y), (int)intarfaceTexture.Width, (int)intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
+                            spriteBatch.Draw(intarfaceTexture, new Rectangle((int)(interfacePos.X), (int)(interfacePos.Y), intarfaceTexture.Width, intarfaceTexture.Height), Color.White * (0.65f + 0.35f * (1f - Game1.interFaceManager.transparencyAllFader.Alpha)));
 
                     }
                 if (allDark.Alpha > 0) spriteBatch.Draw(Game1.blackDot, AllWindow, Color.White * allDark.Alpha);

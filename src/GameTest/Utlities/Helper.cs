@@ -202,7 +202,7 @@ namespace GameTest.Utlities
             Game1.spriteBatch.Draw(blackDot, new Rectangle((0), (0), ((int)(Game1.windowWidth * 1.2f)), ((int)(150 * Game1.Scaler1600))), Color.Green);
             Game1.spriteBatch.Draw(blackDot, new Rectangle((0), ((int)(Game1.windowHeight - 200 * Game1.Scaler1600 - Game1.offsetY * 2)), ((int)(Game1.windowWidth + Game1.offsetY)), ((int)(350 * Game1.Scaler1600))), Color.White);
             Game1.spriteBatch.Draw(blackDot, new Rectangle((0), (0), ((int)(250 * Game1.Scaler1600)), ((int)(1000 * Game1.Scaler1600))), Color.Green);
-            Game1.spriteBatch.Draw(blackDot, new Rectangle(((int)(Game1.windowWidth - 100 * Game1.Scaler1600)), ((int)(0)), ((int)(300 * Game1.Scaler1600)), ((int)(1000 * Game1.Scaler1600))), Color.Green);
+            Game1.spriteBatch.Draw(blackDot, new Rectangle(((int)(Game1.windowWidth - 100 * Game1.Scaler1600)), 0, ((int)(300 * Game1.Scaler1600)), ((int)(1000 * Game1.Scaler1600))), Color.Green);
             Game1.spriteBatch.Draw(Game1.gradientTexture, new Rectangle(((int)(250 * Game1.Scaler1600)), ((int)(130 * Game1.Scaler1600)), ((int)(100 * Game1.Scaler1600)), ((int)(780 * Game1.Scaler1600))), Color.Black);
             Game1.spriteBatch.Draw(Game1.gradientTexture, new Rectangle((int)(1405 * Game1.Scaler1600), (int)(130 * Game1.Scaler1600), (int)(100 * Game1.Scaler1600), (int)(780 * Game1.Scaler1600)), new Rectangle(0, 0, 256, 10), Color.Black, 0f, Vector2.Zero, SpriteEffects.FlipHorizontally, 0);
             Game1.spriteBatch.Draw(Game1.gradientTexture, new Rectangle((int)(1505 * Game1.Scaler1600), (int)(140 * Game1.Scaler1600), (int)(100 * Game1.Scaler1600), (int)(1300 * Game1.Scaler1600)), new Rectangle(0, 0, 256, 10), Color.Black, (float)(Helper.DegreeToRadians(90)), Vector2.Zero, SpriteEffects.None, 0);
@@ -416,7 +416,7 @@ namespace GameTest.Utlities
         public static Rectangle InterfaceRect(Rectangle r)
         {
             if(Game1.hd) 
-            return new Rectangle((int)((float)r.X / 1.5f), (int)((float)r.Y / 1.5f), (int)((float)r.Width / 1.5f), (int)((float)r.Height / 1.5f));
+            return new Rectangle((int)(r.X / 1.5f), (int)(r.Y / 1.5f), (int)(r.Width / 1.5f), (int)(r.Height / 1.5f));
             else 
                 return r;
 

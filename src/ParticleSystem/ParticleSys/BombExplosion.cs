@@ -286,7 +286,7 @@ namespace ParticleSystem.ParticleSys
       maxScale.X = maxScale.Y = Helper.TrueResolutionFix(20f); // Макс размер
       minScale.X = minScale.Y = Helper.TrueResolutionFix(15f); // Мин размер
 
-      color.A = (byte) (255);
+      color.A = 255;
 
       minRotation = 0; // случайный поворот
       maxRotation = 0; // случайный поворот
@@ -366,7 +366,7 @@ namespace ParticleSystem.ParticleSys
       maxScale.X = maxScale.Y = Helper.TrueResolutionFix(150f); // Макс размер
       minScale.X = minScale.Y = Helper.TrueResolutionFix(100f); // Мин размер
 
-      color.A = (byte) (255);
+      color.A = 255;
 
       minRotation = 0; // случайный поворот
       maxRotation = 0; // случайный поворот

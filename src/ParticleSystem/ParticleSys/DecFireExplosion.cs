@@ -236,7 +236,7 @@ namespace ParticleSystem.ParticleSys
             minParticles = weaponLevel;
             maxScale = scale * 2.5f;
             minScale = scale * 2f;
-            color.A = (byte)255;
+            color.A = 255;
             minRotation = 0;
             maxRotation = 0;
             minRotationSpeed = -3;

@@ -141,17 +141,17 @@ namespace ParticleSystem.ParticleSys
 
                 for (int i = 0; i < ListOfBusy.Count; i++)
                 {
-                    if (particles[(int)ListOfBusy[i]].type == ParticleType.hunter)
+                    if (particles[ListOfBusy[i]].type == ParticleType.hunter)
                     {
-                        particles[(int)ListOfBusy[i]].SetHuntPoint(hitPointPlus, 2000);
+                        particles[ListOfBusy[i]].SetHuntPoint(hitPointPlus, 2000);
                     }
                     else if(transport)
                     {
-                        if (particles[(int)ListOfBusy[i]].type != ParticleType.FadeIn && particles[(int)ListOfBusy[i]].timeElasped > 0.55f)
+                        if (particles[ListOfBusy[i]].type != ParticleType.FadeIn && particles[ListOfBusy[i]].timeElasped > 0.55f)
                         {
-                            particles[(int)ListOfBusy[i]].type = ParticleType.hunter;
-                            particles[(int)ListOfBusy[i]].SetHuntPoint(hitPointPlus, 2000);
-                            particles[(int)ListOfBusy[i]].maxHuntSpeed = Helper.TrueResolutionFix(Helper.Rand(275, 300));
+                            particles[ListOfBusy[i]].type = ParticleType.hunter;
+                            particles[ListOfBusy[i]].SetHuntPoint(hitPointPlus, 2000);
+                            particles[ListOfBusy[i]].maxHuntSpeed = Helper.TrueResolutionFix(Helper.Rand(275, 300));
                         }
                         }
                 }

@@ -84,7 +84,7 @@ namespace ParticleSystem.ParticleSys
 
         public override void AfterCreate()
         {
-            effectManager.MomentalDamagers.Add((BaseEf)this);
+            effectManager.MomentalDamagers.Add(this);
         }
 
     }

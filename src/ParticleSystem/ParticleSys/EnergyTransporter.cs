@@ -148,19 +148,19 @@ namespace ParticleSystem.ParticleSys
             {
                 for (int a = 0; a < ListOfBusy.Count; a++)
                 {
-                    if (particles[(int)ListOfBusy[a]].type == ParticleType.hunter)
+                    if (particles[ListOfBusy[a]].type == ParticleType.hunter)
                     {
-                        particles[(int)ListOfBusy[a]].SetHuntPoint(hitPointPlus, 2000f);
+                        particles[ListOfBusy[a]].SetHuntPoint(hitPointPlus, 2000f);
                     }
                     else
 
                         if (transport)
-                        if (particles[(int)ListOfBusy[a]].type != ParticleType.FadeIn)
-                        if (particles[(int)ListOfBusy[a]].timeElasped > 0.55f)
+                        if (particles[ListOfBusy[a]].type != ParticleType.FadeIn)
+                        if (particles[ListOfBusy[a]].timeElasped > 0.55f)
                         {
-                            particles[(int)ListOfBusy[a]].type = ParticleType.hunter;
-                            particles[(int)ListOfBusy[a]].SetHuntPoint(hitPointPlus, 2000f);
-                            particles[(int)ListOfBusy[a]].maxHuntSpeed = Helper.TrueResolutionFix(Helper.Rand(275f, 300f));
+                            particles[ListOfBusy[a]].type = ParticleType.hunter;
+                            particles[ListOfBusy[a]].SetHuntPoint(hitPointPlus, 2000f);
+                            particles[ListOfBusy[a]].maxHuntSpeed = Helper.TrueResolutionFix(Helper.Rand(275f, 300f));
                         }
                 }
 

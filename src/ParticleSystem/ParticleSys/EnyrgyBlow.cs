@@ -33,7 +33,7 @@ namespace ParticleSystem.ParticleSys
                     minLifeTime = 0.175f;
                     maxParticles = 1;
                     minParticles = 1;
-                    numberOfParticles = (int)1;
+                    numberOfParticles = 1;
                     Particlesleft = (int)numberOfParticles;
 
 

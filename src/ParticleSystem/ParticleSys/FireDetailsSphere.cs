@@ -44,7 +44,7 @@ namespace ParticleSystem.ParticleSys
                 this.minParticles = ((this.scale.X / 45f) / Game1.FRX);
                 this.maxScale = this.scale * 2.5f;
                 this.minScale = this.scale * 2f;
-                this.color.A = (byte)255;
+                this.color.A = 255;
                 this.minRotation = 0f;
                 this.maxRotation = 0f;
                 this.minRotationSpeed = -3f;
@@ -83,7 +83,7 @@ namespace ParticleSystem.ParticleSys
                     this.pRotationSpeed = Helper.Rand(this.minRotationSpeed, this.maxRotationSpeed);
                     this.pRotationAcceleration = Helper.Rand(this.minRotationAcceleration, this.maxRotationAcceleration);
                     this.pRotationAcceleration = -this.pRotationSpeed;
-                    Game1.effectManager.CreateEffect(EffectManager.Effects.FiringPartBulletHigh, this.pPosition, this.pScale * 0.05f, 3f, this.pVelocity, this.color, this.pAcceleration, this.pRotationSpeed, 0f, 5f, 5f, 1f, this.owner, this.damage, false, 0f, (int)Helper.Rand((float)this.weaponLevel, (float)(this.weaponLevel + 6)));
+                    Game1.effectManager.CreateEffect(EffectManager.Effects.FiringPartBulletHigh, this.pPosition, this.pScale * 0.05f, 3f, this.pVelocity, this.color, this.pAcceleration, this.pRotationSpeed, 0f, 5f, 5f, 1f, this.owner, this.damage, false, 0f, (int)Helper.Rand(this.weaponLevel, this.weaponLevel + 6));
                     Game1.effectManager.GetLastCreated().SetLayerDepth((byte)this.layerDepth);
                     Game1.effectManager.GetLastCreated();
                 }

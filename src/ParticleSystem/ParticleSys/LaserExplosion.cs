@@ -131,7 +131,7 @@ namespace ParticleSystem . ParticleSys
                         maxScale = scale * 10 ;
                         minScale = scale * 9 ;
                         rectTexture = EffectManager . LaserExplosionJolts ;
-                        color . A = ( byte ) 200 ;
+                        color . A = 200 ;
                     }
                     break;
 
@@ -145,7 +145,7 @@ namespace ParticleSystem . ParticleSys
                         maxScale = scale * 10 ;
                         minScale = scale * 9 ;
                         rectTexture = EffectManager . LaserExplosionJolts ;
-                        color . A = ( byte ) 200 ;
+                        color . A = 200 ;
                     }
                     break ;
                 case 8 :

@@ -97,7 +97,7 @@ namespace ParticleSystem.ParticleSys
                     minPosition = position;
                     maxLifeTime = 1.225f;
                     minLifeTime = 0.8f;
-                    numberOfParticles = (int)(9);
+                    numberOfParticles = 9;
                     maxScale = (scale * 1.4f);
                     minScale = scale * 1f;
                     color *= 1f;
@@ -217,7 +217,7 @@ namespace ParticleSystem.ParticleSys
 
             maxScale = scale * 0.3f;
             minScale = scale * 0.2f;
-            color.A = (byte)(255);
+            color.A = 255;
             minRotation = 0;
             maxRotation = 0;
             minRotationSpeed = -3f;

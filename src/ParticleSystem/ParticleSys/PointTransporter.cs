@@ -157,18 +157,18 @@ namespace ParticleSystem.ParticleSys
 
                 for (int i = 0; i < ListOfBusy.Count; i++ )
                 {
-                    if (particles[(int)ListOfBusy[i]].type == ParticleType.hunter)
+                    if (particles[ListOfBusy[i]].type == ParticleType.hunter)
                     {
-                        particles[(int)ListOfBusy[i]].SetHuntPoint(hitPointPlus, 2000);
+                        particles[ListOfBusy[i]].SetHuntPoint(hitPointPlus, 2000);
                     }
                     else if (transport)
                     {
-                        if (particles[(int)ListOfBusy[i]].type != ParticleType.FadeIn && particles[(int)ListOfBusy[i]].timeElasped > .15f + 0.4f)
+                        if (particles[ListOfBusy[i]].type != ParticleType.FadeIn && particles[ListOfBusy[i]].timeElasped > .15f + 0.4f)
                         {
-                            particles[(int)ListOfBusy[i]].type = ParticleType.hunter;
-                            particles[(int)ListOfBusy[i]].SetHuntPoint(hitPointPlus, 2000);
+                            particles[ListOfBusy[i]].type = ParticleType.hunter;
+                            particles[ListOfBusy[i]].SetHuntPoint(hitPointPlus, 2000);
 
-                            particles[(int)ListOfBusy[i]].maxHuntSpeed = GameTest.Utlities.Helper.TrueResolutionFix(GameTest.Utlities.Helper.Rand(275f, 300f));
+                            particles[ListOfBusy[i]].maxHuntSpeed = GameTest.Utlities.Helper.TrueResolutionFix(GameTest.Utlities.Helper.Rand(275f, 300f));
                         }
                     }
                 }

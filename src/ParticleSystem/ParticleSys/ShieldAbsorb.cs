@@ -266,7 +266,7 @@ namespace ParticleSystem.ParticleSys
         {
             for (int a = 0; a < ListOfBusy.Count; a++)
             {
-                particles[(int)ListOfBusy[a]].setAlphas((float)0.8f * power, (float)0.9f * power);
+                particles[ListOfBusy[a]].setAlphas((float)0.8f * power, (float)0.9f * power);
             }
 
             this.power = power;

@@ -176,8 +176,8 @@ namespace ParticleSystem.ParticleSys
                     }
             }
 
-            maxSpeed = Helper.ResolutionFix((Vector2)maxSpeed);
-            minSpeed = Helper.ResolutionFix((Vector2)minSpeed);
+            maxSpeed = Helper.ResolutionFix(maxSpeed);
+            minSpeed = Helper.ResolutionFix(minSpeed);
 
             maxSpeed = maxSpeed * scale / Helper.TrueResolutionFix(500);
             minSpeed = minSpeed * scale / Helper.TrueResolutionFix(500);

@@ -116,14 +116,14 @@ namespace ParticleSystem.ParticleSys
                 maxSpeed = Helper.ResolutionFix(maxSpeed);
                 minSpeed = Helper.ResolutionFix(minSpeed);
 
-                maxSpeed = Helper.RotateVector(Vector2.Zero, maxSpeed, (double)rotation);
-                minSpeed = Helper.RotateVector(Vector2.Zero, minSpeed, (double)rotation);
+                maxSpeed = Helper.RotateVector(Vector2.Zero, maxSpeed, rotation);
+                minSpeed = Helper.RotateVector(Vector2.Zero, minSpeed, rotation);
 
                 maxSpeed = maxSpeed * scale/(Helper.TrueResolutionFix(500)) ;
                 minSpeed = minSpeed * scale / (Helper.TrueResolutionFix(500));
 
-                maxPosition = Helper.RotateVector(position, maxPosition, (double)rotation);
-                minPosition = Helper.RotateVector(position, minPosition, (double)rotation);
+                maxPosition = Helper.RotateVector(position, maxPosition, rotation);
+                minPosition = Helper.RotateVector(position, minPosition, rotation);
             }
 
             protected override void RandomParticle(int selector)

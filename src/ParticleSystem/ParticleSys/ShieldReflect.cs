@@ -183,11 +183,11 @@ namespace ParticleSystem.ParticleSys
         public override void SetParticlesPosition(Vector2 pos)
         {
             base.SetParticlesPosition(pos);
-            if (ThirdEf != null && (object)this != (object)ThirdEf) ThirdEf.SetParticlesPosition(pos);
+            if (ThirdEf != null && this != ThirdEf) ThirdEf.SetParticlesPosition(pos);
 
             for (int a = 0; a < hit.Length; a++)
             {
-                if (hit[a] != null && (object)this != (object)hit[a]) hit[a].SetParticlesPosition(pos);
+                if (hit[a] != null && this != hit[a]) hit[a].SetParticlesPosition(pos);
             }
 
 
@@ -256,7 +256,7 @@ namespace ParticleSystem.ParticleSys
             if (bm > 100)
             {
                 for (int a = 0; a < 5; a++)
-                    particles[(int)ListOfBusy[a]].setRotation(Helper.Rand(0f, 360f));
+                    particles[ListOfBusy[a]].setRotation(Helper.Rand(0f, 360f));
                 bm = 0;
             }
         }

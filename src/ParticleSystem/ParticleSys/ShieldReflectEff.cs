@@ -224,8 +224,8 @@ namespace ParticleSystem.ParticleSys
                         maxRotation = 360;
                         minRotation = -360;
 
-                        minRotationSpeed = (float)(0);
-                        maxRotationSpeed = (float)(0);
+                        minRotationSpeed = 0;
+                        maxRotationSpeed = 0;
                         maxRotationAcceleration = rotationAcceleration * 2;
                         minRotationAcceleration = rotationAcceleration;
 

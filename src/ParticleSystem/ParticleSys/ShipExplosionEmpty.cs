@@ -419,7 +419,7 @@ namespace ParticleSystem.ParticleSys
             {
                 isDamaging = true;
                 adedToMomental = true;
-                effectManager.MomentalDamagers.Add((BaseEf)this);
+                effectManager.MomentalDamagers.Add(this);
 
                 effectManager.CreateBullet(EffectManager.Effects.EmptyExplosion, position, owner, scale.X * 1.4f, damage / 3, 1);
 

@@ -44,7 +44,7 @@ namespace GameTest.BackGroundManager.GeometryTextures
             this.layer = layer;
 
             color = Color.White * alpha;
-            color.A = (byte) 255;
+            color.A = 255;
         }
 
         public GeometryTexture(int type, float scale, float rotationRad, float alpha, bool vert, bool horizont, float chance = 0)
@@ -61,7 +61,7 @@ namespace GameTest.BackGroundManager.GeometryTextures
             this.chance = chance;
 
             color = Color.White * alpha;
-            color.A = (byte)255;
+            color.A = 255;
 
         }
 

@@ -51,7 +51,7 @@ namespace GameTest.GameObject.Bullets
             origin = new Vector2(sourceMain.Width / 2, sourceMain.Height / 2);
             origin2 = new Vector2(glowRect.Width / 2, glowRect.Height / 2);
             lightsOrigin = new Vector2(lights.Width / 2, lights.Height / 2);
-            glow = new Rectangle(0, 1147, (int)(124), 80);
+            glow = new Rectangle(0, 1147, 124, 80);
             glowFader = new GameTest.GameObject.Interface.Fader();
 
             number++;

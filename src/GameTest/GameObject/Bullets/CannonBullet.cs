@@ -43,7 +43,7 @@ namespace GameTest.GameObject.Bullets
             isForce = true;
             force = 150;
 
-            rotation = (float)(6.28f + Math.Atan2((double)speed.Y, (double)speed.X));
+            rotation = (float)(6.28f + Math.Atan2(speed.Y, speed.X));
         }
 
 

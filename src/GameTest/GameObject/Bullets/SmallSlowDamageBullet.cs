@@ -32,7 +32,7 @@ namespace GameTest.GameObject.Bullets
             Game1.effectManager.GetLastCreated().SetLayerDepth(4);
 
             texture = Game1.objectsTexture;
-            rotation = (float)Math.Atan2((double)speed.Y, (double)speed.X) + (float)Utlities.Helper.DegreeToRadians(180);
+            rotation = (float)Math.Atan2(speed.Y, speed.X) + (float)Utlities.Helper.DegreeToRadians(180);
             
             
             //Inicializace textur
@@ -44,7 +44,7 @@ namespace GameTest.GameObject.Bullets
             #region Prepocet 1600
             Width = (int)(sourceMain.Width * scale);
             Height = (int)(sourceMain.Height * scale);
-            boundRect = new Rectangle((int)(position.X - 20 * scale), (int)(position.Y - 5 * scale), (int)(Width / 4), (int)(Height / 3));
+            boundRect = new Rectangle((int)(position.X - 20 * scale), (int)(position.Y - 5 * scale), Width / 4, Height / 3);
             #endregion
 
             color = Color.Red;

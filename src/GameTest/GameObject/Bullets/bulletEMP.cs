@@ -134,7 +134,7 @@ namespace GameTest.GameObject.Bullets
             rotFader.slowSoft = true;
 
             Game1.effectManager.CreateEffect(EffectManager.Effects.DistortionSmoke, position + smokePos, 25*scaler, Color.White*(0.5f + scaler*0.5f));
-            smoke = Game1.effectManager.GetLastCreated() as BaseEf;
+            smoke = Game1.effectManager.GetLastCreated();
 
         }
 

@@ -36,9 +36,9 @@ namespace GameTest.GameObject.Enemy
             Health = 150;
             enemyScore = Game1.EnemyScore.s2000;
             spellPower = 0.2f;
-            stopPos = (int)(GameTest.Utlities.Helper.FixX(1000));
-            distance = (int)(GameTest.Utlities.Helper.FixY(100));
-            border = (int)(GameTest.Utlities.Helper.FixY(50));
+            stopPos = GameTest.Utlities.Helper.FixX(1000);
+            distance = GameTest.Utlities.Helper.FixY(100);
+            border = GameTest.Utlities.Helper.FixY(50);
             normalSpeed = GameTest.Utlities.Helper.FixY(30);
         }
         public override void Update(float dts, Vector2 playerPosition, Vector2 playerSpeed)

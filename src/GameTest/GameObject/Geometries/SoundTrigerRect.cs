@@ -26,8 +26,8 @@ namespace GameTest.GameObject.Geometries
 
             BoundRectLeft.X = 0;
             BoundRectLeft.Y = 0;
-            BoundRectLeft.Width = (int)((float)w * Game1.Scaler1600);
-            BoundRectLeft.Height = (int)((float)h * Game1.Scaler1600);
+            BoundRectLeft.Width = (int)(w * Game1.Scaler1600);
+            BoundRectLeft.Height = (int)(h * Game1.Scaler1600);
 
             RectsAdd();
         }

@@ -22,8 +22,8 @@ namespace GameTest.GameObject.Interface
             plusF = new Fader();
             minusF = new Fader();
 
-            origin.X = ((int)pictS.Width / 2)*Game1.Scaler1600;
-            origin.Y = ((int)pictS.Height / 2)*Game1.Scaler1600;
+            origin.X = (pictS.Width / 2)*Game1.Scaler1600;
+            origin.Y = (pictS.Height / 2)*Game1.Scaler1600;
             this.percent = percent;
             this.pictS = pictS;
             this.position = position;

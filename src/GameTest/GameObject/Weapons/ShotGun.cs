@@ -179,7 +179,7 @@ namespace GameTest.GameObject.Weapons
                         degreeRotate = -15+degreeRange*i;
                         speed1 = Helper.RotateVector(Vector2.Zero, new Vector2(1000, 0), degreeRotate * Helper.Rand(0.75f,1.25f))* Helper.Rand(0.8f,1);
                         speed1 *= Game1.SCALE;
-                        bulletManager.SpiteBullets.Add((Bullet)new ShotGunBullet(gunposition, speed1, -speed1*0.1f*acclerationMulty, bulletScale, Game1.Ownership.Player, damage, weaponLevel,timeAlive,1));
+                        bulletManager.SpiteBullets.Add(new ShotGunBullet(gunposition, speed1, -speed1*0.1f*acclerationMulty, bulletScale, Game1.Ownership.Player, damage, weaponLevel,timeAlive,1));
                     }
 
                     time = 0f;

@@ -313,7 +313,7 @@ namespace GameTest.LevelManager.InterfaceLevels
             distance = new float[prevLevels.Count];
             angle = new float[prevLevels.Count];
             prevOpen = new bool[prevLevels.Count];
-            percent = (float)(silverEggsTakenHidden + goldenEggsTakenHidden + goldenEggsTakenBonus + silverEggsTakenBonus) / (float)(maxGoldHidden + maxSilverHidden + maxSilverBonus + maxGoldBonus);
+            percent = (silverEggsTakenHidden + goldenEggsTakenHidden + goldenEggsTakenBonus + silverEggsTakenBonus) / (float)(maxGoldHidden + maxSilverHidden + maxSilverBonus + maxGoldBonus);
             percentOffset.X = -12 * Game1.Scaler1600;
             percentOffset.Y = 10 * Game1.Scaler1600;
             goldOffset.X = -70 * Game1.Scaler1600;
@@ -378,8 +378,8 @@ namespace GameTest.LevelManager.InterfaceLevels
                 small.MakeNoGold(goldenEggsNeed);
             }else small.GoldOk();
 
-            small.percGold = (float)(goldenEggsTakenBonus+goldenEggsTakenHidden) / (float)(maxGoldBonus+maxGoldHidden);
-            small.percSilver= (float)(silverEggsTakenBonus+silverEggsTakenHidden) / (float)(maxSilverBonus+maxSilverHidden);
+            small.percGold = (goldenEggsTakenBonus+goldenEggsTakenHidden) / (float)(maxGoldBonus+maxGoldHidden);
+            small.percSilver= (silverEggsTakenBonus+silverEggsTakenHidden) / (float)(maxSilverBonus+maxSilverHidden);
             small.avaliables = avaliables;
 
             big.BonusGoldMax=maxGoldBonus;

@@ -277,8 +277,8 @@ namespace GameTest.GameObject.Bosses.IndustrialBossBlocks
                 Die();
 
             geomRect.position = position + gears[7].position + geomRectPos;
-            geomRect1.position = position + gears[7].position + Utlities.Helper.RotateVector((double)laserAngleRad, Vector2.Zero , geomRectPos1) + geomRectPos;
-            geomRect2.position = position + gears[7].position + Utlities.Helper.RotateVector((double)laserAngleRad, Vector2.Zero, geomRectPos2) + geomRectPos;
+            geomRect1.position = position + gears[7].position + Utlities.Helper.RotateVector(laserAngleRad, Vector2.Zero , geomRectPos1) + geomRectPos;
+            geomRect2.position = position + gears[7].position + Utlities.Helper.RotateVector(laserAngleRad, Vector2.Zero, geomRectPos2) + geomRectPos;
             for (int i = 0; i < ship.Count; i++)
             {
                 ship[i].boundRect.X = (int)(ship[i].position.X + position.X);

@@ -241,7 +241,7 @@ namespace GameTest.GameObject.Bosses.SawBoss
         }
         void Blow()
         {
-            blowTimer = 400f - 27f * (float)blowCounter;
+            blowTimer = 400f - 27f * blowCounter;
             if (blowTimer < 75f) blowTimer = 75f;
             Vector2 a = new Vector2();
             inPosition = GearsDestr[blowCounter].DefaultPosition + GearsDestr[blowCounter].position + new Vector2(80f, 45f) * Game1.Scaler1600;

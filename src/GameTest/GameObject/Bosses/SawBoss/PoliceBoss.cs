@@ -34,7 +34,7 @@ namespace GameTest.GameObject.Bosses.SawBoss
         {
             GameTest.GameObjectManager.ScoreSpellManager.SetPoints(10000 * ((int)Game1.Difficulty + 1));
                 policeBossMain = new PoliceBossMain(Level.StaticBulletManager, new Vector2(1800, 270) * Game1.Scaler1600);
-                Level.StaticEnemyManager.enemies.Add((Enemy.Enemy)policeBossMain);
+                Level.StaticEnemyManager.enemies.Add(policeBossMain);
         }
         /// <summary>
         /// тестик

@@ -16,8 +16,8 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
             : base(null, position, speed, timeSpawn, delay)
         {
             version = setversion;
-            Width = (int)(10);
-            Height = (int)(10);
+            Width = 10;
+            Height = 10;
             boundRect = new Rectangle((int)position.X, (int)position.Y, Width, Height);
             if (Game1.Width != 1280 || Game1.Height != 720)
             {

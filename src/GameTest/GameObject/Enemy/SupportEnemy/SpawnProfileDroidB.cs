@@ -51,8 +51,8 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
                     break;
             }
 
-            shipsPos = new Vector2((float)Convert.ToInt32(enemy[4]), (float)Convert.ToInt32(enemy[5]));
-            shipsSpeed = new Vector2((float)Convert.ToInt32(enemy[6]), (float)Convert.ToInt32(enemy[7]));
+            shipsPos = new Vector2(Convert.ToInt32(enemy[4]), Convert.ToInt32(enemy[5]));
+            shipsSpeed = new Vector2(Convert.ToInt32(enemy[6]), Convert.ToInt32(enemy[7]));
 
             version = Convert.ToByte(words[8]);
             shield = Convert.ToByte(words[9]);

@@ -42,8 +42,8 @@ namespace GameTest.GameObject.Enemy.SupportEnemy
                 n = Convert.ToInt32(words[4]);
                 bool mirroring = false;
                 if (words[5] == "true") mirroring = true;
-                Vector2 p1 = new Vector2((float)Convert.ToInt32(words[6]), (float)Convert.ToInt32(words[7]));
-                Vector2 p2 = new Vector2((float)Convert.ToInt32(words[8]), (float)Convert.ToInt32(words[9]));
+                Vector2 p1 = new Vector2(Convert.ToInt32(words[6]), Convert.ToInt32(words[7]));
+                Vector2 p2 = new Vector2(Convert.ToInt32(words[8]), Convert.ToInt32(words[9]));
                 int dayPercent = Convert.ToInt32(words[10]);
                 int delayNum = Convert.ToInt32(words[11]);
 

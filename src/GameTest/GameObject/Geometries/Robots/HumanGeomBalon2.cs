@@ -43,8 +43,8 @@ namespace GameTest.GameObject.Geometries.Robots
                 Scale = Game1.Scaler1600;
             }
 
-            sourceMain = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)(BasicLevelTexture.Humans.balon2green + 2*Type2));
-            sourceDamaged = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)(BasicLevelTexture.Humans.balon2greenDebris + 2 * Type2));
+            sourceMain = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.balon2green + 2*Type2);
+            sourceDamaged = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.balon2greenDebris + 2 * Type2);
             posDamaged = BasicLevelTexture.GetLastPlacement*Scale;
             MainRect = sourceMain;
 

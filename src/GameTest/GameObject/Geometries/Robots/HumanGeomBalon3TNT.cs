@@ -108,8 +108,8 @@ namespace GameTest.GameObject.Geometries.Robots
             
             if (Type != 0)
             {
-                MainRect.Width = (int)((float)MainRect.Width * additionalScaler);
-                MainRect.Height = (int)((float)MainRect.Height * additionalScaler);
+                MainRect.Width = (int)(MainRect.Width * additionalScaler);
+                MainRect.Height = (int)(MainRect.Height * additionalScaler);
             }
             BoundRectLeft = Utlities.Helper.FixRect1600(MainRect);
             midleRect = false;

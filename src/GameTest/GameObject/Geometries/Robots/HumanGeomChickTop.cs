@@ -169,7 +169,7 @@ namespace GameTest.GameObject.Geometries.Robots
                 speedFader.FadeOut(700f);
                 speedFader.waitPause = 0f;
 
-                Game1.effectManager.CreateLight(1f, EffectManager.Effects.HardLight, position + new Vector2((float)(m.Width / 2), m.Height) * Game1.Scaler1600,
+                Game1.effectManager.CreateLight(1f, EffectManager.Effects.HardLight, position + new Vector2(m.Width / 2, m.Height) * Game1.Scaler1600,
                   new Vector2(9,9), Color.White, 0.1f, 0.1f);
                 Game1.effectManager.GetLastCreated().GiveImpulse(Level.additionalSpeedVect * 1000); 
 

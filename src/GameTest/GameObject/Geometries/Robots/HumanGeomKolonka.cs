@@ -32,7 +32,7 @@ namespace GameTest.GameObject.Geometries.Robots
             texture = Level.levelGeometryTexture;
             Scale = Game1.Scaler1600;
 
-            sourceMain = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)(BasicLevelTexture.Humans.kolonka1 + typeNumber1));
+            sourceMain = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.kolonka1 + typeNumber1);
 		    MainRect = sourceMain;
 		    MainRect.X = 0;
 		    MainRect.Y = 0;

@@ -220,7 +220,7 @@ namespace GameTest.GameObject.Objects.Bonuses
 
             isActive = false;
             isZombie = true;
-            deathTime = (float)0.5f;
+            deathTime = 0.5f;
         }
     }
 }

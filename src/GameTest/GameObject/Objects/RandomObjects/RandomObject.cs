@@ -216,7 +216,7 @@ namespace GameTest.GameObject.Objects.RandomObjects
             Width = source.Width;
             Height = source.Height;
 
-            origin = new Vector2((float)(Width / 2), (float)(Height / 2));
+            origin = new Vector2(Width / 2, Height / 2);
 
             Width = (int)(Width * scale);
             Height = (int)(Height * scale);
@@ -233,7 +233,7 @@ namespace GameTest.GameObject.Objects.RandomObjects
             Width = source.Width;
             Height = source.Height;
 
-            origin = new Vector2((float)(Width / 2), (float)(Height / 2));
+            origin = new Vector2(Width / 2, Height / 2);
 
             Width = (int)(Width * scale);
             Height = (int)(Height * scale);

@@ -395,19 +395,19 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
 
             for (int a = 0; a < base.ListOfBusy.Count; a++)
             {
-                tmpParticle = base.particles[(int)ListOfBusy[a]];
+                tmpParticle = base.particles[ListOfBusy[a]];
                 if (tmpParticle.type != ParticleType.LaserEnd) tmpParticle.SetPosition(startPoint, position);
                 else
                 {
                     tmpParticle.SetPosition(this.hitPoint, oldHitPoint);
                 }
-                if (particles[(int)ListOfBusy[a]].textureRect == EffectManager.GreenLaserGlow)
+                if (particles[ListOfBusy[a]].textureRect == EffectManager.GreenLaserGlow)
                 {
-                    if (currentRangeX > 300f.TrueResolutionFix()) particles[(int)ListOfBusy[a]].setAlphas(0, 0);
+                    if (currentRangeX > 300f.TrueResolutionFix()) particles[ListOfBusy[a]].setAlphas(0, 0);
                     else
                     {
                         float k = .9f * currentRangeX / 300f.TrueResolutionFix();
-                        particles[(int)ListOfBusy[a]].SetScalersPercent(k, k, k, k);
+                        particles[ListOfBusy[a]].SetScalersPercent(k, k, k, k);
                     }
                 }
             }
@@ -471,7 +471,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
                     {
                         for (int b = 0; b < ListOfBusy.Count; b++)
                         {
-                            particles[(int)ListOfBusy[b]].SetAlhpasPercent(percent, percent, percent, percent);
+                            particles[ListOfBusy[b]].SetAlhpasPercent(percent, percent, percent, percent);
                             SecondEf.SetColor(color * 1 * percent);
                             if (bigKolca) ThirdEf.SetColor(Color.White * (percent * 0.05f - percent2 * 0.05f / maxNakoplenie)); else
                             {
@@ -504,7 +504,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
                     }
                     for (int b = 0; b < ListOfBusy.Count; b++)
                     {
-                        tmpParticle = this.particles[(int)ListOfBusy[b]];
+                        tmpParticle = this.particles[ListOfBusy[b]];
                         if ((tmpParticle.type == ParticleType.Laser))
                         {
                             tmpParticle.minScale.X = tmpParticle.maxScale.X = tmpParticle.scale.X = currentRangeX;

@@ -82,8 +82,8 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
                     maxPosition = new Vector2(position.X, position.Y);
                     minPosition = maxPosition;
 
-                    maxPosition = Helper.RotateVector(position, maxPosition, (double)rotation);
-                    minPosition = Helper.RotateVector(position, minPosition, (double)rotation);
+                    maxPosition = Helper.RotateVector(position, maxPosition, rotation);
+                    minPosition = Helper.RotateVector(position, minPosition, rotation);
 
                     // if you need bigger points in diferent time
                     minStartTime = 1; // max time for the particle to go a half       
@@ -161,7 +161,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
             
             for (int i = 0; i < ListOfBusy.Count; i++)
             {
-                tmpParticle = particles[(int)ListOfBusy[i]];
+                tmpParticle = particles[ListOfBusy[i]];
                 if (tmpParticle.type != ParticleType.LaserEnd)
                     tmpParticle.SetPosition(startPoint, position);
                 else
@@ -182,7 +182,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
 
             for (int i = 0; i < ListOfBusy.Count; i++)
             {
-                tmpParticle = particles[(int)ListOfBusy[i]];
+                tmpParticle = particles[ListOfBusy[i]];
                 if (tmpParticle.type == ParticleType.Laser)
                 {
                     tmpParticle.scale.X = currentRangeX;
@@ -196,7 +196,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
 
             for (int i = 0; i < ListOfBusy.Count; i++)
             {
-                tmpParticle = particles[(int)ListOfBusy[i]];
+                tmpParticle = particles[ListOfBusy[i]];
                 if (tmpParticle.type == ParticleType.LaserEnd || tmpParticle.type == ParticleType.LaserStart)
                 {
                     tmpParticle.maxScale.Y = power * (tmpParticle.maxScale.Y / range.Y);
@@ -231,7 +231,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
             for (int i = 0; i < ListOfBusy.Count; i++)
             {
                 numberOfWorker = ListOfBusy[i];
-                particles[(int)numberOfWorker].FadeIn(0.1f);
+                particles[numberOfWorker].FadeIn(0.1f);
             }
         }
 

@@ -288,7 +288,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
             }
             for (int a = 0; a < ListOfBusy.Count; a++)
             {
-                tmpParticle = particles[(int)ListOfBusy[a]];
+                tmpParticle = particles[ListOfBusy[a]];
                 if (!(tmpParticle.type == ParticleType.LaserEnd))
                     tmpParticle.SetPosition(startPoint, position);
                 else
@@ -322,7 +322,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
                     SverlitCreate();
                 for (int a = 0; a < ListOfBusy.Count; a++)
                 {
-                    tmpParticle = particles[(int)ListOfBusy[a]];
+                    tmpParticle = particles[ListOfBusy[a]];
                     if (tmpParticle.type == ParticleType.Laser)
                     {
                         tmpParticle.minScale.X = tmpParticle.maxScale.X = tmpParticle.scale.X = currentRangeX;
@@ -334,7 +334,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
         {
             for (int a = 0; a < ListOfBusy.Count; a++)
             {
-                tmpParticle = particles[(int)ListOfBusy[a]];
+                tmpParticle = particles[ListOfBusy[a]];
                 if (tmpParticle.type == ParticleType.LaserEnd || tmpParticle.type == ParticleType.LaserStart)
                 {
                     tmpParticle.maxScale.Y = power * (tmpParticle.maxScale.Y / range.Y);

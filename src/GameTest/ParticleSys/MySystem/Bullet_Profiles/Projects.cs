@@ -290,7 +290,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
          
             for (int a = 0; a < ListOfBusy.Count; a++)
             {
-                tmpParticle = particles[(int)ListOfBusy[a]];
+                tmpParticle = particles[ListOfBusy[a]];
 
                 tmpParticle.setRotation((float)Helper.DegreeToRadians(-rotation));
                
@@ -342,7 +342,7 @@ namespace GameTest.ParticleSys.MySystem.Bullet_Profiles
         {
             for (int a = 0; a < ListOfBusy.Count; a++)
             {
-                tmpParticle = particles[(int)ListOfBusy[a]];
+                tmpParticle = particles[ListOfBusy[a]];
                 if (tmpParticle.type == ParticleType.LaserEnd || tmpParticle.type == ParticleType.LaserStart)
                 {
                     tmpParticle.maxScale.Y = power * (tmpParticle.maxScale.Y / range.Y);

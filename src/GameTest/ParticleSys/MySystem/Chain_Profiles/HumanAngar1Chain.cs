@@ -26,7 +26,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     base.velChangable = false;
                     base.timeToNext = 0f;
                     Game1.PostEffect.shake.CreateShake(0.1f, 4f, 0.5f, 0.6f, 8f);
-                    Game1.effectManager.CreateEffectNoResFix(25f, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, this.speed, (float) Helper.FixX(8), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25f, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, this.speed, Helper.FixX(8), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateLight(1f, EffectManager.Effects.HardLight, this.inPosition + this.position, new Vector2(25f, 25f), new Color(150, 150, 0xff, 170), 0.32f, 0.85f);
                     Game1.effectManager.GetLastCreated().GiveImpulse(this.speed);
@@ -44,7 +44,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     base.posChangeble = false;
                     base.velChangable = false;
                     base.timeToNext = 0f;
-                    Game1.effectManager.CreateEffectNoResFix(25f, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, this.speed, (float) Helper.FixX(8), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25f, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, this.speed, Helper.FixX(8), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateProfiledEffect(EffectManager.Effects.BlueExplosion, this.inPosition + this.position, this.speed, 25f, Color.White, EffectManager.EffectProfile.Robots);
                     break;
@@ -80,7 +80,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     base.posChangeble = false;
                     base.velChangable = false;
                     base.timeToNext = 0f;
-                    Game1.effectManager.CreateEffectNoResFix(25f, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, this.speed, (float) Helper.FixX(10), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25f, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, this.speed, Helper.FixX(10), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.PostEffect.shake.CreateShake(0.1f, 4f, 0.5f, 0.6f, 7f);
                     break;
@@ -95,7 +95,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     Game1.effectManager.GetLastCreated().GiveImpulse(this.speed);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(0xfe);
                     base.timeToNext = 0f;
-                    Game1.effectManager.CreateEffectNoResFix(25f, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, this.speed, (float) Helper.FixX(15), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25f, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, this.speed, Helper.FixX(15), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateEffect(EffectManager.Effects.ShipExplosionEmpty, this.position + this.inPosition, this.speed, 45f, new Color(0x9b, 0x9b, 200));
                     break;

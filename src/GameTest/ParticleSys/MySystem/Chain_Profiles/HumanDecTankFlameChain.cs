@@ -53,10 +53,10 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     Vector2 vr2 = new Vector2(20f, 360f) * Game1.Scaler1600;
                     for (int i = 1; i <= 12; i++)
                     {
-                        Game1.effectManager.CreateEmptyExplosion(EffectManager.Effects.EmptyExplosionScaled, (this.inPosition + this.position) + (vr * ((float) (i - 1))) - (vr2 / 2f), vr2, Game1.Ownership.Neutral, 35f, ((0.04f * (i - 1)) + 0.01f), this.speed);
+                        Game1.effectManager.CreateEmptyExplosion(EffectManager.Effects.EmptyExplosionScaled, (this.inPosition + this.position) + (vr * (i - 1)) - (vr2 / 2f), vr2, Game1.Ownership.Neutral, 35f, ((0.04f * (i - 1)) + 0.01f), this.speed);
                         Game1.effectManager.GetLastCreated().SpeedDelayed = false;
                         Game1.effectManager.GetLastCreated().playerDamage = 4f;
-                        Game1.effectManager.CreateEmptyExplosion(EffectManager.Effects.EmptyExplosionScaled, (this.inPosition + this.position) - (vr * ((float) (i - 1))) - (vr2 / 2f), vr2, Game1.Ownership.Neutral, 35f, ((0.04f * (i - 1)) + 0.01f), this.speed);
+                        Game1.effectManager.CreateEmptyExplosion(EffectManager.Effects.EmptyExplosionScaled, (this.inPosition + this.position) - (vr * (i - 1)) - (vr2 / 2f), vr2, Game1.Ownership.Neutral, 35f, ((0.04f * (i - 1)) + 0.01f), this.speed);
                         Game1.effectManager.GetLastCreated().SpeedDelayed = false;
                         Game1.effectManager.GetLastCreated().playerDamage = 4f;
                         vr2.Y *= 0.95f;

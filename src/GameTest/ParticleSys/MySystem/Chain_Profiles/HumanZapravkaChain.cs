@@ -29,7 +29,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     timeToNext = 0;
 
                     Game1.PostEffect.shake.CreateShake(0.1f, 4, 0.5f, 0.6f, 8);
-                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, (float)Helper.FixX(10), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, Helper.FixX(10), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateProfiledEffect(EffectManager.Effects.BlueExplosion, inPosition + position, speed, 20, Color.White, EffectManager.EffectProfile.Robots);
                     break;
@@ -43,7 +43,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     velChangable = false;
                     timeToNext = 0;
 
-                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, (float)Helper.FixX(20), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, Helper.FixX(20), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateProfiledEffect(EffectManager.Effects.BlueExplosion, inPosition + position, speed, 25, Color.White, EffectManager.EffectProfile.Robots);
                     break;
@@ -63,7 +63,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     velChangable = false;
                     timeToNext = 0;
                     
-                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, (float)Helper.FixX(15), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, Helper.FixX(15), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateProfiledEffect(EffectManager.Effects.BlueExplosion2, inPosition + position, speed, 20, Color.White, EffectManager.EffectProfile.Robots);
                     break;
@@ -77,7 +77,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     velChangable = false;
                     timeToNext = 0;
 
-                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, (float)Helper.FixX(10), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, Helper.FixX(10), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
 
                     Game1.PostEffect.shake.CreateShake(0.1f, 4, 0.5f, 0.6f, 7);
@@ -90,7 +90,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     velChangable = false;
                     timeToNext = 0;
 
-                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, (float)Helper.FixX(11), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, Helper.FixX(11), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateProfiledEffect(EffectManager.Effects.BlueExplosion, inPosition + position, speed, 20, Color.White, EffectManager.EffectProfile.Robots);
                     break;
@@ -133,7 +133,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     velChangable = false;
                     timeToNext = 0;
 
-                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, (float)Helper.FixX(11), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, Helper.FixX(11), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateProfiledEffect(EffectManager.Effects.BlueExplosion, inPosition + position, speed, 20, Color.White, EffectManager.EffectProfile.Robots);
                     break;
@@ -148,7 +148,7 @@ namespace GameTest.ParticleSys.MySystem.Chain_Profiles
                     velChangable = false;
                     timeToNext = 0;
 
-                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, (float)Helper.FixX(25), Color.White, 8);
+                    Game1.effectManager.CreateEffectNoResFix(25, EffectManager.Effects.DebrisExplosion, this.inPosition + this.position, speed, Helper.FixX(25), Color.White, 8);
                     Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                     Game1.effectManager.CreateProfiledEffect(EffectManager.Effects.BlueExplosion2, inPosition + position, speed, 40, Color.White, EffectManager.EffectProfile.Robots);
                     break;

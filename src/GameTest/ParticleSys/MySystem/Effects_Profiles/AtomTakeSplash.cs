@@ -179,8 +179,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
         public override void SetScale(float percentFromBirth)
         {
             for (int i = 0; i < ListOfBusy.Count; i++)
-                if (particles[(int)ListOfBusy[i]].textureRect != EffectManager.smallSparkle)
-                    particles[(int)ListOfBusy[i]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth,percentFromBirth);
+                if (particles[ListOfBusy[i]].textureRect != EffectManager.smallSparkle)
+                    particles[ListOfBusy[i]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth,percentFromBirth);
             scale = percentFromBirth * TempScale;
         }
 

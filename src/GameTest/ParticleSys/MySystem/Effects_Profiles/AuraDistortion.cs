@@ -122,8 +122,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     {
                         type = ParticleType.BackFlame;
 
-                        maxLifeTime = (float)1.5f;
-                        minLifeTime = (float)1.5f;
+                        maxLifeTime = 1.5f;
+                        minLifeTime = 1.5f;
 
                         maxParticles = 1;
                         minParticles = 1;
@@ -165,8 +165,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     {
 
                         type = ParticleType.FadeNoScale;
-                        maxLifeTime = (float)1.5f;
-                        minLifeTime = (float)1.5f;
+                        maxLifeTime = 1.5f;
+                        minLifeTime = 1.5f;
                         maxParticles = 1;
                         minParticles = 1;
 
@@ -208,8 +208,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     {
                         type = ParticleType.BackFlame;
 
-                        maxLifeTime = (float)1.5f;
-                        minLifeTime = (float)1.5f;
+                        maxLifeTime = 1.5f;
+                        minLifeTime = 1.5f;
 
                         maxParticles = 1;
                         minParticles = 1;
@@ -248,8 +248,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     {
                         type = ParticleType.BackFlame;
 
-                        maxLifeTime = (float)1.5f;
-                        minLifeTime = (float)1.5f;
+                        maxLifeTime = 1.5f;
+                        minLifeTime = 1.5f;
 
                         maxParticles = 1;
                         minParticles = 1;
@@ -289,8 +289,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     {
                         type = ParticleType.FadeNoScale;
 
-                        maxLifeTime = (float)1.5f;
-                        minLifeTime = (float)1.5f;
+                        maxLifeTime = 1.5f;
+                        minLifeTime = 1.5f;
 
                         maxParticles = 1;
                         minParticles = 1;
@@ -417,8 +417,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 
         public override void SetScale(float percentFromBirth)
         {
-            particles[(int)(ListOfBusy[0])].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
-            particles[(int)(ListOfBusy[0])].SetAlhpasPercent(power);
+            particles[ListOfBusy[0]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
+            particles[ListOfBusy[0]].SetAlhpasPercent(power);
 
             power = percentFromBirth;
             scale = percentFromBirth * TempScale;

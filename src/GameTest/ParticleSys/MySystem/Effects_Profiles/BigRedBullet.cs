@@ -236,7 +236,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 
         public override void SetScale(float percentFromBirth)
         {
-            particles[(int)ListOfBusy[0]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
+            particles[ListOfBusy[0]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
             power = percentFromBirth;
             scale = percentFromBirth * TempScale;
         }

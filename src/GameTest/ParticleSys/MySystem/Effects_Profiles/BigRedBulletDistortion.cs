@@ -200,10 +200,10 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 
         public override void SetScale(float percentFromBirth)
         {
-            if (particles[(int)ListOfBusy[0]] != null)
-                particles[(int)ListOfBusy[0]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
-            if (particles[(int)ListOfBusy[1]] != null)
-                particles[(int)ListOfBusy[1]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
+            if (particles[ListOfBusy[0]] != null)
+                particles[ListOfBusy[0]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
+            if (particles[ListOfBusy[1]] != null)
+                particles[ListOfBusy[1]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
         }
 
         protected override void UpdateAddon(float miliseconds)

@@ -136,7 +136,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     pRotation += 90f;
                     pVelocity.Y *= -1;
 
-                    rectTexture = EffectManager.shipSmallParts[next + (int)weaponLevel];
+                    rectTexture = EffectManager.shipSmallParts[next + weaponLevel];
 
                     next++;
                     if (next > 6) next = 0;

@@ -44,10 +44,10 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     if (detalisation == 5)
                         numberOfParticles = 75 * 1;
 
-                    maxPosition.X = position.X + Helper.ResolutionFixPosX((float)5);
-                    maxPosition.Y = position.Y + Helper.ResolutionFixPosY((float)5);
-                    minPosition.X = position.X - Helper.ResolutionFixPosX((float)5);
-                    minPosition.Y = position.Y - Helper.ResolutionFixPosY((float)5);
+                    maxPosition.X = position.X + Helper.ResolutionFixPosX(5);
+                    maxPosition.Y = position.Y + Helper.ResolutionFixPosY(5);
+                    minPosition.X = position.X - Helper.ResolutionFixPosX(5);
+                    minPosition.Y = position.Y - Helper.ResolutionFixPosY(5);
                     maxScale.X = Helper.FixX(10);
                     minScale.X = Helper.FixX(25);
 

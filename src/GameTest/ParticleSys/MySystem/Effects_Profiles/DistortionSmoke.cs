@@ -29,8 +29,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     numberOfParticles = (int)Helper.Rand(minParticles, maxParticles);
                     maxPosition = new Vector2(position.X, position.Y);
                     minPosition = new Vector2(position.X, position.Y);
-                    maxPosition = Helper.RotateVector(position, maxPosition, (double)rotation);
-                    minPosition = Helper.RotateVector(position, minPosition, (double)rotation);
+                    maxPosition = Helper.RotateVector(position, maxPosition, rotation);
+                    minPosition = Helper.RotateVector(position, minPosition, rotation);
 
                     maxScale = scale * 4;
                     minScale = scale * 3;

@@ -576,7 +576,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     return Rectangle.Empty;
                 collisonRect.X = (int)(position.X - Game1.Width);
                 collisonRect.Y = (int)(position.Y - scale.Y * 0.50f);
-                collisonRect.Width = (int)Game1.Width;
+                collisonRect.Width = Game1.Width;
                 collisonRect.Height = (int)scale.Y;
                 return collisonRect;
             }

@@ -367,11 +367,11 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 
                for (int a = 0; a < ListOfBusy.Count; a++)
                {
-                   particles[(int)ListOfBusy[a]].maxScale *= .45f * power + 1;
-                   particles[(int)ListOfBusy[a]].minScale *= .45f * power + 1;
-                   particles[(int)ListOfBusy[a]].minAlpha *= .45f * power + 1;
-                   particles[(int)ListOfBusy[a]].maxAlpha *= .45f * power + 1;
-                   if (particles[(int)ListOfBusy[a]].textureRect == EffectManager.CircleLighting) particles[(int)ListOfBusy[a]].rotationSpeed *= .15f * power + 1;
+                   particles[ListOfBusy[a]].maxScale *= .45f * power + 1;
+                   particles[ListOfBusy[a]].minScale *= .45f * power + 1;
+                   particles[ListOfBusy[a]].minAlpha *= .45f * power + 1;
+                   particles[ListOfBusy[a]].maxAlpha *= .45f * power + 1;
+                   if (particles[ListOfBusy[a]].textureRect == EffectManager.CircleLighting) particles[ListOfBusy[a]].rotationSpeed *= .15f * power + 1;
                }
                 if (power1 > 1)
                 {
@@ -383,8 +383,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
         public override void SetScale(float percentFromBirth)
         {
             for (int a = 0; a < ListOfBusy.Count; a++)
-                if (particles[(int)ListOfBusy[a]].type != ParticleType.FadeNoScale)
-                    particles[(int)ListOfBusy[a]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
+                if (particles[ListOfBusy[a]].type != ParticleType.FadeNoScale)
+                    particles[ListOfBusy[a]].SetScalersPercent(percentFromBirth, percentFromBirth, percentFromBirth, percentFromBirth);
             scale = percentFromBirth * TempScale;
         }
         

@@ -513,7 +513,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                     case 3:
                     counter++;
                     pLifeTime = Helper.Rand(minLifeTime, maxLifeTime);
-                    pVelocity = mis + mis * (float)counter / 8;
+                    pVelocity = mis + mis * counter / 8;
                     pAcceleration = -pVelocity * 0.5f; 
                     pPosition.X = Helper.Rand(minPosition.X, maxPosition.X);
                     pPosition.Y = Helper.Rand(minPosition.Y, maxPosition.Y);

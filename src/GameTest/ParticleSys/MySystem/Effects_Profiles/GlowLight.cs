@@ -174,43 +174,43 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                 if (!isFlicking && flickTime < 0.5f * flickTmpTime)
                 {
                     isFlicking = true;
-                    particles[(int)ListOfBusy[0]].setAlphas(0.35f, 0.9f);
-                    particles[(int)ListOfBusy[1]].setAlphas(0.35f, 0.85f);
+                    particles[ListOfBusy[0]].setAlphas(0.35f, 0.9f);
+                    particles[ListOfBusy[1]].setAlphas(0.35f, 0.85f);
                     flickLow = true;
-                    particles[(int)ListOfBusy[0]].timeElasped = particles[(int)ListOfBusy[0]].lifeTime * 0.95f;
-                    particles[(int)ListOfBusy[1]].timeElasped = particles[(int)ListOfBusy[1]].lifeTime * 0.95f;
+                    particles[ListOfBusy[0]].timeElasped = particles[ListOfBusy[0]].lifeTime * 0.95f;
+                    particles[ListOfBusy[1]].timeElasped = particles[ListOfBusy[1]].lifeTime * 0.95f;
                 }
                 if (isFlicking)
                 {
                     percent = flickTime / (flickTmpTime * 0.5f);
                     if (percent < 0.75f && flickLow)
                     {
-                        percent1 = particles[(int)ListOfBusy[0]].timeElasped / particles[(int)ListOfBusy[0]].lifeTime;
-                        particles[(int)ListOfBusy[0]].SetLifeTimePercent(0.5f);
-                        particles[(int)ListOfBusy[0]].timeElasped = particles[(int)ListOfBusy[0]].lifeTime * percent1;
-                        particles[(int)ListOfBusy[1]].SetLifeTimePercent(0.5f);
-                        particles[(int)ListOfBusy[1]].timeElasped = particles[(int)ListOfBusy[1]].lifeTime * percent1;
+                        percent1 = particles[ListOfBusy[0]].timeElasped / particles[ListOfBusy[0]].lifeTime;
+                        particles[ListOfBusy[0]].SetLifeTimePercent(0.5f);
+                        particles[ListOfBusy[0]].timeElasped = particles[ListOfBusy[0]].lifeTime * percent1;
+                        particles[ListOfBusy[1]].SetLifeTimePercent(0.5f);
+                        particles[ListOfBusy[1]].timeElasped = particles[ListOfBusy[1]].lifeTime * percent1;
                         flickLow = false;
                         flickMed = true;
                     }
                     else if (percent < 0.5f && flickMed)
                     {
                         
-                        percent1 = particles[(int)ListOfBusy[0]].timeElasped / particles[(int)ListOfBusy[0]].lifeTime;
-                        particles[(int)ListOfBusy[0]].SetLifeTimePercent(0.35f);
-                        particles[(int)ListOfBusy[0]].timeElasped = particles[(int)ListOfBusy[0]].lifeTime * percent1;
-                        particles[(int)ListOfBusy[1]].SetLifeTimePercent(0.35f);
-                        particles[(int)ListOfBusy[1]].timeElasped = particles[(int)ListOfBusy[1]].lifeTime * percent1;
+                        percent1 = particles[ListOfBusy[0]].timeElasped / particles[ListOfBusy[0]].lifeTime;
+                        particles[ListOfBusy[0]].SetLifeTimePercent(0.35f);
+                        particles[ListOfBusy[0]].timeElasped = particles[ListOfBusy[0]].lifeTime * percent1;
+                        particles[ListOfBusy[1]].SetLifeTimePercent(0.35f);
+                        particles[ListOfBusy[1]].timeElasped = particles[ListOfBusy[1]].lifeTime * percent1;
                         flickMed = false;
                         flickFast = true;
                     }
                     else if(percent < 0.3f && flickFast)
                     {
-                        percent1 = particles[(int)ListOfBusy[0]].timeElasped / particles[(int)ListOfBusy[0]].lifeTime;
-                        particles[(int)ListOfBusy[0]].SetLifeTimePercent(0.255f);
-                        particles[(int)ListOfBusy[0]].timeElasped = particles[(int)ListOfBusy[0]].lifeTime * percent1;
-                        particles[(int)ListOfBusy[1]].SetLifeTimePercent(0.255f);
-                        particles[(int)ListOfBusy[1]].timeElasped = particles[(int)ListOfBusy[1]].lifeTime * percent1;
+                        percent1 = particles[ListOfBusy[0]].timeElasped / particles[ListOfBusy[0]].lifeTime;
+                        particles[ListOfBusy[0]].SetLifeTimePercent(0.255f);
+                        particles[ListOfBusy[0]].timeElasped = particles[ListOfBusy[0]].lifeTime * percent1;
+                        particles[ListOfBusy[1]].SetLifeTimePercent(0.255f);
+                        particles[ListOfBusy[1]].timeElasped = particles[ListOfBusy[1]].lifeTime * percent1;
                         flickFast = false;
                     }
                 }

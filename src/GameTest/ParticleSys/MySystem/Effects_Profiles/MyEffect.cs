@@ -191,8 +191,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
         public override void SetParticlesPosition(Vector2 pos)
         {
             for(int a=0; a<ListOfBusy.Count; a++)
-                if(particles[(int)ListOfBusy[a]].type != ParticleType.FastFadeNoScale)
-                    particles[(int)ListOfBusy[a]].SetPosition(pos, position);
+                if(particles[ListOfBusy[a]].type != ParticleType.FastFadeNoScale)
+                    particles[ListOfBusy[a]].SetPosition(pos, position);
 
             position = pos;
         }

@@ -113,11 +113,11 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                 
                         for (int a = 0; a < ListOfBusy.Count; a++)
                         {
-                           particles[(int)ListOfBusy[a]].setRotation((float)Utlities.Helper.Rand(0, 360));
+                           particles[ListOfBusy[a]].setRotation((float)Utlities.Helper.Rand(0, 360));
                            if(Utlities.Helper.TrueOrFalse())
-                               particles[(int)ListOfBusy[a]].fliper = SpriteEffects.FlipHorizontally;
+                               particles[ListOfBusy[a]].fliper = SpriteEffects.FlipHorizontally;
                            else
-                               particles[(int)ListOfBusy[a]].fliper = SpriteEffects.None;
+                               particles[ListOfBusy[a]].fliper = SpriteEffects.None;
                         } 
             bm = 0;}
             }

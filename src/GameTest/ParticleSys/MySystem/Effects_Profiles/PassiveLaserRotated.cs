@@ -146,7 +146,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 
         public override void AfterCreate()
         {
-            effectManager.ActiveBulletsList.Add((BaseEf)this);
+            effectManager.ActiveBulletsList.Add(this);
             layerDepth = 4;
             if (speed.X > 0)
             {

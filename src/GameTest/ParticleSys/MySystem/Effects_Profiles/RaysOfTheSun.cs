@@ -208,7 +208,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
         {
             bm += miliseconds;
 
-            for (int i = 0; i < ListOfBusy.Count; i++) if (particles[(int)ListOfBusy[i]].textureRect != EffectManager.fire) particles[(int)ListOfBusy[i]].SetScalersPercent(1, power, 1, power);
+            for (int i = 0; i < ListOfBusy.Count; i++) if (particles[ListOfBusy[i]].textureRect != EffectManager.fire) particles[ListOfBusy[i]].SetScalersPercent(1, power, 1, power);
 
             if (bm > (200) / power)
             {

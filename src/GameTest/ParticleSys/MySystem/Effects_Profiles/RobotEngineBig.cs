@@ -235,11 +235,11 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
         public override void SetPower(float power)
         {
             for (int i = 0; i < ListOfBusy.Count; i++)
-                if (particles[(int)ListOfBusy[i]].textureRect != EffectManager.sparkle)
-                    particles[(int)ListOfBusy[i]].
+                if (particles[ListOfBusy[i]].textureRect != EffectManager.sparkle)
+                    particles[ListOfBusy[i]].
                         SetScalersPercent(power, 1, power, 1);
                 else
-                    particles[(int)ListOfBusy[i]].
+                    particles[ListOfBusy[i]].
                         SetScalersPercent(power, power, power, power);
             this.power = power;
         }

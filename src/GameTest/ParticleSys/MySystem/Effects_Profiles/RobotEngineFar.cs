@@ -230,9 +230,9 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
             if (!bo) 
             {
                 for (int a = 0; a < ListOfBusy.Count; a++)
-                    if(particles[(int) ListOfBusy[a]].textureRect != EffectManager.sparkle)
-                        particles[(int) ListOfBusy[a]].SetScalersPercent(power, 1f, power, 1f);
-                    else particles[(int)ListOfBusy[a]].SetScalersPercent(power, power, power, power);
+                    if(particles[ListOfBusy[a]].textureRect != EffectManager.sparkle)
+                        particles[ListOfBusy[a]].SetScalersPercent(power, 1f, power, 1f);
+                    else particles[ListOfBusy[a]].SetScalersPercent(power, power, power, power);
 
                 this.power = power;
             }

@@ -68,7 +68,7 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                         type = ParticleType.LaserStart;
                         maxLifeTime = 0.25f;
                         minLifeTime = 0.25f;
-                        numberOfParticles = (int)150;
+                        numberOfParticles = 150;
 
                         maxPosition = minPosition = position;
                         minStartTime = 0f;

@@ -29,8 +29,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                         type = ParticleType.FastFadeNoScale;
                         start = 0f;
                         
-                        maxLifeTime = (float)1.25f;
-                        minLifeTime = (float)1f;
+                        maxLifeTime = 1.25f;
+                        minLifeTime = 1f;
 
                         maxParticles = 12;
                         minParticles = 12;
@@ -74,8 +74,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
 
                 case 2:
                     {
-                        maxLifeTime = (float)1.2f;
-                        minLifeTime = (float)1.1f; 
+                        maxLifeTime = 1.2f;
+                        minLifeTime = 1.1f; 
                         rectTexture = EffectManager.whiteSmoke;
                         minAlpha = 0.5f;
                         maxAlpha = 0.5f;

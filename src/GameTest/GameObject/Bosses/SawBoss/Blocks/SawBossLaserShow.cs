@@ -111,7 +111,7 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
 
         
                 
-                        for (int i = 0; i < ((int)((float)points.Count * faderPoints.Alpha));  i++)
+                        for (int i = 0; i < ((int)(points.Count * faderPoints.Alpha));  i++)
                         {
                             Game1.spriteBatch.Draw(GameTest.Core.Level.bossTexture, points[i], pointRect,
                                  color, 0f, pointOrigin, Game1.Scaler1600, SpriteEffects.None, 0f);

@@ -159,7 +159,7 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
                 lightings.Last().zeroChance = 20;
                 lightings.Last().timeWait = 32;
                 lightings.Last().alpha = Helper.Rand(0.6f, 0.9f);
-                lightings.Last().ScaleAll = (float)i / (float)5f * 0.8f;
+                lightings.Last().ScaleAll = i / (float)5f * 0.8f;
             }
             for (int i = 0; i < 5; i++)
             {
@@ -169,7 +169,7 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
                 lightings.Last().zeroChance = 20;
                 lightings.Last().timeWait = 32;
                 lightings.Last().alpha = Helper.Rand(0.6f, 0.9f);
-                lightings.Last().ScaleAll = (float)i / (float)5f * 0.8f;
+                lightings.Last().ScaleAll = i / (float)5f * 0.8f;
             }
             for (int i = 0; i < 5; i++)
             {
@@ -179,7 +179,7 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
                 lightings.Last().zeroChance = 20;
                 lightings.Last().timeWait = 32;
                 lightings.Last().alpha = Helper.Rand(0.6f, 0.9f);
-                lightings.Last().ScaleAll = (float)i / (float)5f * 0.8f;
+                lightings.Last().ScaleAll = i / (float)5f * 0.8f;
             }
             #endregion
 
@@ -548,7 +548,7 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
                                 {
                                     for (int j = 0; j < 2; j++)
                                     {
-                                        pp.X = (float)StaticEnemyManager.geometries[i].BoundRectLeft.Right + (float)Helper.Rand(35f, 55f) * Game1.Scaler1600;
+                                        pp.X = StaticEnemyManager.geometries[i].BoundRectLeft.Right + (float)Helper.Rand(35f, 55f) * Game1.Scaler1600;
                                         pp.Y = position.Y + (float)Helper.Rand(minSp, maxSp);
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.SparklesNoRespawn, pp, (float)(105f) * (float)Helper.Rand(1f, 1.5f), Color.White);
                                         Game1.effectManager.GetLastCreated().SetLayerDepth(0);
@@ -559,7 +559,7 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
                         }
                         if (StaticEnemyManager.geometries[i].BoundRectLeft.Intersects(speedRectTop) || StaticEnemyManager.geometries[i].BoundRectLeft.Intersects(speedRectBtm))
                         {
-                            changeY = (float)1;
+                            changeY = 1;
                             if (StaticEnemyManager.geometries[i].BoundRectLeft.Right < speedRectTop.X + 5)
                             {
                                 changeX = 1;
@@ -569,7 +569,7 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
                         }
                         else if (StaticEnemyManager.geometries[i].BoundRectLeft.Intersects(speedRectTop2) || StaticEnemyManager.geometries[i].BoundRectLeft.Intersects(speedRectBtm2))
                         {
-                            changeY = (float)1;
+                            changeY = 1;
                             StaticEnemyManager.geometries[i].GoFucn(0, changeY);
                         }
                         else
@@ -586,13 +586,13 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
 
                                         inPosition = new Vector2(41f, 294f) * Game1.Scaler1600;
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.BlueExplosion, position + inPosition, Vector2.Zero, 12, Color.White);
-                                        Game1.effectManager.CreateDebrisNoResFix(12, 0.9f, EffectManager.Effects.DebrisExplosion, position + inPosition, Vector2.Zero, Helper.FixX(8.5f) * 1f * Helper.Rand(0.9f, 1.1f), Color.White, (int)8, 0);
+                                        Game1.effectManager.CreateDebrisNoResFix(12, 0.9f, EffectManager.Effects.DebrisExplosion, position + inPosition, Vector2.Zero, Helper.FixX(8.5f) * 1f * Helper.Rand(0.9f, 1.1f), Color.White, 8, 0);
                                         Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.SmokeLong, inPosition + position, Vector2.Zero, 12f, new Color(70, 70, 70) * 0.75f);
                                         Game1.effectManager.GetLastCreated().SetLayerDepth(1);
                                         inPosition = new Vector2(41f, 539f) * Game1.Scaler1600;
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.BlueExplosion, position + inPosition, Vector2.Zero, 12, Color.White);
-                                        Game1.effectManager.CreateDebrisNoResFix(12, 0.9f, EffectManager.Effects.DebrisExplosion, position + inPosition, Vector2.Zero, Helper.FixX(8.5f) * 1f * Helper.Rand(0.9f, 1.1f), Color.White, (int)8, 0);
+                                        Game1.effectManager.CreateDebrisNoResFix(12, 0.9f, EffectManager.Effects.DebrisExplosion, position + inPosition, Vector2.Zero, Helper.FixX(8.5f) * 1f * Helper.Rand(0.9f, 1.1f), Color.White, 8, 0);
                                         Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.MediumSmokeMedium, inPosition + position, Vector2.Zero, 25, new Color(70, 70, 70) * 0.65f);
                                     }
@@ -618,12 +618,12 @@ namespace GameTest.GameObject.Bosses.SawBoss.Blocks
                                                 1f, Vector2.Zero, rect, Level.bossTexture, 0.1f, true, 35));
                                         inPosition = new Vector2(52, 517) * Game1.Scaler1600;
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.BlueExplosion, position + inPosition, Vector2.Zero, 20f, Color.White);
-                                        Game1.effectManager.CreateDebrisNoResFix(12, 0.9f, EffectManager.Effects.DebrisExplosion, position + inPosition, Vector2.Zero, Helper.FixX(10.5f) * 1f * Helper.Rand(0.9f, 1.1f), Color.White, (int)8, 0);
+                                        Game1.effectManager.CreateDebrisNoResFix(12, 0.9f, EffectManager.Effects.DebrisExplosion, position + inPosition, Vector2.Zero, Helper.FixX(10.5f) * 1f * Helper.Rand(0.9f, 1.1f), Color.White, 8, 0);
                                         Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.SmokeLong, inPosition + position, Vector2.Zero, 25f, new Color(70, 70, 70) * 0.95f);
                                         inPosition = new Vector2(49, 312) * Game1.Scaler1600;
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.BlueExplosion, position + inPosition, Vector2.Zero, 17f, Color.White);
-                                        Game1.effectManager.CreateDebrisNoResFix(12, 0.9f, EffectManager.Effects.DebrisExplosion, position + inPosition, Vector2.Zero, Helper.FixX(10.5f) * 1f * Helper.Rand(0.9f, 1.1f), Color.White, (int)8, 0);
+                                        Game1.effectManager.CreateDebrisNoResFix(12, 0.9f, EffectManager.Effects.DebrisExplosion, position + inPosition, Vector2.Zero, Helper.FixX(10.5f) * 1f * Helper.Rand(0.9f, 1.1f), Color.White, 8, 0);
                                         Game1.effectManager.GetLastCreated().SetLayerDepth(3);
                                         Game1.effectManager.CreateEffect(EffectManager.Effects.SmokeLong, inPosition + position, Vector2.Zero, 15f, new Color(70, 70, 70) * 0.95f);
                                     }

@@ -176,7 +176,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                 shield.ShieldOn();
 
                 Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.RobotEngineBig, position + enginesOffset, 45, engineColor);
-                engines = Game1.effectManager.GetLastCreated() as ParticleSystem.ParticleSys.BaseEf;
+                engines = Game1.effectManager.GetLastCreated();
                 engines.SetLayerDepth(0);
                 engines.SetParticleRotation(0);
 

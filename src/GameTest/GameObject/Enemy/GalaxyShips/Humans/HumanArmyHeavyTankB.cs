@@ -124,11 +124,11 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             gears[0].origin = new Vector2(gears[0].source.Width, gears[0].source.Height / 2);
             gears[0].position += gears[0].origin * Game1.Scaler1600;
-            barrelLong1 = (float)gears[0].source.Width * Scale;
+            barrelLong1 = gears[0].source.Width * Scale;
 
             gears[1].origin = new Vector2(gears[1].source.Width, gears[1].source.Height / 2);
             gears[1].position += gears[1].origin * Game1.Scaler1600;
-            barrelLong2 = (float)gears[1].source.Width * Scale;
+            barrelLong2 = gears[1].source.Width * Scale;
 
             shootOffset = new Vector2(0, 10) * Game1.Scaler1600;
 

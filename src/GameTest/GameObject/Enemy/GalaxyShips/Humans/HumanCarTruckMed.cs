@@ -80,7 +80,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             {
                 BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckAllDebris1);
                 temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-                Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris((int)0, Level.StaticEnemyManager, position + temp,
+                Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris(0, Level.StaticEnemyManager, position + temp,
                 new Vector2(Helper.Rand(25f, -25f),
                     Helper.Rand(55f, 75f)),
                 new Vector2(0, 0), 0,
@@ -90,7 +90,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             {
                 BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckAllDebris2);
                 temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-                Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris((int)1, Level.StaticEnemyManager, position + temp,
+                Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris(1, Level.StaticEnemyManager, position + temp,
                 new Vector2(Helper.Rand(15f, 30f),
                     Helper.Rand(10f, 25f)),
                 new Vector2(0, 0), 0,
@@ -98,7 +98,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             }
             BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckAllDebris3);
             temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris((int)2, Level.StaticEnemyManager, position + temp,
+            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris(2, Level.StaticEnemyManager, position + temp,
             new Vector2(Helper.Rand(40f, 70f),
                 Helper.Rand(60f, 80f)),
             new Vector2(0, 0), 0,
@@ -106,7 +106,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckMysorDebris1);
             temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckMedDebris((int)0, Level.StaticEnemyManager, position + temp,
+            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckMedDebris(0, Level.StaticEnemyManager, position + temp,
             new Vector2(Helper.Rand(-75f, -125f),
                 Helper.Rand(-35f, -50f)),
             new Vector2(0, 0), 0,
@@ -114,7 +114,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckMysorDebris2);
             temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckMedDebris((int)1, Level.StaticEnemyManager, position + temp,
+            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckMedDebris(1, Level.StaticEnemyManager, position + temp,
             new Vector2(Helper.Rand(100f, 140f),
                 Helper.Rand(10, 30f)),
             new Vector2(0, 0), 0,

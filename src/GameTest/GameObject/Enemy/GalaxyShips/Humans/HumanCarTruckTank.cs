@@ -85,7 +85,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             {
                 BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckAllDebris1);
                 temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-                Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris((int)0, Level.StaticEnemyManager, position + temp,
+                Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris(0, Level.StaticEnemyManager, position + temp,
                 new Vector2(Helper.Rand(25f, -25f),
                     Helper.Rand(55f, 75f)),
                 new Vector2(0, 0), 0,
@@ -95,7 +95,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             {
                 BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckAllDebris2);
                 temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-                Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris((int)1, Level.StaticEnemyManager, position + temp,
+                Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris(1, Level.StaticEnemyManager, position + temp,
                 new Vector2(Helper.Rand(15f, 30f),
                     Helper.Rand(10f, 25f)),
                 new Vector2(0, 0), 0,
@@ -103,7 +103,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             }
             BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckAllDebris3);
             temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris((int)2, Level.StaticEnemyManager, position + temp,
+            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckAllDebris(2, Level.StaticEnemyManager, position + temp,
             new Vector2(Helper.Rand(40f, 70f),
                 Helper.Rand(60f, 80f)),
             new Vector2(0, 0), 0,
@@ -111,7 +111,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckADebris1);
             temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600;
-            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckDebris((int)0, Level.StaticEnemyManager, position + temp,
+            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckDebris(0, Level.StaticEnemyManager, position + temp,
             new Vector2(Helper.Rand(-120f, -120f),
                 Helper.Rand(10, -10f)),
             new Vector2(0, 0), 0,
@@ -119,7 +119,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckADebris2);
             temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600 + posPricep;
-            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckDebris((int)1, Level.StaticEnemyManager, temp,
+            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckDebris(1, Level.StaticEnemyManager, temp,
             new Vector2(Helper.Rand(20f, -20f),
                 Helper.Rand(-100, -180f)),
             new Vector2(0, 0), 0,
@@ -127,7 +127,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckADebris3);
             temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600 + posPricep;
-            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckDebris((int)2, Level.StaticEnemyManager, temp,
+            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckDebris(2, Level.StaticEnemyManager, temp,
             new Vector2(Helper.Rand(50f, 70f),
                 Helper.Rand(150, 200f)),
             new Vector2(0, 0), 0,
@@ -135,7 +135,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckADebris4);
             temp = BasicLevelTexture.GetLastPlacement * Game1.Scaler1600 + posPricep;
-            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckDebris((int)3, Level.StaticEnemyManager, temp,
+            Level.StaticEnemyManager.debrisObjects.Add(new HumanTruckDebris(3, Level.StaticEnemyManager, temp,
             new Vector2(Helper.Rand(340f, 400f),
                 Helper.Rand(10, -10f)),
             new Vector2(0, 0), 0,

@@ -71,7 +71,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             for (int i = 0; i < 3; i++)
             {
                 ship.Add(new ShipModule());
-                ship[i].boundRect = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)(BasicLevelTexture.Humans.TruckRectSmall1+i));
+                ship[i].boundRect = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.TruckRectSmall1+i);
                 ship[i].position.Y = //индекс BasicLvlTxtr.Humans.TruckBigSourceCircle = 199, 
                     //значит поочередно с 0 в перечислении Humans идут boundRect следующих BigSourceCircle
                 ship[i].boundRect.Y = (int) (position.Y + ship[i].boundRect.Y*Scale);

@@ -208,7 +208,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
             if (engines != null)
             {
-                engines.SetParticlesPosition(center + Helper.RotateVector((double)rotation, Vector2.Zero, enginesPos));
+                engines.SetParticlesPosition(center + Helper.RotateVector(rotation, Vector2.Zero, enginesPos));
                 engines.SetParticleRotation((float)Helper.RadiansToDegree(rotation));
                 engines.SetPower((Math.Abs(speed.X) + Math.Abs(speed.Y)) / maxSpeed);
             }
@@ -221,7 +221,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
                 offset = speed * dts;
                 position += offset;
                 center = position + origin * Scale;
-                shootPos = Helper.RotateVector((double)rotation, center, posGlow1 + position + distanceTop * VectFader.Alpha);
+                shootPos = Helper.RotateVector(rotation, center, posGlow1 + position + distanceTop * VectFader.Alpha);
 
             }
             else
@@ -239,7 +239,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
 
                 position += offset;
                 center = position + origin * Scale;
-                shootPos = Helper.RotateVector((double)rotation,center, posGlow1 + position + distanceTop * VectFader.Alpha);
+                shootPos = Helper.RotateVector(rotation,center, posGlow1 + position + distanceTop * VectFader.Alpha);
 
                 bulletSpeed.X = -bulletSpeedMax * (float)Math.Cos(rotation);
                 bulletSpeed.Y = -bulletSpeedMax * (float)Math.Sin(rotation);
@@ -302,10 +302,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Humans
             spriteBatch.Draw(texture, center, sourceMain, color, rotation, origin, Scale, spriteEffects, 0f);
             spriteBatch.Draw(texture, shootPos, glow1, color * (powerFader.Alpha * glowFader.Alpha * 0.75f), rotation, originGlow1, Scale, spriteEffects, 0f);
             spriteBatch.Draw(texture, shootPos, glow2, color * (powerFader.Alpha * (1f-glowFader.Alpha) * 0.75f), rotation, originGlow2, Scale, spriteEffects, 0f);
-            spriteBatch.Draw(texture, Helper.RotateVector((double)rotation,center,posTNT + position + distanceTop * VectFader.Alpha), TNT, color, rotation, originTNT, Scale, spriteEffects, 0f);
+            spriteBatch.Draw(texture, Helper.RotateVector(rotation,center,posTNT + position + distanceTop * VectFader.Alpha), TNT, color, rotation, originTNT, Scale, spriteEffects, 0f);
 
             if ((9 - timeColl) <= 9)
-                spriteBatch.DrawString(Game1.xScale14, ((int)(9 - timeColl)).ToString(), Helper.RotateVector((double)rotation, center, posText + posTNT + position + distanceTop * VectFader.Alpha), Color.Red, rotation, originText, Scale, spriteEffects, 0f);
+                spriteBatch.DrawString(Game1.xScale14, ((int)(9 - timeColl)).ToString(), Helper.RotateVector(rotation, center, posText + posTNT + position + distanceTop * VectFader.Alpha), Color.Red, rotation, originText, Scale, spriteEffects, 0f);
 
         }
         public override void Die()

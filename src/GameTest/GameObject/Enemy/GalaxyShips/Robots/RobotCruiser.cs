@@ -275,7 +275,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             {
                 zombieMod = true;
                 zombieTimer = 0f;
-                chain = Game1.effectManager.CreateChain(EffectManager.Chain.RobotCruiserChain, gears[4].position, speed) as BasicChain;
+                chain = Game1.effectManager.CreateChain(EffectManager.Chain.RobotCruiserChain, gears[4].position, speed);
 
                 for (int j = 0; j < ship.Count; j++) ship[j].isActive = false;
             }

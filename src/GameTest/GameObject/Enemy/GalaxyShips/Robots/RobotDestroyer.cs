@@ -201,7 +201,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
                 {
                     x = playerPosition.X - ship[1].position.X;
                     y = playerPosition.Y - ship[1].position.Y;
-                    angle = 3.14f + (float)Math.Atan2((double)(y), (double)(x));
+                    angle = 3.14f + (float)Math.Atan2(y, x);
                     cannonAngle = ship[1].rotation;
                     difference = Helper.CalcAngle(angle - cannonAngle);
                     difference = MathHelper.Clamp(difference, -0.005f, 0.005f);

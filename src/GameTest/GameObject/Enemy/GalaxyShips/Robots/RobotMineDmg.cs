@@ -98,18 +98,18 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
             sourceTopGlow = BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.MineTopGlow);
             sourceAll = BasicLevelTexture.GetRobots(BasicLevelTexture.Robots.MineAll);
 
-            originAll = new Vector2((float)(sourceAll.Width / 2), (float)(sourceAll.Height / 2));
+            originAll = new Vector2(sourceAll.Width / 2, sourceAll.Height / 2);
 
             Scale = Scale * GameTest.Game1.windowWidth / 1600f;
 
-            originMid = new Vector2((float)(sourceMid.Width / 2), (float)(sourceMid.Height / 2));
-            originMidGlow = new Vector2((float)(sourceMidGlow.Width / 2), (float)(sourceMidGlow.Height / 2));
+            originMid = new Vector2(sourceMid.Width / 2, sourceMid.Height / 2);
+            originMidGlow = new Vector2(sourceMidGlow.Width / 2, sourceMidGlow.Height / 2);
 
-            originBottom = new Vector2((float)(sourceBottom.Width / 2), (float)(sourceBottom.Height / 2));
-            originBottomGlow = new Vector2((float)(sourceBottomGlow.Width / 2), (float)(sourceBottomGlow.Height / 2));
+            originBottom = new Vector2(sourceBottom.Width / 2, sourceBottom.Height / 2);
+            originBottomGlow = new Vector2(sourceBottomGlow.Width / 2, sourceBottomGlow.Height / 2);
 
-            originTop = new Vector2((float)(sourceTop.Width / 2), (float)(sourceTop.Height / 2));
-            originTopGlow = new Vector2((float)(sourceTopGlow.Width / 2), (float)(sourceTopGlow.Height / 2));
+            originTop = new Vector2(sourceTop.Width / 2, sourceTop.Height / 2);
+            originTopGlow = new Vector2(sourceTopGlow.Width / 2, sourceTopGlow.Height / 2);
 
             #endregion
 

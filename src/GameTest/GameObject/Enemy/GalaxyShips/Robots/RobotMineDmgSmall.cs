@@ -41,8 +41,8 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots
 
             tmpSpeed = speed = setspeed * Game1.SCALE;
 
-            Width = (int)((float)(source.Width) * Scale);
-            Height = (int)((float)(source.Height) * Scale);
+            Width = (int)(source.Width * Scale);
+            Height = (int)(source.Height * Scale);
 
             halfWidth = Width / 2;
             halfHeight = Height / 2;

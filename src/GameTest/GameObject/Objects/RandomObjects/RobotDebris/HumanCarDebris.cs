@@ -50,7 +50,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
                 debris -= 3;
                 spriteEffect = SpriteEffects.FlipVertically;
             }
-            source = GameTest.Utlities.BasicLevelTexture.GetHumans((GameTest.Utlities.BasicLevelTexture.Humans)(BasicLevelTexture.Humans.CarAAllDebris + debris));
+            source = GameTest.Utlities.BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.CarAAllDebris + debris);
 
             origin = GameTest.Utlities.BasicLevelTexture.GetLastOrigin;
 

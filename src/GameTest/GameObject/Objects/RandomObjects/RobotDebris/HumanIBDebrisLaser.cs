@@ -46,7 +46,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
             typer = debris;
             Isdebris = true;
             color = Color.White;
-            source = BasicLevelTexture.GetHumans((BasicLevelTexture.Humans)(BasicLevelTexture.Humans.IBLaserDebrisCannons3 + debris));
+            source = BasicLevelTexture.GetHumans(BasicLevelTexture.Humans.IBLaserDebrisCannons3 + debris);
             for (int i = 0; i < effects.Count; i++)
             {
                 effects[i].StopDrawCurrentParticles();

@@ -91,7 +91,7 @@ namespace GameTest.GameObject.Objects.RandomObjects.RobotDebris
         public override void Draw(SpriteBatch spriteBatch)
         {
             if(!IsDying) bigsmoke.DrawNoCheck(Game1.spriteBatch);
-            spriteBatch.Draw(texture, position + Utlities.Helper.RotateVector((double)rotation, Vector2.Zero, glowPos), glow, Color.White * fader.Alpha, rotation, glowOrigin, scale, spriteEffect, 0);
+            spriteBatch.Draw(texture, position + Utlities.Helper.RotateVector(rotation, Vector2.Zero, glowPos), glow, Color.White * fader.Alpha, rotation, glowOrigin, scale, spriteEffect, 0);
             spriteBatch.Draw(texture, position, source, Color.White, rotation, origin, scale, spriteEffect, 0);
 
         }

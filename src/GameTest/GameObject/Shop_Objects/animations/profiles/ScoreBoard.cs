@@ -216,9 +216,9 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
             right.Update(miliseconds);
             top.Update(miliseconds);
 
-            percent = pointPerc * (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100) + hiddenPerc * ((float)((float)hiddenGold + (float)hiddenSilver) / sumHiddenEgs) * hiddenFader.Alpha;
+            percent = pointPerc * (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100) + hiddenPerc * ((float)(hiddenGold + (float)hiddenSilver) / sumHiddenEgs) * hiddenFader.Alpha;
 
-            if (sumHiddenEgs > 0) percent = pointPerc * (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100) + hiddenPerc * ((float)((float)hiddenGold + (float)hiddenSilver) / sumHiddenEgs) * hiddenFader.Alpha;
+            if (sumHiddenEgs > 0) percent = pointPerc * (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100) + hiddenPerc * ((float)(hiddenGold + (float)hiddenSilver) / sumHiddenEgs) * hiddenFader.Alpha;
             else percent = pointPerc * (MathHelper.Clamp(allScoreC, 0, score100) / (float)score100);
 
             percent = MathHelper.Clamp(percent, 0, 1);
@@ -249,7 +249,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
             if (scoreCSilverPerc > 80) bonusGoldC = (int)(maxPointGold * 0.8f);
             if (scoreCSilverPerc > 95) bonusGoldC = (int)(maxPointGold * 1f);
 
-            float bonusSilverFloat = (float)maxPointSilver * (MathHelper.Clamp(((scoreCSilverPerc)/100), 0, 1));
+            float bonusSilverFloat = maxPointSilver * (MathHelper.Clamp(((scoreCSilverPerc)/100), 0, 1));
             bonusSilverC = (int)(bonusSilverFloat);
 
             if (allScore == 0)

@@ -48,7 +48,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 			{
 				this.isEnergy = false;
 			}
-			this.Scale = this.Scale * (float)Game1.windowWidth / 1600f * 0.8f;
+			this.Scale = this.Scale * Game1.windowWidth / 1600f * 0.8f;
 			this.faders = new List<Fader>();
 			for (int i = 0; i < 15; i++)
 			{
@@ -99,15 +99,15 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 			this.boundRect = this.gears[3].source;
 			this.posRect.X = this.gears[3].position.X;
 			this.posRect.Y = this.gears[3].position.Y;
-			this.boundRect.Width = (int)((float)this.boundRect.Width * this.Scale);
-			this.boundRect.Height = (int)((float)this.boundRect.Height * this.Scale);
+			this.boundRect.Width = (int)(this.boundRect.Width * this.Scale);
+			this.boundRect.Height = (int)(this.boundRect.Height * this.Scale);
 			this.isTurnZombie = true;
 			this.isGeometryCollisioned = false;
 			this.Health = 100f;
 			this.enemyScore = Game1.EnemyScore.s50;
 			this.spellPower = 0.05f;
 			this.shootFader = new Fader();
-			this.shootFader.Start(0.1f, true, (float)WorkMiliseconds, (float)WaitBeforeNextMiliseconds);
+			this.shootFader.Start(0.1f, true, WorkMiliseconds, WaitBeforeNextMiliseconds);
 			this.shootFader.waitPause = WaitBeforeStartMiliseconds;
 			this.effPos.X = this.gears[3].source.Width / 2 * this.Scale;
 			this.effPos.Y = this.gears[3].source.Height / 2 * this.Scale;
@@ -139,10 +139,10 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 			bool flag2 = !this.DrawZombie;
 			if (flag2)
 			{
-				this.hitRect.X = (int)(this.gears[3].position.X - (float)(this.tempRect.Width / 2) * this.faders[14].Alpha + (float)this.gears[3].source.Width * Game1.Scaler1600 / 2f);
-				this.hitRect.Y = (int)(this.gears[3].position.Y - (float)(this.tempRect.Height / 2) * this.faders[14].Alpha + (float)this.gears[3].source.Height * Game1.Scaler1600 / 2f);
-				this.hitRect.Width = (int)((float)this.tempRect.Width * this.faders[14].Alpha);
-				this.hitRect.Height = (int)((float)this.tempRect.Height * this.faders[14].Alpha);
+				this.hitRect.X = (int)(this.gears[3].position.X - this.tempRect.Width / 2 * this.faders[14].Alpha + this.gears[3].source.Width * Game1.Scaler1600 / 2f);
+				this.hitRect.Y = (int)(this.gears[3].position.Y - this.tempRect.Height / 2 * this.faders[14].Alpha + this.gears[3].source.Height * Game1.Scaler1600 / 2f);
+				this.hitRect.Width = (int)(this.tempRect.Width * this.faders[14].Alpha);
+				this.hitRect.Height = (int)(this.tempRect.Height * this.faders[14].Alpha);
 				bool flag3 = this.startState;
 				if (flag3)
 				{
@@ -162,7 +162,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 				this.light2.SetParticlesPosition(this.effPos + this.gears[3].position);
 				this.light1.SetPower(this.faders[14].Alpha);
 				this.light2.SetPower(this.faders[14].Alpha);
-				bool flag5 = Level.playerCopy.BoundRect.Intersects(this.hitRect) && (double)this.faders[14].Alpha > 0.5;
+				bool flag5 = Level.playerCopy.BoundRect.Intersects(this.hitRect) && this.faders[14].Alpha > 0.5;
 				if (flag5)
 				{
 					bool flag6 = this.isEnergy;
@@ -195,7 +195,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 				this.faders[i].Update(dts * 1000f);
 			}
 			this.shootFader.Update(dts * 1000f);
-			bool flag8 = (double)this.shootFader.Alpha == 1.0;
+			bool flag8 = this.shootFader.Alpha == 1.0;
 			if (flag8)
 			{
 				this.Start();
@@ -244,7 +244,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 				for (int i = 0; i < 4; i++)
 				{
 					this.faders[i + 6].Start(0.002f, true, 150f, 250f);
-					this.faders[i + 6].waitPause = (float)(400 * i);
+					this.faders[i + 6].waitPause = 400 * i;
 				}
 				this.faders[10].Start(0.0005f, true, 0f, 0f);
 				this.faders[11].Start(0.001f, true, 0f, 0f, 0.25f, 1f);

@@ -43,7 +43,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
             texture = Level.levelShips;
             if (type == 0) isEnergy = true; else isEnergy = false;
             
-            Scale = Scale * Game1.windowWidth / (float)1600 * 0.8f;
+            Scale = Scale * Game1.windowWidth / 1600 * 0.8f;
             for(int i=0;i<15;i++)
             {
                 faders.Add(new Fader());

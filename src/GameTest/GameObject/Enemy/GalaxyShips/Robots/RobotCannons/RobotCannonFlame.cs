@@ -215,7 +215,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                 gears[0].rotation = faders[3].Alpha * (gunRotationMax - gunRotationMin) + gunRotationMin;
 
                 fireGun.SetRotationEffect((float)Helper.RadiansToDegree(-gears[0].rotation) + 90, 2.5f * rotationSpeed / 0.0002f);
-                Vector2 pos = Helper.RotateVector((double)gears[0].rotation, Vector2.Zero, fireGunPos + gears[0].position - position);
+                Vector2 pos = Helper.RotateVector(gears[0].rotation, Vector2.Zero, fireGunPos + gears[0].position - position);
                 fireGun.SetEffectPosition(GetWeaponPosition());
             }
 

@@ -119,7 +119,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
         WorkMiliseconds = 999999;
 
       faders[(int)fds.three].Start(animationSpeed, true, WorkMiliseconds, WaitBeforeNextMiliseconds);
-      faders[(int)fds.three].waitPause = (int)WaitBeforeStartMiliseconds;
+      faders[(int)fds.three].waitPause = WaitBeforeStartMiliseconds;
 
       faders[(int)fds.five].Start(0.005f, true, 0, 0f, 0.5f, 1);
 
@@ -232,7 +232,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
 
         fireGun.SetRotationEffect((float)Utlities.Helper.RadiansToDegree(-gears[0].rotation) - 90, 2.5f * rotationSpeed / 0.0002f);
 
-        Vector2 a = Utlities.Helper.RotateVector((double)gears[(int)fdi.Zero].rotation, Vector2.Zero, fireGunPos + gears[0].position - position);
+        Vector2 a = Utlities.Helper.RotateVector(gears[(int)fdi.Zero].rotation, Vector2.Zero, fireGunPos + gears[0].position - position);
         fireGun.SetEffectPosition(GetWeaponPosition());
       }
 

@@ -53,7 +53,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                 geom = false;
             }
             
-            boundRect = sourceMain; posRect.X = (int)(boundRect.X = (int)posMain.X); posRect.Y = (int)(boundRect.Y = (int)(posMain.Y - 10 * Scale));
+            boundRect = sourceMain; posRect.X = boundRect.X = (int)posMain.X; posRect.Y = boundRect.Y = (int)(posMain.Y - 10 * Scale);
             boundRect.Width = (int)(boundRect.Width * Scale); boundRect.Height = (int)((boundRect.Height + 10) * Scale);
             faderSlider = new FaderS();
             color = Color.White;

@@ -215,7 +215,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                 smoke1.Die();
                 smoke2.Die();
 
-                Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.DangerZoneSmoke, posMain + ccPos, Vector2.Zero, 45f, new Color((int)TankColor.R, (int)TankColor.G, (int)TankColor.B, 65));
+                Game1.effectManager.CreateEffect(ParticleSystem.ParticleSys.EffectManager.Effects.DangerZoneSmoke, posMain + ccPos, Vector2.Zero, 45f, new Color(TankColor.R, TankColor.G, (int)TankColor.B, 65));
                 Game1.effectManager.GetLastCreated().SetLayerDepth(4);
                 smoke1 = Game1.effectManager.GetLastCreated();
 

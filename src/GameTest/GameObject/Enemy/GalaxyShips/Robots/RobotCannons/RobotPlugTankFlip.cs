@@ -186,7 +186,7 @@ namespace GameTest.GameObject.Enemy.GalaxyShips.Robots.RobotCannons
                 //smoke 1
                 smoke1.Die();
                 smoke2.Die();
-                Game1.effectManager.CreateEffect(EffectManager.Effects.DangerZoneSmoke, posMain + ccPos, Vector2.Zero, 55, new Color((int)tankColor.R, (int)tankColor.G, (int)tankColor.B, 65));
+                Game1.effectManager.CreateEffect(EffectManager.Effects.DangerZoneSmoke, posMain + ccPos, Vector2.Zero, 55, new Color(tankColor.R, tankColor.G, (int)tankColor.B, 65));
                 Game1.effectManager.GetLastCreated().SetLayerDepth(4);
                 smoke1 = Game1.effectManager.GetLastCreated();
 

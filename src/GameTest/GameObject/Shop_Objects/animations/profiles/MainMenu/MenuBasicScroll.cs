@@ -258,7 +258,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles.MainMenu
                 case EkranMenu.ActionType.FullScreenPlus: 
                 case EkranMenu.ActionType.FullScreenMinus: 
                     currentMax = FullScreenMode.Count - 1;
-                    choosed = (int)Game1.ScreenMode;
+                    choosed = Game1.ScreenMode;
                     Restartable = true; break;
 
                 case EkranMenu.ActionType.GraphicPlus:
@@ -331,7 +331,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles.MainMenu
                     break;
                 case EkranMenu.ActionType.VideoMinus:
                 case EkranMenu.ActionType.VideoPlus: currentMax = Video.Count - 1;
-                    choosed = (int)Game1.isMovieClipEnabled;
+                    choosed = Game1.isMovieClipEnabled;
                     rightTextPos.X += 60 * Game1.Scaler1600;
                     break;
             }

@@ -125,7 +125,7 @@ namespace GameTest.GameObject.Geometries.Humans.Destructable.Train.van
             if (eff != null) if (eff.GetEffectSpeed().X < 0)
                 if (effect == EffectManager.Effects.PassiveLaserRotated)
                 {
-                    angle = (float)Math.Atan2((double)eff.GetEffectSpeed().Y, (double)eff.GetEffectSpeed().X);
+                    angle = (float)Math.Atan2(eff.GetEffectSpeed().Y, eff.GetEffectSpeed().X);
                     angle = (float)Helper.RadiansToDegree(angle);
                     whos = -1;
                     dontChangeAngle = false;

@@ -11,14 +11,14 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles.GlobalMap.Buttons
             if (type == GlobalButtonType.MapLeft)
             {
                 intersectRect.X = 190;
-                intersectRect.Y = (int)(710);
+                intersectRect.Y = 710;
                 intersectRect.Width = 63;
                 intersectRect.Height = 44;
             }
             if (type == GlobalButtonType.MapRight)
             {
                 intersectRect.X = 1019;
-                intersectRect.Y = (int)(708);
+                intersectRect.Y = 708;
                 intersectRect.Width = 63;
                 intersectRect.Height = 44;
             }
