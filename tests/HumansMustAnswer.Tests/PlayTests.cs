@@ -71,6 +71,11 @@ namespace HumansMustAnswer.Tests
         {
             Start(level);
             Level.help1 = !tutorial; // подсказка уровня 2 показывается один раз
+            Load();
+        }
+
+        static void Load()
+        {
             Show((GameScene)typeof(Game1).GetField("loadingScene", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game));
             Run(3);
             Assert.Same(Action, Game1.activeScene);
@@ -284,9 +289,7 @@ namespace HumansMustAnswer.Tests
             Start(2);
             Level.help1 = true;
             PlayerVariables.weapon2 = Game1.ItemType.PlasmaThrower; // у огнемёта нет башни: CreateTower даёт null
-            Show((GameScene)typeof(Game1).GetField("loadingScene", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(game));
-            Run(3);
-            Assert.Same(Action, Game1.activeScene);
+            Load();
             Run(30); // PlayerWeaponHandler каждый кадр проходит по башням
             Assert.True(Level.playerCopy.controlOfShip);
             PlayerVariables.Reset();
