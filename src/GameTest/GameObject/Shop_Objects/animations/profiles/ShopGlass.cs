@@ -26,8 +26,7 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
         {
             waiting = false;
             ending = true;
-            fader.Zerro();
-            fader.Start(0.0005f);
+            fader.FadeOut(0.0005f, 0);
         }
 
         public override void Update(float miliseconds)
