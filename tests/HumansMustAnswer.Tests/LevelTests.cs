@@ -9,6 +9,7 @@ using GameTest.Core;
 using GameTest.GameObject.Enemy;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
 using GameTest.GameObject.Enemy.SupportEnemy;
+using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Player;
 using GameTest.GameObjectManager;
 using Xunit;
@@ -38,6 +39,8 @@ namespace HumansMustAnswer.Tests
         {
             return (IList)typeof(EnemyManager).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Level.StaticEnemyManager);
         }
+
+        static Level LevelOf(ActionScene scene) => (Level)typeof(ActionScene).GetField("level", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene);
 
         [Fact]
         public void ScriptIsParsedIntoEnemiesAndGeometry()
@@ -72,6 +75,25 @@ namespace HumansMustAnswer.Tests
             var level = (Level)typeof(ActionScene).GetField("level", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene);
             level.ReadLevel(new MemoryStream(System.Text.Encoding.ASCII.GetBytes("CheckPoint 8000\n")));
             Assert.IsType<CheckPointSheep>(Loaded("loadedEnemies").Cast<Enemy>().Last());
+        }
+
+        [Fact]
+        public void TriggerWithoutGatesResumesTheLevelPausedForIt()
+        {
+            var scene = Load();
+            // кнопка и триггер без списка ворот: скорость -50, время 0
+            LevelOf(scene).ReadLevel(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(
+                "Geometry RobotButton 0 0 800 300 0 0 0 0\nGeometry RobotTriger 0 0 800 300 0 0 0 0 -50 0\n")));
+            foreach (var ship in Loaded("loadedGeometries").Cast<Enemy>().TakeLast(2).ToList())
+                ship.Update(0.016f, Vector2.Zero, Vector2.Zero); // появились: GeometryShip строит геометрию
+            var trigger = Level.StaticEnemyManager.geometries.OfType<SimpleTrigger>().Last();
+            Level.GoAdditionalSpeed(-0.05f, 0f, true); // строка AddSpeed ... Pause: уровень ждёт триггер
+            scene.Update(frame);
+            Assert.True(Level.StaticEnemyManager.TriggerPause);
+            Level.StaticEnemyManager.geometries.OfType<RobotButton>().Last().On(); // кнопку подбили
+            for (int i = 0; i < 3; i++) scene.Update(frame);
+            Assert.False(Level.StaticEnemyManager.TriggerPause);
+            Assert.DoesNotContain(trigger, Level.StaticEnemyManager.geometries);
         }
     }
 }

@@ -59,20 +59,19 @@ namespace GameTest.GameObject.Geometries.Robots
 
                                if (geomList[i].gates) gatesSound = true;
 
-
-                               GameTest.Core.Level.StaticEnemyManager.TriggerPause = false;
-                               GameTest.Core.Level.GoAdditionalSpeed((float)speedAdd / 1000, timeAdd * 100, false);
-
                                if (gatesSound)
                                {
                                    AudioManager.Play("sfx_gate_open");
                                }
 
                                gatesSound = false;
-
-                               delete = true;
-                               isUsed = true;
                            }
+
+                           GameTest.Core.Level.StaticEnemyManager.TriggerPause = false;
+                           GameTest.Core.Level.GoAdditionalSpeed((float)speedAdd / 1000, timeAdd * 100, false);
+
+                           delete = true;
+                           isUsed = true;
                        }
                    }
                    else
