@@ -8,6 +8,7 @@ using GameTest;
 using GameTest.Core;
 using GameTest.GameObject.Enemy;
 using GameTest.GameObject.Enemy.GalaxyShips.Robots;
+using GameTest.GameObject.Enemy.PartEnemies;
 using GameTest.GameObject.Enemy.SupportEnemy;
 using GameTest.GameObject.Geometries.Robots;
 using GameTest.GameObject.Player;
@@ -94,6 +95,18 @@ namespace HumansMustAnswer.Tests
             for (int i = 0; i < 3; i++) scene.Update(frame);
             Assert.False(Level.StaticEnemyManager.TriggerPause);
             Assert.DoesNotContain(trigger, Level.StaticEnemyManager.geometries);
+        }
+
+        [Fact]
+        public void PartShipPartsMatchTheirDrawnSizeAtTheNativeResolution()
+        {
+            var scene = Load();
+            int width = Game1.Width, height = Game1.Height;
+            Game1.Width = 1280; Game1.Height = 720; // как Initialize ставит их для окна 1164x655
+            try { LevelOf(scene).ReadLevel(new MemoryStream(System.Text.Encoding.ASCII.GetBytes("Enemy PartShip 0 1300 300 -150 0 false\n"))); }
+            finally { Game1.Width = width; Game1.Height = height; }
+            var ship = Loaded("loadedEnemies").OfType<PartShip>().Last();
+            Assert.Equal((int)(128 * ship.Scale) * 2, ship.BoundRect.Width); // две текстуры 128x128, нарисованные в Scale
         }
     }
 }

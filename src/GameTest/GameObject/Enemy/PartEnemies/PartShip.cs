@@ -37,13 +37,13 @@ namespace GameTest.GameObject.Enemy.PartEnemies
                 this.position.Y = Game1.Top+position.Y * Game1.Height / 720f;
                 this.speed.X = speed.X* Game1.Width / 1280f;
                 this.speed.Y = speed.Y * Game1.Height / 720f;
-                Width = (int)(Width * Scale);
-                Height = (int)(Height * Scale);
-                for (int i = 0; i < ship.Count; i++)
-                {
-                    ship[i].Width = (int)(ship[i].Width * Scale);
-                    ship[i].Height = (int)(ship[i].Height * Scale);
-                }
+            }
+            Width = (int)(Width * Scale);
+            Height = (int)(Height * Scale);
+            for (int i = 0; i < ship.Count; i++)
+            {
+                ship[i].Width = (int)(ship[i].Width * Scale);
+                ship[i].Height = (int)(ship[i].Height * Scale);
             }
             //создаем корабль и его корпус
             boundRect = new Rectangle((int)position.X, (int)position.Y, Width, Height);
