@@ -47,5 +47,29 @@ namespace HumansMustAnswer.Tests
             Assert.False(light.IsActiveManager);
             Assert.Equal(free, EffectManager.ListOfFree.Count);
         }
+
+        [Fact]
+        public void CircleLaserLeavesTheEffectCreatedBeforeItsShotAlone()
+        {
+            TestGame.Get();
+            var manager = Game1.effectManager;
+            manager.SetAllInnactive();
+            manager.Update(16);
+            var weapon = new GameTest.GameObject.Weapons.EnemyWeapons.FirstLaserRotatedShoots(null, new Vector2(300, 300), 1, Game1.Ownership.Enemy, 0, Color.Red);
+            weapon.laser.SetVariable(BaseEf.Variables.circleLaser, 1); // лазер по кругу: своего луча у него нет
+            weapon.laser.shots = 3;
+            // чужой эффект, созданный последним (как соседний лазер HumanMirrorVan)
+            var other = new GameTest.GameObject.Weapons.EnemyWeapons.FirstLaserRotatedShoots(null, new Vector2(600, 300), 1, Game1.Ownership.Enemy, 0, Color.Red);
+            for (int i = 0; i < 400 && weapon.laser.shots == 3; i++)
+                manager.Update(16);
+            Assert.True(weapon.laser.shots < 3); // лазер начал стрелять
+
+            Vector2 otherPosition = other.laser.GetEffectPostion();
+            weapon.Update(0.016f, new Vector2(400, 200), Vector2.Zero);
+            weapon.WeaponDestroy();
+            Assert.Equal(otherPosition, other.laser.GetEffectPostion());
+            Assert.True(other.laser.IsActive);
+            other.WeaponDestroy();
+        }
     }
 }

@@ -154,8 +154,8 @@ namespace GameTest.ParticleSys.MySystem.Effects_Profiles
                             effectManager.GetLastCreated().SetLayerDepth((byte)layerDepth);
                             if (miror)
                                 effectManager.GetLastCreated().SetParametrs(1);
+                            SecondEf = effectManager.GetLastCreated();
                         }
-                        SecondEf = effectManager.GetLastCreated();
                         effectManager.SetLastEffect = TempEff;
                     }
                     
