@@ -294,5 +294,24 @@ namespace HumansMustAnswer.Tests
             Assert.True(Level.playerCopy.controlOfShip);
             PlayerVariables.Reset();
         }
+
+        [Fact]
+        public void LightingGunDrawsEachShotGlowOverItsGun()
+        {
+            Start(2);
+            Level.help1 = true;
+            PlayerVariables.weapon1 = Game1.ItemType.LightingGun;
+            Load();
+            var gun = (GameTest.GameObject.Weapons.LightingGun)Level.playerCopy.weapon1;
+            List<GameTest.GameObject.Weapons.LightingGun.LightingGear> Gears(string name) =>
+                (List<GameTest.GameObject.Weapons.LightingGun.LightingGear>)typeof(GameTest.GameObject.Weapons.LightingGun).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gun);
+            Rectangle Drawn(GameTest.GameObject.Weapons.LightingGun.LightingGear g) => // как их рисует Draw2
+                new Rectangle(g.position.ToPoint(), (g.source.Size.ToVector2() * Game1.Scaler1600).ToPoint());
+            var shots = Gears("shootL");
+            var glows = Gears("shootG");
+            for (int a = 0; a < shots.Count; a++)
+                Assert.True(Drawn(glows[a]).Intersects(Drawn(shots[a])), "glow " + a);
+            PlayerVariables.Reset();
+        }
     }
 }

@@ -73,12 +73,12 @@ namespace GameTest.Utlities
                 case Player.ltGunGlow5:
                     zeroPlacement = GetPlayer(Player.LtPlayer);
                     rotation = 0f;
-                    placement.X = 441f;
-                    placement.Y = 1182f;
+                    placement.X = 215f;
+                    placement.Y = 208f;
                     origin.X = 0f;
                     origin.Y = 0f;
                     middleOrigined = false;
-                    rectText = new Rectangle(304, 1195, 66, 59);
+                    rectText = new Rectangle(441, 1182, 66, 59);
                     break;
 
                 case Player.ltGun4:
