@@ -207,6 +207,21 @@ namespace HumansMustAnswer.Tests
         }
 
         [Fact]
+        public void ControlsTabKeepsWaitingForANewKeyWhenAReservedKeyIsPressed()
+        {
+            Start();
+            Press(Keys.Down, Keys.Enter);
+            Press(Keys.Right, Keys.Right, Keys.Right, Keys.Enter);
+            Press(Keys.Down, Keys.Enter, Keys.Delete, Keys.Enter);
+            Assert.Equal(Keys.Up, Controls.UP);
+            Assert.Equal("keyAssign", Window);
+            Press(Keys.Escape);
+            Assert.Equal(Keys.Up, Controls.UP);
+            Assert.Equal("options_controls", Window);
+            Defaults();
+        }
+
+        [Fact]
         public void ControlsTabOpensWithMouseInputInSettings()
         {
             Start();

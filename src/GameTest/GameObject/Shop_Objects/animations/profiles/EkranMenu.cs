@@ -918,8 +918,8 @@ namespace GameTest.GameObject.Shop_Objects.animations.profiles
                             && pressedKeys[0] != Keys.RightWindows)
                         {
                             ExitFromKeyAssign();
+                            AssignKey(pressedKeys[0]);
                         }
-                        AssignKey(pressedKeys[0]);
                     }
                 }
                 else
