@@ -379,10 +379,10 @@ namespace GameTest
                 {
                     if (mouseRect.Intersects(mainInter[i]))
                     {
-                        if (find)
-                            selected = true;
                         if ((GameTest.GameObject.Player.PlayerVariables.currentLvl == 0 || GameTest.GameObject.Player.PlayerVariables.currentLvl == 1000)&&i==2)
                              continue;
+                        if (find)
+                            selected = true;
                         if (find2)
                         {
                             if (selectIndex != i)

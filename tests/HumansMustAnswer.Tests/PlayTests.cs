@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using GameTest;
@@ -210,6 +211,47 @@ namespace HumansMustAnswer.Tests
             Press(Keys.Enter); // «是»
             Run(200, () => Game1.activeScene != Game1.pauseScene);
             Assert.Same(Game1.globalMapScene, Game1.activeScene);
+        }
+
+        // мышь — через сервер X (XTest), как её видит SDL: Mouse.GetState читает глобальное состояние SDL
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, ulong delay);
+        [DllImport("libXtst.so.6")] static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, ulong delay);
+        [DllImport("libSDL2-2.0.so.0")] static extern void SDL_PumpEvents();
+
+        static void XInput(Action<IntPtr> act)
+        {
+            var display = XOpenDisplay(IntPtr.Zero);
+            act(display);
+            XCloseDisplay(display);
+            SDL_PumpEvents();
+            Run(2);
+        }
+
+        // щелчок по строке меню сцены, затем мышь — туда, где была
+        static void ClickRow(GameScene scene, int row)
+        {
+            var was = Mouse.GetState();
+            var bounds = game.Window.ClientBounds;
+            var at = ((Rectangle[])scene.GetType().GetField("mainInter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene))[row].Center;
+            XInput(d => XTestFakeMotionEvent(d, -1, bounds.X + at.X, bounds.Y + at.Y, 0));
+            XInput(d => XTestFakeButtonEvent(d, 1, true, 0));
+            XInput(d => XTestFakeButtonEvent(d, 1, false, 0));
+            XInput(d => XTestFakeMotionEvent(d, -1, bounds.X + was.X, bounds.Y + was.Y, 0));
+        }
+
+        [Fact]
+        public void ClickOnTheHiddenShopRowOfTheFirstLevelsPauseDoesNotRestartTheLevel()
+        {
+            Play(0);
+            Run(30);
+            Press(Keys.Escape);
+            Run(10);
+            Press(Keys.Down); // «重新开始» — перезапуск без вопроса
+            ClickRow(Game1.pauseScene, 2);
+            Assert.Same(Game1.pauseScene, Game1.activeScene);
+            Assert.False(Game1.pauseScene.isRestart);
         }
 
         [Fact]
