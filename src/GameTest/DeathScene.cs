@@ -468,12 +468,12 @@ namespace GameTest
                     for (int i = 0; i < 3; i++)
                     {
                         if (mouseRect.Intersects(mainInter[i]))
+                        if (!((GameTest.GameObject.Player.PlayerVariables.currentLvl == 0 || GameTest.GameObject.Player.PlayerVariables.currentLvl == 1000) && i == 1))
                         {
                             if (locPress)
                             {
                                 selected = true;
                             }
-                            if (!((GameTest.GameObject.Player.PlayerVariables.currentLvl == 0 || GameTest.GameObject.Player.PlayerVariables.currentLvl == 1000) && i == 1))
                             if (move)
                             {
                                 if (selectIndex != i) AudioManager.Play("sfx_interface_select_2");

@@ -255,6 +255,19 @@ namespace HumansMustAnswer.Tests
         }
 
         [Fact]
+        public void ClickOnTheHiddenShopRowOfTheFirstLevelsDeathMenuDoesNotRestartTheLevel()
+        {
+            Play(0);
+            Run(30);
+            Action.LevelState = 2; // игрок погиб
+            Run(10);
+            Assert.Same(Game1.deathScene, Game1.activeScene);
+            ClickRow(Game1.deathScene, 1); // выбран «重新开始»
+            Assert.Same(Game1.deathScene, Game1.activeScene);
+            Assert.False(Game1.deathScene.isRestart);
+        }
+
+        [Fact]
         public void DeathAfterTheCheckpointRestartsTheLevelFromIt()
         {
             Play(2);
