@@ -73,8 +73,7 @@ namespace HumansMustAnswer.Tests
         public void CheckPointLineBeforeAnyDecorIsQueuedWithTheEnemies()
         {
             var scene = Load(); // в сценарии уровня 0 нет строк Decor
-            var level = (Level)typeof(ActionScene).GetField("level", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene);
-            level.ReadLevel(new MemoryStream(System.Text.Encoding.ASCII.GetBytes("CheckPoint 8000\n")));
+            LevelOf(scene).ReadLevel(new MemoryStream(System.Text.Encoding.ASCII.GetBytes("CheckPoint 8000\n")));
             Assert.IsType<CheckPointSheep>(Loaded("loadedEnemies").Cast<Enemy>().Last());
         }
 
